@@ -1,0 +1,19 @@
+using DrariVio.Services.Infrastructure;
+using Newtonsoft.Json;
+
+namespace DrariVio.Models.Request
+{
+    /// <summary>
+    /// Fetches circle changes newer than the given version.
+    /// </summary>
+    public class SyncRecordRequest : BaseRequest
+    {
+        [JsonProperty(PropertyName = "since_version")]
+        public long Version { get; set; }
+
+        public override string ApiUrl
+        {
+            get { return "/circles/sync"; }
+        }
+    }
+}

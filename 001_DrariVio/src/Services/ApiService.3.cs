@@ -1,0 +1,104 @@
+using DrariVio.Models;
+using DrariVio.Models.Request;
+using DrariVio.Models.Response;
+using DrariVio.Services.Filters;
+using DrariVio.Services.Infrastructure;
+using Newtonsoft.Json;
+using System;
+using System.Net.Http;
+using System.Threading.Tasks;
+
+namespace DrariVio.Services
+{
+    public static partial class ApiService
+    {
+        /// <summary>
+        /// Every call on this class goes through CallAsync. The request object picks the endpoint,
+        /// and the type argument picks how the reply is read.
+        /// </summary>
+        public static async Task<OperationResponse<LoginResponse>> LoginAsync(LoginRequest request)
+        {
+            var result = await CallAsync<LoginResponse>(request);
+            if (result.Result)
+            {
+                // The token is stored only when the call reports success, so a failed login leaves
+                // any earlier token in place. Data is read without a null check, so a successful
+                // login is expected to carry a payload.
+                RepositoryService.Token = result.Data.Token;
+            }
+            return result;
+        }
+
+        public static async Task<OperationResponse<LoginOutResponse>> LoginOutAsync(LoginOutRequest request)
+        {
+            var result = await CallAsync<LoginOutResponse>(request);
+            return result;
+        }
+
+        public static async Task<OperationResponse<SyncRecordResponse>> SyncRecordAsync(SyncRecordRequest request)
+        {
+            var result = await CallAsync<SyncRecordResponse>(request);
+            return result;
+        }
+
+        public static async Task<OperationResponse<SyncPatientsResponse>> SyncPatientAsync(SyncPatientsRequest request)
+        {
+            var result = await CallAsync<SyncPatientsResponse>(request);
+            return result;
+        }
+
+        public static async Task<OperationResponse<SyncPatientsCandidateResponse>> SyncPatientCandidateAsync(SyncPatientsCandidateRequest request)
+        {
+            var result = await CallAsync<SyncPatientsCandidateResponse>(request);
+            return result;
+        }
+
+        /// <summary>
+        /// Creating a candidate reads its reply into the same type as the candidate sync, so
+        /// callers handle both results the same way.
+        /// </summary>
+        public static async Task<OperationResponse<SyncPatientsCandidateResponse>> CreatePatientCandidateAsync(CreatePatientCandidateRequest request)
+        {
+            var result = await CallAsync<SyncPatientsCandidateResponse>(request);
+            return result;
+        }
+
+        /// <summary>
+        /// Deleting a candidate also reads its reply into the candidate sync type.
+        /// </summary>
+        public static async Task<OperationResponse<SyncPatientsCandidateResponse>> DeletePatientCandidateAsync(DeletePatientCandidateRequest request)
+        {
+            var result = await CallAsync<SyncPatientsCandidateResponse>(request);
+            return result;
+        }
+
+
+        public static async Task<OperationResponse<SyncTagsResponse>> SyncTagAsync(SyncTagsRequest request)
+        {
+            var result = await CallAsync<SyncTagsResponse>(request);
+            return result;
+        }
+
+        /// <summary>
+        /// The result is returned as the non-generic OperationResponse, so callers see only the
+        /// outcome and no payload.
+        /// </summary>
+        public static async Task<OperationResponse> ContactAsync(ContactRequest request)
+        {
+            var result = await CallAsync<ContactRequest>(request);
+            return result;
+        }
+
+        public static async Task<OperationResponse<PostResponse>> PostAsync(PostRequest request)
+        {
+            var result = await CallAsync<PostResponse>(request);
+            return result;
+        }
+
+        public static async Task<OperationResponse<DiagnoseRecordResponse>> SyncDiagnoseRecordAsync(DiagnoseRecordRequest request)
+        {
+            var result = await CallAsync<DiagnoseRecordResponse>(request);
+            return result;
+        }
+    }
+}
