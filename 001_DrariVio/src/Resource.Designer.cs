@@ -108,6 +108,24 @@ namespace DrariVio {
 			// aapt resource value: 0x7f040003
 			public const int push_bottom_in = 2130968579;
 			
+			// aapt resource value: 0x7f040004
+			public const int dialog_main_show_amination = 2130968580;
+			
+			// aapt resource value: 0x7f040005
+			public const int myviewmodel_in = 2130968581;
+			
+			// aapt resource value: 0x7f040006
+			public const int push_bottom_in_2 = 2130968582;
+			
+			// aapt resource value: 0x7f040007
+			public const int push_top_out = 2130968583;
+			
+			// aapt resource value: 0x7f040008
+			public const int shareBack = 2130968584;
+			
+			// aapt resource value: 0x7f040009
+			public const int shareMenuAppear = 2130968585;
+			
 			static Animation() {
 				Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -268,6 +286,9 @@ namespace DrariVio {
 			// aapt resource value: 0x7f010002
 			public const int viewBehind = 2130771970;
 			
+			// aapt resource value: 0x7f010032
+			public const int toastTextViewStyle = 2130772018;
+			
 			static Attribute() {
 				Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -337,6 +358,18 @@ namespace DrariVio {
 			
 			// aapt resource value: 0x7f070013
 			public const int white_button_text_color = 2131165203;
+			
+			// aapt resource value: 0x7f070014
+			public const int female = 2131165204;
+			
+			// aapt resource value: 0x7f070015
+			public const int gender_female = 2131165205;
+			
+			// aapt resource value: 0x7f070016
+			public const int gender_male = 2131165206;
+			
+			// aapt resource value: 0x7f070017
+			public const int male = 2131165207;
 			
 			static Color() {
 				Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -1285,6 +1318,99 @@ namespace DrariVio {
 			// aapt resource value: 0x7f020119
 			public const int umeng_update_wifi_disable = 2130837785;
 			
+			// aapt resource value: 0x7f02011a
+			public const int avatar_department_default = 2130837786;
+			
+			// aapt resource value: 0x7f02011b
+			public const int avatar_doctor_default = 2130837787;
+			
+			// aapt resource value: 0x7f02011c
+			public const int avatar_feedback_default = 2130837788;
+			
+			// aapt resource value: 0x7f02011d
+			public const int avatar_patient_default = 2130837789;
+			
+			// aapt resource value: 0x7f02011e
+			public const int default_avatar = 2130837790;
+			
+			// aapt resource value: 0x7f02011f
+			public const int default_icon = 2130837791;
+			
+			// aapt resource value: 0x7f020120
+			public const int default_icon_app = 2130837792;
+			
+			// aapt resource value: 0x7f020121
+			public const int default_icon_doctor = 2130837793;
+			
+			// aapt resource value: 0x7f020122
+			public const int default_icon_patient = 2130837794;
+			
+			// aapt resource value: 0x7f020123
+			public const int demo = 2130837795;
+			
+			// aapt resource value: 0x7f020124
+			public const int doctor_default_icon = 2130837796;
+			
+			// aapt resource value: 0x7f020125
+			public const int dot = 2130837797;
+			
+			// aapt resource value: 0x7f020126
+			public const int guide_four = 2130837798;
+			
+			// aapt resource value: 0x7f020127
+			public const int guide_one = 2130837799;
+			
+			// aapt resource value: 0x7f020128
+			public const int guide_three = 2130837800;
+			
+			// aapt resource value: 0x7f020129
+			public const int guide_two = 2130837801;
+			
+			// aapt resource value: 0x7f02012a
+			public const int ic_more = 2130837802;
+			
+			// aapt resource value: 0x7f02012b
+			public const int ic_more_hover = 2130837803;
+			
+			// aapt resource value: 0x7f02012c
+			public const int Icon = 2130837804;
+			
+			// aapt resource value: 0x7f02012d
+			public const int icon_user_s = 2130837805;
+			
+			// aapt resource value: 0x7f02012e
+			public const int img_avatar_men = 2130837806;
+			
+			// aapt resource value: 0x7f02012f
+			public const int photo = 2130837807;
+			
+			// aapt resource value: 0x7f020130
+			public const int picture_chouxiangqiu = 2130837808;
+			
+			// aapt resource value: 0x7f020131
+			public const int point_light = 2130837809;
+			
+			// aapt resource value: 0x7f020132
+			public const int popupwindow3 = 2130837810;
+			
+			// aapt resource value: 0x7f020133
+			public const int popupwindow4 = 2130837811;
+			
+			// aapt resource value: 0x7f020134
+			public const int portrait = 2130837812;
+			
+			// aapt resource value: 0x7f020135
+			public const int rounded = 2130837813;
+			
+			// aapt resource value: 0x7f020136
+			public const int user_default = 2130837814;
+			
+			// aapt resource value: 0x7f020137
+			public const int user_doctor_default = 2130837815;
+			
+			// aapt resource value: 0x7f020138
+			public const int 人物图标1 = 2130837816;
+			
 			static Drawable() {
 				Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -2168,6 +2294,708 @@ namespace DrariVio {
 			// aapt resource value: 0x7f060009
 			public const int viewpager = 2131099657;
 			
+			// aapt resource value: 0x7f060123
+			public const int _ivItemAvatar = 2131099939;
+			
+			// aapt resource value: 0x7f060124
+			public const int add_patient = 2131099940;
+			
+			// aapt resource value: 0x7f060125
+			public const int AddNewDoctor = 2131099941;
+			
+			// aapt resource value: 0x7f060126
+			public const int AddNewPatient = 2131099942;
+			
+			// aapt resource value: 0x7f060127
+			public const int btConfirm = 2131099943;
+			
+			// aapt resource value: 0x7f060128
+			public const int btn_save = 2131099944;
+			
+			// aapt resource value: 0x7f060129
+			public const int btnBack = 2131099945;
+			
+			// aapt resource value: 0x7f06012a
+			public const int btnClinic = 2131099946;
+			
+			// aapt resource value: 0x7f06012b
+			public const int btnLogout = 2131099947;
+			
+			// aapt resource value: 0x7f06012c
+			public const int btnMobile = 2131099948;
+			
+			// aapt resource value: 0x7f06012d
+			public const int btnNext = 2131099949;
+			
+			// aapt resource value: 0x7f06012e
+			public const int btnToolCancel = 2131099950;
+			
+			// aapt resource value: 0x7f06012f
+			public const int btnToolDone = 2131099951;
+			
+			// aapt resource value: 0x7f060130
+			public const int btnViewDialog = 2131099952;
+			
+			// aapt resource value: 0x7f060131
+			public const int btTagsManagement = 2131099953;
+			
+			// aapt resource value: 0x7f060132
+			public const int butTag = 2131099954;
+			
+			// aapt resource value: 0x7f060133
+			public const int butTelephone = 2131099955;
+			
+			// aapt resource value: 0x7f060134
+			public const int buttonLayout = 2131099956;
+			
+			// aapt resource value: 0x7f060135
+			public const int cancelButton = 2131099957;
+			
+			// aapt resource value: 0x7f060136
+			public const int confirmButton = 2131099958;
+			
+			// aapt resource value: 0x7f060137
+			public const int connectionErrorPanel = 2131099959;
+			
+			// aapt resource value: 0x7f060138
+			public const int contentEditText = 2131099960;
+			
+			// aapt resource value: 0x7f060139
+			public const int ContentImageView = 2131099961;
+			
+			// aapt resource value: 0x7f06013a
+			public const int ContentProgressBar = 2131099962;
+			
+			// aapt resource value: 0x7f06013b
+			public const int ContentTextView = 2131099963;
+			
+			// aapt resource value: 0x7f06013c
+			public const int department_edt_search = 2131099964;
+			
+			// aapt resource value: 0x7f06013d
+			public const int discoveryFragmentContainer = 2131099965;
+			
+			// aapt resource value: 0x7f06013e
+			public const int discoveryNewsTab = 2131099966;
+			
+			// aapt resource value: 0x7f06013f
+			public const int discoveryOpenCourseTab = 2131099967;
+			
+			// aapt resource value: 0x7f060140
+			public const int discoveryTrendTab = 2131099968;
+			
+			// aapt resource value: 0x7f060141
+			public const int dotsLayout = 2131099969;
+			
+			// aapt resource value: 0x7f060142
+			public const int editorPanel = 2131099970;
+			
+			// aapt resource value: 0x7f060143
+			public const int edt_input = 2131099971;
+			
+			// aapt resource value: 0x7f060144
+			public const int edt_reply_input = 2131099972;
+			
+			// aapt resource value: 0x7f060145
+			public const int edt_search = 2131099973;
+			
+			// aapt resource value: 0x7f060146
+			public const int emptyListView = 2131099974;
+			
+			// aapt resource value: 0x7f060147
+			public const int etAuthCode = 2131099975;
+			
+			// aapt resource value: 0x7f060148
+			public const int etMessage = 2131099976;
+			
+			// aapt resource value: 0x7f060149
+			public const int etPassword = 2131099977;
+			
+			// aapt resource value: 0x7f06014a
+			public const int FailedImageView = 2131099978;
+			
+			// aapt resource value: 0x7f06014b
+			public const int flHome = 2131099979;
+			
+			// aapt resource value: 0x7f06014c
+			public const int freePhoneCancelBtn = 2131099980;
+			
+			// aapt resource value: 0x7f06014d
+			public const int freePhoneConfirmBtn = 2131099981;
+			
+			// aapt resource value: 0x7f06014e
+			public const int freePhoneTipTV = 2131099982;
+			
+			// aapt resource value: 0x7f06014f
+			public const int Header42 = 2131099983;
+			
+			// aapt resource value: 0x7f060150
+			public const int header_iv_add = 2131099984;
+			
+			// aapt resource value: 0x7f060151
+			public const int header_iv_back = 2131099985;
+			
+			// aapt resource value: 0x7f060152
+			public const int header_rl_back = 2131099986;
+			
+			// aapt resource value: 0x7f060153
+			public const int header_tv_title = 2131099987;
+			
+			// aapt resource value: 0x7f060154
+			public const int ImageContainer = 2131099988;
+			
+			// aapt resource value: 0x7f060155
+			public const int imageView = 2131099989;
+			
+			// aapt resource value: 0x7f060156
+			public const int img = 2131099990;
+			
+			// aapt resource value: 0x7f060157
+			public const int img1 = 2131099991;
+			
+			// aapt resource value: 0x7f060158
+			public const int img2 = 2131099992;
+			
+			// aapt resource value: 0x7f060159
+			public const int img3 = 2131099993;
+			
+			// aapt resource value: 0x7f06015a
+			public const int img4 = 2131099994;
+			
+			// aapt resource value: 0x7f06015b
+			public const int img5 = 2131099995;
+			
+			// aapt resource value: 0x7f06015c
+			public const int img6 = 2131099996;
+			
+			// aapt resource value: 0x7f06015d
+			public const int img7 = 2131099997;
+			
+			// aapt resource value: 0x7f06015e
+			public const int iv_avatar = 2131099998;
+			
+			// aapt resource value: 0x7f06015f
+			public const int iv_search = 2131099999;
+			
+			// aapt resource value: 0x7f060160
+			public const int iv_sms = 2131100000;
+			
+			// aapt resource value: 0x7f060161
+			public const int IvAvator = 2131100001;
+			
+			// aapt resource value: 0x7f060162
+			public const int ivBack = 2131100002;
+			
+			// aapt resource value: 0x7f060163
+			public const int ivCopyLink = 2131100003;
+			
+			// aapt resource value: 0x7f060164
+			public const int ivFavorites = 2131100004;
+			
+			// aapt resource value: 0x7f060165
+			public const int ivFun = 2131100005;
+			
+			// aapt resource value: 0x7f060166
+			public const int ivGender = 2131100006;
+			
+			// aapt resource value: 0x7f060167
+			public const int ivHeaderLeft = 2131100007;
+			
+			// aapt resource value: 0x7f060168
+			public const int ivIvFriendsCircle = 2131100008;
+			
+			// aapt resource value: 0x7f060169
+			public const int ivLook = 2131100009;
+			
+			// aapt resource value: 0x7f06016a
+			public const int ivOpenBrowser = 2131100010;
+			
+			// aapt resource value: 0x7f06016b
+			public const int ivPhoto = 2131100011;
+			
+			// aapt resource value: 0x7f06016c
+			public const int ivPModifyPName = 2131100012;
+			
+			// aapt resource value: 0x7f06016d
+			public const int ivQQ = 2131100013;
+			
+			// aapt resource value: 0x7f06016e
+			public const int ivReturn = 2131100014;
+			
+			// aapt resource value: 0x7f06016f
+			public const int ivSelected = 2131100015;
+			
+			// aapt resource value: 0x7f060170
+			public const int ivSending = 2131100016;
+			
+			// aapt resource value: 0x7f060171
+			public const int ivTimeline = 2131100017;
+			
+			// aapt resource value: 0x7f060172
+			public const int ivWechat = 2131100018;
+			
+			// aapt resource value: 0x7f060173
+			public const int layDot = 2131100019;
+			
+			// aapt resource value: 0x7f060174
+			public const int layout_about = 2131100020;
+			
+			// aapt resource value: 0x7f060175
+			public const int layout_BigPicture = 2131100021;
+			
+			// aapt resource value: 0x7f060176
+			public const int layoutAll = 2131100022;
+			
+			// aapt resource value: 0x7f060177
+			public const int layTitle = 2131100023;
+			
+			// aapt resource value: 0x7f060178
+			public const int lblTitle = 2131100024;
+			
+			// aapt resource value: 0x7f060179
+			public const int linearlayout = 2131100025;
+			
+			// aapt resource value: 0x7f06017a
+			public const int linearLayout_progress = 2131100026;
+			
+			// aapt resource value: 0x7f06017b
+			public const int listview = 2131100027;
+			
+			// aapt resource value: 0x7f06017c
+			public const int llBook = 2131100028;
+			
+			// aapt resource value: 0x7f06017d
+			public const int llDot = 2131100029;
+			
+			// aapt resource value: 0x7f06017e
+			public const int llLoading = 2131100030;
+			
+			// aapt resource value: 0x7f06017f
+			public const int llPhone = 2131100031;
+			
+			// aapt resource value: 0x7f060180
+			public const int llSMS = 2131100032;
+			
+			// aapt resource value: 0x7f060181
+			public const int llt_contact_add_bg = 2131100033;
+			
+			// aapt resource value: 0x7f060182
+			public const int lstview = 2131100034;
+			
+			// aapt resource value: 0x7f060183
+			public const int mainWebView = 2131100035;
+			
+			// aapt resource value: 0x7f060184
+			public const int MakeAppointTitle = 2131100036;
+			
+			// aapt resource value: 0x7f060185
+			public const int MySearchEditText = 2131100037;
+			
+			// aapt resource value: 0x7f060186
+			public const int MyTitleBar = 2131100038;
+			
+			// aapt resource value: 0x7f060187
+			public const int name = 2131100039;
+			
+			// aapt resource value: 0x7f060188
+			public const int parentLayout = 2131100040;
+			
+			// aapt resource value: 0x7f060189
+			public const int PatientImageView = 2131100041;
+			
+			// aapt resource value: 0x7f06018a
+			public const int pbSending = 2131100042;
+			
+			// aapt resource value: 0x7f06018b
+			public const int PopTextView1 = 2131100043;
+			
+			// aapt resource value: 0x7f06018c
+			public const int position = 2131100044;
+			
+			// aapt resource value: 0x7f06018d
+			public const int qrcode = 2131100045;
+			
+			// aapt resource value: 0x7f06018e
+			public const int RelativeLayout = 2131100046;
+			
+			// aapt resource value: 0x7f06018f
+			public const int RelativeLayout01 = 2131100047;
+			
+			// aapt resource value: 0x7f060190
+			public const int RelativeLayout02 = 2131100048;
+			
+			// aapt resource value: 0x7f060191
+			public const int RelativeLayout03 = 2131100049;
+			
+			// aapt resource value: 0x7f060192
+			public const int RelativeLayout04 = 2131100050;
+			
+			// aapt resource value: 0x7f060193
+			public const int RelativeLayout05 = 2131100051;
+			
+			// aapt resource value: 0x7f060194
+			public const int RelativeLayout06 = 2131100052;
+			
+			// aapt resource value: 0x7f060195
+			public const int RelativeLayout07 = 2131100053;
+			
+			// aapt resource value: 0x7f060196
+			public const int rlAttachment = 2131100054;
+			
+			// aapt resource value: 0x7f060197
+			public const int rlbar = 2131100055;
+			
+			// aapt resource value: 0x7f060198
+			public const int rlBaseInfo = 2131100056;
+			
+			// aapt resource value: 0x7f060199
+			public const int rlBodyCondition = 2131100057;
+			
+			// aapt resource value: 0x7f06019a
+			public const int rlClinic = 2131100058;
+			
+			// aapt resource value: 0x7f06019b
+			public const int rlCustomerCtrl = 2131100059;
+			
+			// aapt resource value: 0x7f06019c
+			public const int rlDate = 2131100060;
+			
+			// aapt resource value: 0x7f06019d
+			public const int rlDepartment = 2131100061;
+			
+			// aapt resource value: 0x7f06019e
+			public const int rlFreePhone = 2131100062;
+			
+			// aapt resource value: 0x7f06019f
+			public const int rlHeaderLeft = 2131100063;
+			
+			// aapt resource value: 0x7f0601a0
+			public const int rlHospital = 2131100064;
+			
+			// aapt resource value: 0x7f0601a1
+			public const int rlImage = 2131100065;
+			
+			// aapt resource value: 0x7f0601a2
+			public const int rlJieZhenDan = 2131100066;
+			
+			// aapt resource value: 0x7f0601a3
+			public const int rlMicro_Site = 2131100067;
+			
+			// aapt resource value: 0x7f0601a4
+			public const int rlMobile = 2131100068;
+			
+			// aapt resource value: 0x7f0601a5
+			public const int RlPatientExtensionBQ = 2131100069;
+			
+			// aapt resource value: 0x7f0601a6
+			public const int RlPatientExtensionCf = 2131100070;
+			
+			// aapt resource value: 0x7f0601a7
+			public const int RlPatientExtensionHx = 2131100071;
+			
+			// aapt resource value: 0x7f0601a8
+			public const int RlPatientExtensionMC = 2131100072;
+			
+			// aapt resource value: 0x7f0601a9
+			public const int RlPatientExtensionZL = 2131100073;
+			
+			// aapt resource value: 0x7f0601aa
+			public const int rlPosition = 2131100074;
+			
+			// aapt resource value: 0x7f0601ab
+			public const int rlRemind = 2131100075;
+			
+			// aapt resource value: 0x7f0601ac
+			public const int rlResize = 2131100076;
+			
+			// aapt resource value: 0x7f0601ad
+			public const int rlShare_App = 2131100077;
+			
+			// aapt resource value: 0x7f0601ae
+			public const int rlTags = 2131100078;
+			
+			// aapt resource value: 0x7f0601af
+			public const int rlTongShi = 2131100079;
+			
+			// aapt resource value: 0x7f0601b0
+			public const int rlTuiYao = 2131100080;
+			
+			// aapt resource value: 0x7f0601b1
+			public const int rlVersion = 2131100081;
+			
+			// aapt resource value: 0x7f0601b2
+			public const int rlWechat = 2131100082;
+			
+			// aapt resource value: 0x7f0601b3
+			public const int schedule_container = 2131100083;
+			
+			// aapt resource value: 0x7f0601b4
+			public const int scrollView = 2131100084;
+			
+			// aapt resource value: 0x7f0601b5
+			public const int scrSearchBox = 2131100085;
+			
+			// aapt resource value: 0x7f0601b6
+			public const int searchBox = 2131100086;
+			
+			// aapt resource value: 0x7f0601b7
+			public const int searchEmpty = 2131100087;
+			
+			// aapt resource value: 0x7f0601b8
+			public const int send_button = 2131100088;
+			
+			// aapt resource value: 0x7f0601b9
+			public const int share = 2131100089;
+			
+			// aapt resource value: 0x7f0601ba
+			public const int sliderSearchBar = 2131100090;
+			
+			// aapt resource value: 0x7f0601bb
+			public const int tabContact = 2131100091;
+			
+			// aapt resource value: 0x7f0601bc
+			public const int tabDiscovery = 2131100092;
+			
+			// aapt resource value: 0x7f0601bd
+			public const int tabRecords = 2131100093;
+			
+			// aapt resource value: 0x7f0601be
+			public const int tabSettings = 2131100094;
+			
+			// aapt resource value: 0x7f0601bf
+			public const int tbxBrief = 2131100095;
+			
+			// aapt resource value: 0x7f0601c0
+			public const int tbxPhone = 2131100096;
+			
+			// aapt resource value: 0x7f0601c1
+			public const int tbxTitle = 2131100097;
+			
+			// aapt resource value: 0x7f0601c2
+			public const int textbadge1 = 2131100098;
+			
+			// aapt resource value: 0x7f0601c3
+			public const int textbadge2 = 2131100099;
+			
+			// aapt resource value: 0x7f0601c4
+			public const int textbadge3 = 2131100100;
+			
+			// aapt resource value: 0x7f0601c5
+			public const int textbadge4 = 2131100101;
+			
+			// aapt resource value: 0x7f0601c6
+			public const int textbadge5 = 2131100102;
+			
+			// aapt resource value: 0x7f0601c7
+			public const int textbadge6 = 2131100103;
+			
+			// aapt resource value: 0x7f0601c8
+			public const int textbadge7 = 2131100104;
+			
+			// aapt resource value: 0x7f0601c9
+			public const int textstyle1 = 2131100105;
+			
+			// aapt resource value: 0x7f0601ca
+			public const int textstyle2 = 2131100106;
+			
+			// aapt resource value: 0x7f0601cb
+			public const int textstyle3 = 2131100107;
+			
+			// aapt resource value: 0x7f0601cc
+			public const int textstyle4 = 2131100108;
+			
+			// aapt resource value: 0x7f0601cd
+			public const int textstyle5 = 2131100109;
+			
+			// aapt resource value: 0x7f0601ce
+			public const int textstyle6 = 2131100110;
+			
+			// aapt resource value: 0x7f0601cf
+			public const int textstyle7 = 2131100111;
+			
+			// aapt resource value: 0x7f0601d0
+			public const int TextView01 = 2131100112;
+			
+			// aapt resource value: 0x7f0601d1
+			public const int TextView02 = 2131100113;
+			
+			// aapt resource value: 0x7f0601d2
+			public const int TextView03 = 2131100114;
+			
+			// aapt resource value: 0x7f0601d3
+			public const int TextView04 = 2131100115;
+			
+			// aapt resource value: 0x7f0601d4
+			public const int TextView05 = 2131100116;
+			
+			// aapt resource value: 0x7f0601d5
+			public const int TextView06 = 2131100117;
+			
+			// aapt resource value: 0x7f0601d6
+			public const int TextView07 = 2131100118;
+			
+			// aapt resource value: 0x7f0601d7
+			public const int tietName = 2131100119;
+			
+			// aapt resource value: 0x7f0601d8
+			public const int TimeLayout = 2131100120;
+			
+			// aapt resource value: 0x7f0601d9
+			public const int TimeTextView = 2131100121;
+			
+			// aapt resource value: 0x7f0601da
+			public const int title = 2131100122;
+			
+			// aapt resource value: 0x7f0601db
+			public const int title_bar = 2131100123;
+			
+			// aapt resource value: 0x7f0601dc
+			public const int titleBar = 2131100124;
+			
+			// aapt resource value: 0x7f0601dd
+			public const int titlebar = 2131100125;
+			
+			// aapt resource value: 0x7f0601de
+			public const int togClock = 2131100126;
+			
+			// aapt resource value: 0x7f0601df
+			public const int trendFilterBtn = 2131100127;
+			
+			// aapt resource value: 0x7f0601e0
+			public const int tv_top_title = 2131100128;
+			
+			// aapt resource value: 0x7f0601e1
+			public const int tv_topic = 2131100129;
+			
+			// aapt resource value: 0x7f0601e2
+			public const int tvDay = 2131100130;
+			
+			// aapt resource value: 0x7f0601e3
+			public const int tvDep = 2131100131;
+			
+			// aapt resource value: 0x7f0601e4
+			public const int tvFri = 2131100132;
+			
+			// aapt resource value: 0x7f0601e5
+			public const int tvGender = 2131100133;
+			
+			// aapt resource value: 0x7f0601e6
+			public const int TvGender = 2131100134;
+			
+			// aapt resource value: 0x7f0601e7
+			public const int tvHospitalName = 2131100135;
+			
+			// aapt resource value: 0x7f0601e8
+			public const int tvMon = 2131100136;
+			
+			// aapt resource value: 0x7f0601e9
+			public const int TvName = 2131100137;
+			
+			// aapt resource value: 0x7f0601ea
+			public const int tvNew = 2131100138;
+			
+			// aapt resource value: 0x7f0601eb
+			public const int tvNewMag = 2131100139;
+			
+			// aapt resource value: 0x7f0601ec
+			public const int tvPContact = 2131100140;
+			
+			// aapt resource value: 0x7f0601ed
+			public const int tvPName = 2131100141;
+			
+			// aapt resource value: 0x7f0601ee
+			public const int tvPName2 = 2131100142;
+			
+			// aapt resource value: 0x7f0601ef
+			public const int tvRealName = 2131100143;
+			
+			// aapt resource value: 0x7f0601f0
+			public const int tvSat = 2131100144;
+			
+			// aapt resource value: 0x7f0601f1
+			public const int tvSelToday = 2131100145;
+			
+			// aapt resource value: 0x7f0601f2
+			public const int tvSun = 2131100146;
+			
+			// aapt resource value: 0x7f0601f3
+			public const int tvTags = 2131100147;
+			
+			// aapt resource value: 0x7f0601f4
+			public const int tvTagText = 2131100148;
+			
+			// aapt resource value: 0x7f0601f5
+			public const int TvTel = 2131100149;
+			
+			// aapt resource value: 0x7f0601f6
+			public const int tvText = 2131100150;
+			
+			// aapt resource value: 0x7f0601f7
+			public const int tvThu = 2131100151;
+			
+			// aapt resource value: 0x7f0601f8
+			public const int tvTime = 2131100152;
+			
+			// aapt resource value: 0x7f0601f9
+			public const int tvTimePart = 2131100153;
+			
+			// aapt resource value: 0x7f0601fa
+			public const int tvTips = 2131100154;
+			
+			// aapt resource value: 0x7f0601fb
+			public const int tvTopBadge1 = 2131100155;
+			
+			// aapt resource value: 0x7f0601fc
+			public const int tvTopBadge2 = 2131100156;
+			
+			// aapt resource value: 0x7f0601fd
+			public const int tvTopBadge3 = 2131100157;
+			
+			// aapt resource value: 0x7f0601fe
+			public const int tvTopBadge4 = 2131100158;
+			
+			// aapt resource value: 0x7f0601ff
+			public const int tvTopBadge5 = 2131100159;
+			
+			// aapt resource value: 0x7f060200
+			public const int tvTopBadge6 = 2131100160;
+			
+			// aapt resource value: 0x7f060201
+			public const int tvTopBadge7 = 2131100161;
+			
+			// aapt resource value: 0x7f060202
+			public const int tvTus = 2131100162;
+			
+			// aapt resource value: 0x7f060203
+			public const int tvVersions = 2131100163;
+			
+			// aapt resource value: 0x7f060204
+			public const int tvWed = 2131100164;
+			
+			// aapt resource value: 0x7f060205
+			public const int tvWeekDay = 2131100165;
+			
+			// aapt resource value: 0x7f060206
+			public const int txt_name = 2131100166;
+			
+			// aapt resource value: 0x7f060207
+			public const int txt_reply = 2131100167;
+			
+			// aapt resource value: 0x7f060208
+			public const int txtAttachmentDate = 2131100168;
+			
+			// aapt resource value: 0x7f060209
+			public const int txtAttachmentDescription = 2131100169;
+			
+			// aapt resource value: 0x7f06020a
+			public const int vp = 2131100170;
+			
+			// aapt resource value: 0x7f06020b
+			public const int webView = 2131100171;
+			
+			// aapt resource value: 0x7f06020c
+			public const int wvContent = 2131100172;
+			
 			static Id() {
 				Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -2505,6 +3333,204 @@ namespace DrariVio {
 			// aapt resource value: 0x7f03006c
 			public const int Wechats = 2130903148;
 			
+			// aapt resource value: 0x7f03006d
+			public const int AddPatientActivity = 2130903149;
+			
+			// aapt resource value: 0x7f03006e
+			public const int AddPictureLayout = 2130903150;
+			
+			// aapt resource value: 0x7f03006f
+			public const int CommonListView = 2130903151;
+			
+			// aapt resource value: 0x7f030070
+			public const int CommonSectionHeader = 2130903152;
+			
+			// aapt resource value: 0x7f030071
+			public const int ContactsItem = 2130903153;
+			
+			// aapt resource value: 0x7f030072
+			public const int ContactsSection = 2130903154;
+			
+			// aapt resource value: 0x7f030073
+			public const int conversation_doctor_image_item = 2130903155;
+			
+			// aapt resource value: 0x7f030074
+			public const int conversation_doctor_item = 2130903156;
+			
+			// aapt resource value: 0x7f030075
+			public const int conversation_doctor_text_item = 2130903157;
+			
+			// aapt resource value: 0x7f030076
+			public const int conversation_patient_image_item = 2130903158;
+			
+			// aapt resource value: 0x7f030077
+			public const int conversation_patient_item = 2130903159;
+			
+			// aapt resource value: 0x7f030078
+			public const int conversation_patient_text_item = 2130903160;
+			
+			// aapt resource value: 0x7f030079
+			public const int CustomMyDoctorSearchEditText = 2130903161;
+			
+			// aapt resource value: 0x7f03007a
+			public const int CustomMyDoctorTitleBar = 2130903162;
+			
+			// aapt resource value: 0x7f03007b
+			public const int CustomMyDoctorToolBar = 2130903163;
+			
+			// aapt resource value: 0x7f03007c
+			public const int DepartmentsView = 2130903164;
+			
+			// aapt resource value: 0x7f03007d
+			public const int Doctor_List_Item = 2130903165;
+			
+			// aapt resource value: 0x7f03007e
+			public const int DoctorDetails = 2130903166;
+			
+			// aapt resource value: 0x7f03007f
+			public const int DoctorsActivity = 2130903167;
+			
+			// aapt resource value: 0x7f030080
+			public const int FastReplysView = 2130903168;
+			
+			// aapt resource value: 0x7f030081
+			public const int fragment_settings = 2130903169;
+			
+			// aapt resource value: 0x7f030082
+			public const int GuideRecordDetailsLayout = 2130903170;
+			
+			// aapt resource value: 0x7f030083
+			public const int HomeFragment = 2130903171;
+			
+			// aapt resource value: 0x7f030084
+			public const int Hospital_List_Item = 2130903172;
+			
+			// aapt resource value: 0x7f030085
+			public const int ImageChatsActivity = 2130903173;
+			
+			// aapt resource value: 0x7f030086
+			public const int ImageConfirm = 2130903174;
+			
+			// aapt resource value: 0x7f030087
+			public const int layout_contact = 2130903175;
+			
+			// aapt resource value: 0x7f030088
+			public const int layout_viewpager = 2130903176;
+			
+			// aapt resource value: 0x7f030089
+			public const int listview_item_one_line = 2130903177;
+			
+			// aapt resource value: 0x7f03008a
+			public const int listview_item_section = 2130903178;
+			
+			// aapt resource value: 0x7f03008b
+			public const int listview_item_two_lines = 2130903179;
+			
+			// aapt resource value: 0x7f03008c
+			public const int ListWeekView = 2130903180;
+			
+			// aapt resource value: 0x7f03008d
+			public const int MigrateConfirm = 2130903181;
+			
+			// aapt resource value: 0x7f03008e
+			public const int MyPatientTagsLayout = 2130903182;
+			
+			// aapt resource value: 0x7f03008f
+			public const int NowRecordItem = 2130903183;
+			
+			// aapt resource value: 0x7f030090
+			public const int NowRecordsFragment = 2130903184;
+			
+			// aapt resource value: 0x7f030091
+			public const int OpenCourseFragment = 2130903185;
+			
+			// aapt resource value: 0x7f030092
+			public const int OpenCourseItem = 2130903186;
+			
+			// aapt resource value: 0x7f030093
+			public const int PatientDetailsActivity = 2130903187;
+			
+			// aapt resource value: 0x7f030094
+			public const int PatientInfoLayout = 2130903188;
+			
+			// aapt resource value: 0x7f030095
+			public const int PatientsFragment = 2130903189;
+			
+			// aapt resource value: 0x7f030096
+			public const int PatientTagsListItem = 2130903190;
+			
+			// aapt resource value: 0x7f030097
+			public const int patienttempdetails = 2130903191;
+			
+			// aapt resource value: 0x7f030098
+			public const int Popup_Console = 2130903192;
+			
+			// aapt resource value: 0x7f030099
+			public const int PopupWindow_Avatar = 2130903193;
+			
+			// aapt resource value: 0x7f03009a
+			public const int RecordDetailsLayout = 2130903194;
+			
+			// aapt resource value: 0x7f03009b
+			public const int RecordDetailsLeftApp = 2130903195;
+			
+			// aapt resource value: 0x7f03009c
+			public const int RecordDetailsLeftImage = 2130903196;
+			
+			// aapt resource value: 0x7f03009d
+			public const int RecordDetailsLeftText = 2130903197;
+			
+			// aapt resource value: 0x7f03009e
+			public const int RecordDetailsRightApp = 2130903198;
+			
+			// aapt resource value: 0x7f03009f
+			public const int RecordDetailsRightImage = 2130903199;
+			
+			// aapt resource value: 0x7f0300a0
+			public const int RecordDetailsRightText = 2130903200;
+			
+			// aapt resource value: 0x7f0300a1
+			public const int register1 = 2130903201;
+			
+			// aapt resource value: 0x7f0300a2
+			public const int Reply_List_Item = 2130903202;
+			
+			// aapt resource value: 0x7f0300a3
+			public const int ScheduleListItemView = 2130903203;
+			
+			// aapt resource value: 0x7f0300a4
+			public const int ScheduleView = 2130903204;
+			
+			// aapt resource value: 0x7f0300a5
+			public const int SearchDoctorsView = 2130903205;
+			
+			// aapt resource value: 0x7f0300a6
+			public const int SearchHospitalsView = 2130903206;
+			
+			// aapt resource value: 0x7f0300a7
+			public const int share_popup = 2130903207;
+			
+			// aapt resource value: 0x7f0300a8
+			public const int TagItemView = 2130903208;
+			
+			// aapt resource value: 0x7f0300a9
+			public const int tags = 2130903209;
+			
+			// aapt resource value: 0x7f0300aa
+			public const int ViewPager = 2130903210;
+			
+			// aapt resource value: 0x7f0300ab
+			public const int WebSite = 2130903211;
+			
+			// aapt resource value: 0x7f0300ac
+			public const int WebViewLayout = 2130903212;
+			
+			// aapt resource value: 0x7f0300ad
+			public const int wechats_share = 2130903213;
+			
+			// aapt resource value: 0x7f0300ae
+			public const int WechatsItem = 2130903214;
+			
 			static Layout() {
 				Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -2810,6 +3836,9 @@ namespace DrariVio {
 			// aapt resource value: 0x7f09000e
 			public const int TopTitleRightButtonStyle = 2131296270;
 
+			// aapt resource value: 0x7f09003a
+			public const int ListenToSpeakDialog = 2131296314;
+			
 			static Style() {
 				Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}

@@ -11,7 +11,6 @@ using Android.Support.V4.View;
 using Android.Graphics;
 
 using DrariVio.Common;
-using DrariVio.Controls;
 using DrariVio.Models;
 using DrariVio.Services;
 using DrariVio.Services.Infrastructure;

@@ -5,17 +5,13 @@ using Android.OS;
 using Android.Support.V4.App;
 using System.Linq.Expressions;
 using DrariVio.Services;
-using DrariVio.Fragments;
-using DrariVio.Views;
 using Com.Umeng.Update;
 using DrariVio.Common;
 using Android.Util;
 using Android.Content.PM;
-using DrariVio.Entities;
 using Android.Graphics;
 using Com.Umeng.Analytics;
 using Android.Support.V4.View;
-using DrariVio.Adapters;
 
 namespace DrariVio.Activities {
     [Activity(Label = "@string/ApplicationName", Theme = "@android:style/Theme.Light.NoTitleBar", LaunchMode = Android.Content.PM.LaunchMode.SingleTop, ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]

@@ -40,7 +40,7 @@ namespace DrariVio.Activities
             }
 
             // An unmatched type leaves the title bar at its layout default.
-            if (type == ExtensionType.InHospital)
+            if (type == ExtensionType.Report)
             {
                 FindViewById<TitleBar>(Resource.Id.titlebar).TitleText = string.Format("{0}的院内数据", patient.Name);
             }

@@ -10,10 +10,8 @@ using DrariVio.Common;
 using Android.Content;
 using DrariVio.Models;
 using DrariVio.DataSources;
-using DrariVio.Proxies;
 using DrariVio.Services;
 using SQLite;
-using DrariVio.Models.Others;
 using AndroidHUD;
 
 namespace DrariVio.Activities

@@ -12,7 +12,6 @@ using DrariVio.Models;
 using DrariVio.Services;
 using DrariVio.UserControl;
 using AndroidHUD;
-using DrariVio.Dialogs;
 
 using SQLite;
 

@@ -837,8 +837,8 @@ namespace DrariVio.Activities
                         try
                         {
                             var bitmap = Android.Provider.MediaStore.Images.Media.GetBitmap(this.ContentResolver, Android.Net.Uri.Parse(data.GetStringExtra("Uri")));
-                            // The image is shrunk to at most 1024 before upload.
-                            Stream stream = bitmap.ToStream(maxSize: 1024);
+                            // The image is scaled to 1024 wide before upload.
+                            Stream stream = bitmap.ToStream(width: 1024, height: 0);
 
                             //阿里云oss上传
                             string result = await RepositoryService.AliyunOSS_UploadImage(stream);
@@ -1095,7 +1095,7 @@ namespace DrariVio.Activities
                                 try
                                 {
                                     var bitmap = Android.Provider.MediaStore.Images.Media.GetBitmap(this.Activity.ContentResolver, Android.Net.Uri.Parse(item.Content));
-                                    convertView.FindViewById<ImageView>(Resource.Id.imageView).SetImageBitmap(bitmap.ZoomBitmap(Utility.DpToPx(120)));
+                                    convertView.FindViewById<ImageView>(Resource.Id.imageView).SetImageBitmap(ImageHelper.ZoomBitmap(bitmap, Utility.DpToPx(120), 0));
                                 }
                                 catch
                                 {

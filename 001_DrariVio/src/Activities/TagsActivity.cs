@@ -7,7 +7,6 @@ using Android.Widget;
 using AndroidHUD;
 using DrariVio.Common;
 using DrariVio.DataSources;
-using DrariVio.Dialog;
 using DrariVio.Models;
 using DrariVio.Services;
 using DrariVio.UserControl;

@@ -17,6 +17,7 @@ using Android.Util;
 using Android.Text;
 using Android.Graphics.Drawables;
 using Android.Net;
+using Android.OS;
 
 namespace DrariVio.Activities
 {

@@ -140,7 +140,7 @@ namespace DrariVio.Common
                                 {
                                     var chat = this[(int)((TextView)s).Tag];
                                     var service =
-                                        (ClipboardManager)
+                                        (Android.Text.ClipboardManager)
                                         Application.Context.GetSystemService(Context.ClipboardService);
                                     service.Text = chat.Content;
                                     Toast.MakeText(this.Activity, "文字复制成功！", ToastLength.Short).Show();
@@ -152,8 +152,8 @@ namespace DrariVio.Common
                             (s, e) =>
                                 {
                                     var chat = this[(int)((FrameLayout)s).Tag];
-                                    var intent = new Intent(this.Activity, typeof(ImageActivity));
-                                    intent.PutExtra("Url", chat.Content);
+                                    var intent = new Intent(this.Activity, typeof(ImageChatsActivity));
+                                    intent.PutExtra("RecordChatId", chat.Id);
                                     this.Activity.StartActivity(intent);
                                 };
 

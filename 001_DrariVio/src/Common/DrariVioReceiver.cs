@@ -1,5 +1,6 @@
 using System;
 using DrariVio.Services;
+using Android.App;
 using Android.Content;
 using Android.OS;
 
@@ -8,6 +9,8 @@ namespace DrariVio.Common {
     /// Updates the shared connectivity flag only when it changes, so the change event does not fire
     /// twice.
     /// </summary>
+    [BroadcastReceiver]
+    [IntentFilter(new[] { "android.net.conn.CONNECTIVITY_CHANGE" })]
     public class DrariVioReceiver : BroadcastReceiver {
         public override void OnReceive(Context context, Intent intent) {
             string action = intent.Action;

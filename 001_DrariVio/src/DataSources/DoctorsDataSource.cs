@@ -70,9 +70,9 @@ namespace DrariVio.DataSources
                 var del = new List<DrariVio.Models.Doctor>();
                 foreach (var item in doctors)
                 {
-                    // Only confirmed doctor members are removed; pending members and non-doctor
-                    // members with the same id still appear.
-                    if (members.Any(c => c.Status == CirclesMemberStatus.Confirmed && c.CirclesMemberType == RecordChatType.Doctor && c.RoleId == item.Id))
+                    // Only doctor members still in the circle are removed; members who quit it and
+                    // non-doctor members with the same id still appear.
+                    if (members.Any(c => c.Status == RecordStatusTemp.Normal && c.CirclesMemberType == RecordChatType.Doctor && c.RoleId == item.Id))
                     {
                         del.Add(item);
                     }

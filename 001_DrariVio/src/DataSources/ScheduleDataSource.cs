@@ -33,10 +33,10 @@ namespace DrariVio.DataSources
 
 		protected async override Task<List<KeyValuePair<DateTime,List<Agenda>>>> Load ()
 		{
-			// Incoming takes entries starting today or later; every other category takes entries
+			// Now takes entries starting today or later; every other category takes entries
 			// before today. Both compare calendar dates, so an entry earlier today still counts as
-			// incoming.
-			if (_category == Category.Incoming)
+			// current.
+			if (_category == Category.Now)
 				return RepositoryService.Agendas.Where (r => r.StartTime.Value.Date >= DateTime.Now.Date)
 						.GroupBy(r => r.StartTime.Value.Date)
 					

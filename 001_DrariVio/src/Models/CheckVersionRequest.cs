@@ -1,4 +1,3 @@
-using DrariVio.Services.Api;
 using DrariVio.Services.Infrastructure;
 using Newtonsoft.Json;
 using System.Net.Http;

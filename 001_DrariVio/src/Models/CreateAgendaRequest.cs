@@ -1,5 +1,4 @@
 using System;
-using DrariVio.Services.Api;
 using DrariVio.Services.Infrastructure;
 using Newtonsoft.Json;
 using DrariVio.Converters;

@@ -1,6 +1,5 @@
 using System.Net.Http;
 using System.Net.Http.Headers;
-using DrariVio.Services.Api;
 using DrariVio.Services.Infrastructure;
 using Newtonsoft.Json;
 

@@ -9,7 +9,7 @@ using Android.Views;
 using Android.Widget;
 using DrariVio;
 
-namespace PopupWindow
+namespace DrariVio.PopupWindows
 {
     /// <summary>
     /// Dropdown list opened from a button, showing each pair's Key; TList values are carried but

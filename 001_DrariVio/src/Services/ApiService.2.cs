@@ -14,23 +14,8 @@ namespace DrariVio.Services
     /// Thin async wrappers over CallAsync; each result may be null, so callers must check for null
     /// before reading IsError.
     /// </summary>
-    public static class ApiService
+    public static partial class ApiService
     {
-        public static string Url = "http://open.medapp.example/api_v1/doctor";
-
-
-        /// <summary>
-        /// Wraps the token in a ClientIdRequest, so callers only pass the raw string.
-        /// </summary>
-        public static async Task<OperationResponse<ClientIdResponse>> ClientIdAsync(string iosToken)
-        {
-            var request = new ClientIdRequest()
-            {
-                iOSToken = iosToken
-            };
-            return await CallAsync<ClientIdResponse>(request);
-        }
-
         public static async Task<OperationResponse<LoginResponse>> LoginAsync(LoginRequest request)
         {
             return await CallAsync<LoginResponse>(request);

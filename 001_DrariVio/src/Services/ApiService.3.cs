@@ -1,7 +1,6 @@
 using DrariVio.Models;
 using DrariVio.Models.Request;
 using DrariVio.Models.Response;
-using DrariVio.Services.Filters;
 using DrariVio.Services.Infrastructure;
 using Newtonsoft.Json;
 using System;
@@ -41,13 +40,13 @@ namespace DrariVio.Services
             return result;
         }
 
-        public static async Task<OperationResponse<SyncPatientsResponse>> SyncPatientAsync(SyncPatientsRequest request)
+        public static async Task<OperationResponse<SyncPatientsResponse>> SyncPatientsAsync(SyncPatientsRequest request)
         {
             var result = await CallAsync<SyncPatientsResponse>(request);
             return result;
         }
 
-        public static async Task<OperationResponse<SyncPatientsCandidateResponse>> SyncPatientCandidateAsync(SyncPatientsCandidateRequest request)
+        public static async Task<OperationResponse<SyncPatientsCandidateResponse>> SyncPatientsCandidateAsync(SyncPatientsCandidateRequest request)
         {
             var result = await CallAsync<SyncPatientsCandidateResponse>(request);
             return result;
@@ -73,7 +72,7 @@ namespace DrariVio.Services
         }
 
 
-        public static async Task<OperationResponse<SyncTagsResponse>> SyncTagAsync(SyncTagsRequest request)
+        public static async Task<OperationResponse<SyncTagsResponse>> SyncTagsAsync(SyncTagsRequest request)
         {
             var result = await CallAsync<SyncTagsResponse>(request);
             return result;
@@ -95,7 +94,7 @@ namespace DrariVio.Services
             return result;
         }
 
-        public static async Task<OperationResponse<DiagnoseRecordResponse>> SyncDiagnoseRecordAsync(DiagnoseRecordRequest request)
+        public static async Task<OperationResponse<DiagnoseRecordResponse>> DiagnoseRecordAsync(DiagnoseRecordRequest request)
         {
             var result = await CallAsync<DiagnoseRecordResponse>(request);
             return result;

@@ -16,34 +16,34 @@ namespace DrariVio.Services
 			return await CallAsync<DiagnoseRecordResponse>(request);   
 		}
 
-		public async static Task<OperationResponse<CreateTagResponse>> CreateTag(CreateTagRequest request){
+		public async static Task<OperationResponse<CreateTagResponse>> CreateTagAsync(CreateTagRequest request){
 			return await CallAsync<CreateTagResponse>(request);   
 		}
 
-		public async static Task<OperationResponse<UpdateTagResponse>> UpdateTag(UpdateTagRequest request){
+		public async static Task<OperationResponse<UpdateTagResponse>> UpdateTagAsync(UpdateTagRequest request){
 			return await CallAsync<UpdateTagResponse>(request);   
 		}
 
 		/// <summary>
 		/// Callers get only the plain OperationResponse here, with no typed result.
 		/// </summary>
-		public async static Task<OperationResponse> DeleteTag(DeleteTagRequest request){
+		public async static Task<OperationResponse> DeleteTagAsync(DeleteTagRequest request){
 			return await CallAsync<DeleteTagRequest>(request);   
 		}
 
-		public async static Task<OperationResponse> CreatePatientTag(CreatePatientTagRequest request){
+		public async static Task<OperationResponse> CreatePatientTagAsync(CreatePatientTagRequest request){
 			return await CallAsync<CreatePatientTagRequest>(request);   
 		}
 
-		public async static Task<OperationResponse> DeletePatientTag(DeletePatientTagRequest request){
+		public async static Task<OperationResponse> DeletePatientTagAsync(DeletePatientTagRequest request){
 			return await CallAsync<DeletePatientTagRequest>(request);   
 		}
 
-		public async static Task<OperationResponse<SyncRecordChatsResponse>> SyncRecordChats(SyncRecordChatsRequest request){
+		public async static Task<OperationResponse<SyncRecordChatsResponse>> SyncRecordChatsAsync(SyncRecordChatsRequest request){
 			return await CallAsync<SyncRecordChatsResponse>(request);   
 		}
 
-		public async static Task<OperationResponse<CallVisitSettingsResponse>> SyncCallVisitSettings(SyncCallVisitSettingsRequest request){
+		public async static Task<OperationResponse<CallVisitSettingsResponse>> SyncCallVisitSettingsAsync(SyncCallVisitSettingsRequest request){
 			return await CallAsync<CallVisitSettingsResponse>(request);   
 		}
 
@@ -51,11 +51,11 @@ namespace DrariVio.Services
 		/// Reading and changing call-visit settings share CallVisitSettingsResponse, so a
 		/// successful set hands back the whole settings object in the same form a sync does.
 		/// </summary>
-		public async static Task<OperationResponse<CallVisitSettingsResponse>> SetCallVisitSettings(SetCallVisitSettingsRequest request){
+		public async static Task<OperationResponse<CallVisitSettingsResponse>> SetCallVisitSettingsAsync(SetCallVisitSettingsRequest request){
 			return await CallAsync<CallVisitSettingsResponse>(request);   
 		}
 
-		public async static Task<OperationResponse<SyncCallVisitOrdersResponse>> SyncCallVisitOrders(SyncCallVisitOrdersRequest request){
+		public async static Task<OperationResponse<SyncCallVisitOrdersResponse>> SyncCallVisitOrdersAsync(SyncCallVisitOrdersRequest request){
 			return await CallAsync<SyncCallVisitOrdersResponse>(request);   
 		}
 

@@ -53,7 +53,7 @@ namespace DrariVio.Services
         /// </summary>
         /// <param name="request">请求的参数集合</param>
         /// <returns>获取请求回的</returns>
-        public static async Task<OperationResponse<UpdateBankResponse>> UpdateBanksAsync(UpdateBankRequest request)
+        public static async Task<OperationResponse<UpdateBankResponse>> UpdateBankAsync(UpdateBankRequest request)
         {
             // Unlike SyncBanksAsync, this sends changed bank data instead of fetching it, and the
             // reply is read as UpdateBankResponse.

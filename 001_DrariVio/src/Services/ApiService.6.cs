@@ -5,17 +5,12 @@ using System.Security.Cryptography;
 using DrariVio.Common;
 using Android.Widget;
 using AndroidHUD;
-using DrariVio.Common.Android;
-using DrariVio.Enum;
 using DrariVio.Models;
-using DrariVio.Models.Common;
 using DrariVio.Models.Request;
 using DrariVio.Models.Response;
-using DrariVio.ViewModel;
 using DrariVio.Services.Infrastructure;
 using Newtonsoft.Json;
 using Android.OS;
-using DrariVio.DialogFragments;
 
 namespace DrariVio.Services
 {
@@ -33,17 +28,17 @@ namespace DrariVio.Services
 			return await CallAsync<ShowDoctorResponse> (request);
 		}
 
-		public static async Task<OperationResponse<AddDoctorResponse>> AddDoctor(AddDoctorRequest request)
+		public static async Task<OperationResponse<AddDoctorResponse>> AddDoctorAsync(AddDoctorRequest request)
 		{
 			return await CallAsync<AddDoctorResponse> (request);
 		}
 
-		public static async Task<OperationResponse<MaintainDoctorResponse>> MaintainDoctor(MaintainDoctorRequest request)
+		public static async Task<OperationResponse<MaintainDoctorResponse>> MaintainDoctorAsync(MaintainDoctorRequest request)
 		{
 			return await CallAsync<MaintainDoctorResponse> (request);
 		}
 
-		public static async Task<OperationResponse<GetPatientExtensionResponse>> GetPatientExtension(
+		public static async Task<OperationResponse<GetPatientExtensionResponse>> GetPatientExtensionAsync(
 			GetPatientExtensionRequest request)
 		{
 			return await CallAsync<GetPatientExtensionResponse> (request);
@@ -52,42 +47,42 @@ namespace DrariVio.Services
 		/// <summary>
 		/// The image goes through the same generic CallAsync path as the other calls.
 		/// </summary>
-		public static async Task<OperationResponse<UploadImageResponse>> UploadImage(UploadImageRequest request)
+		public static async Task<OperationResponse<UploadImageResponse>> UploadImageAsync(UploadImageRequest request)
 		{
 			return await CallAsync<UploadImageResponse> (request);
 		}
 
-		public static async Task<OperationResponse<CreateDoctorAttachmentResponse>> CreateDoctorAttachment(
+		public static async Task<OperationResponse<CreateDoctorAttachmentResponse>> CreateDoctorAttachmentAsync(
 			CreateDoctorAttachmentRequest request)
 		{
 			return await CallAsync<CreateDoctorAttachmentResponse> (request);
 		}
 
-		public static async Task<OperationResponse<MigrateRecordResponse>> MigrateRecord(MigrateRecordRequest request)
+		public static async Task<OperationResponse<MigrateRecordResponse>> MigrateRecordAsync(MigrateRecordRequest request)
 		{
 			return await CallAsync<MigrateRecordResponse> (request);
 		}
 
 		/// <summary>
-		/// UserWakeup is the only call in this file that passes PostType.Tcp, sending the request
+		/// UserWakeupAsync is the only call in this file that passes PostType.Tcp, sending the request
 		/// over the socket channel instead of the default transport used by the other calls.
 		/// </summary>
-		public static async Task<OperationResponse<UserWakeupResponse>> UserWakeup(UserWakeupRequest request)
+		public static async Task<OperationResponse<UserWakeupResponse>> UserWakeupAsync(UserWakeupRequest request)
 		{
 			return await CallAsync<UserWakeupResponse> (request, PostType.Tcp);
 		}
 
-		public static async Task<OperationResponse<CirclesQuitResponse>> CirclesQuit(CirclesQuitRequest request)
+		public static async Task<OperationResponse<CirclesQuitResponse>> CirclesQuitAsync(CirclesQuitRequest request)
 		{
 			return await CallAsync<CirclesQuitResponse> (request);
 		}
 
-		public static async Task<OperationResponse<CirclesMemberResponse>> CirclesMember(CirclesMemberRequest request)
+		public static async Task<OperationResponse<CirclesMemberResponse>> CirclesMemberAsync(CirclesMemberRequest request)
 		{
 			return await CallAsync<CirclesMemberResponse> (request);
 		}
 
-		public static async Task<OperationResponse<CirclesCleanResponse>> CirclesClean(CirclesCleanRequest request)
+		public static async Task<OperationResponse<CirclesCleanResponse>> CirclesCleanAsync(CirclesCleanRequest request)
 		{
 			return await CallAsync<CirclesCleanResponse> (request);
 		}

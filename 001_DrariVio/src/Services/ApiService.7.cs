@@ -7,8 +7,6 @@ using Aliyun.OpenServices.OpenStorageService;
 using DrariVio.Models;
 using DrariVio.Models.Response;
 using DrariVio.Models.Request;
-using DrariVio.Utils;
-using DrariVio.Models.OAuth;
 using System.Security.Cryptography;
 
 namespace DrariVio.Services
@@ -75,13 +73,13 @@ namespace DrariVio.Services
 		/// Unlike most calls here, this one passes PostType.Http and WebDomain to CallAsync instead
 		/// of using its default transport and domain.
 		/// </summary>
-		public static async Task<OperationResponse<CaptchaResponse>> SendCaptcha(CaptchaRequest request)
+		public static async Task<OperationResponse<CaptchaResponse>> CaptchaAsync(CaptchaRequest request)
 		{
 			return await CallAsync<CaptchaResponse> (request,PostType.Http,WebDomain);
 		}
 
 		/// <summary>
-		/// Same Http transport and WebDomain as SendCaptcha, so province lookups follow the captcha
+		/// Same Http transport and WebDomain as CaptchaAsync, so province lookups follow the captcha
 		/// call rather than the agenda and doctor calls.
 		/// </summary>
 		public static async Task<OperationResponse<GetProvincesResponse>> GetProvincesAsync(GetProvincesRequest request)
@@ -92,15 +90,6 @@ namespace DrariVio.Services
 		public static async Task<OperationResponse<GetCitysResponse>> GetCitysAsync(GetCitysRequest request)
 		{
 			return await CallAsync<GetCitysResponse>(request,PostType.Http,WebDomain);
-		}
-
-		/// <summary>
-		/// Unlike the province and city lookups beside it, this call uses CallAsync's defaults, so
-		/// moving it to WebDomain is a behaviour change.
-		/// </summary>
-		public static async Task<OperationResponse<GetHospitalsResponse>> GetHospitalsAsync(GetHospitalsRequest request)
-		{
-			return await CallAsync<GetHospitalsResponse>(request);
 		}
 
 		#endregion

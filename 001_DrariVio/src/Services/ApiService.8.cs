@@ -30,7 +30,7 @@ namespace DrariVio.Services
         /// </summary>
         /// <param name="request">获取科室列表请求对象</param>
         /// <returns>获取科室列表结果</returns>
-        public static async Task<OperationResponse<GetDepartmentsResponse>> GetDepartmentsAsync(GetDepartmentsRequest request)
+        public static async Task<OperationResponse<GetDepartmentsResponse>> GetDepartmentsWebAsync(GetDepartmentsRequest request)
         {
             return await CallAsync<GetDepartmentsResponse>(request, PostType.Http, WebDomain);
         }
@@ -79,7 +79,7 @@ namespace DrariVio.Services
         /// 异步调用
         /// </summary>
         /// <typeparam name="TResponse">响应对象类型</typeparam>
-        public static async Task<OperationResponse<TResponse>> CallAsync<TResponse>(BaseRequest request, PostType postType, string apiUrl = null)
+        private static async Task<OperationResponse<TResponse>> CallAsync<TResponse>(BaseRequest request, PostType postType = PostType.Http, string apiUrl = null)
             where TResponse : new()
         {
             // Any exception from either transport or from parsing is caught, so callers always

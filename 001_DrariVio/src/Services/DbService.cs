@@ -1,6 +1,5 @@
 using DrariVio.Common;
 using DrariVio.Models;
-using DrariVio.Utils;
 using SQLite;
 using System;
 using System.Collections.Generic;
@@ -489,13 +488,13 @@ namespace DrariVio.Services
             return connection.Table<RecordChat>().Where(s => s.RecordId == recordId).OrderBy(s => s.CreateTime).LastOrDefault();
         }
 
-        public static RecordChat GetRecordChat(SQLiteConnection connection, int id)
+        public static RecordChat GetRecordChat(this SQLiteConnection connection, int id)
         {
             // Returns null when no chat has the given id.
             return connection.Table<RecordChat>().Where(s => s.Id == id).FirstOrDefault();
         }
 
-        public static List<RecordChat> GetRecordChats(SQLiteConnection connection, int recordId)
+        public static List<RecordChat> GetRecordChats(this SQLiteConnection connection, int recordId)
         {
             // Chats for one record are returned in Id order.
             return connection.Table<RecordChat>().Where(s => s.RecordId == recordId).OrderBy(s => s.Id).ToList();

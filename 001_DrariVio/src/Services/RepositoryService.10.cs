@@ -14,7 +14,7 @@ namespace DrariVio.Services
 		/// Returns the hospital's departments ordered by Name, or null when the call fails or the
 		/// response carries no list; an empty list comes back empty, not null.
 		/// </summary>
-		public static async Task<IList<Department>> GetDepartmentsAsync(int hospitalId)
+		public static async Task<IList<Department>> GetDepartmentsWebAsync(int hospitalId)
 		{
 			GetDepartmentsRequest gDRequest = new GetDepartmentsRequest();
 			gDRequest.HospitalId = hospitalId;
@@ -81,7 +81,7 @@ namespace DrariVio.Services
 			return operationResponse;
 		}
 
-		public static async Task<bool> CheckCaptchaAsync(string mobile)
+		public static async Task<bool> CaptchaAsync(string mobile)
 		{
 			CaptchaRequest request = new CaptchaRequest();
 			request.Mobile = mobile;

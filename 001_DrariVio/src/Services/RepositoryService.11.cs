@@ -37,7 +37,7 @@ namespace DrariVio.Services
             return null;
         }
 
-        public static async Task<string> UploadImageAsync(Stream imageStream)
+        public static async Task<string> AliyunOSS_UploadImage(Stream imageStream)
         {
             return await Task.Run(() =>
             {

@@ -331,60 +331,6 @@ namespace DrariVio.Services {
 
         #endregion
 
-        #region Clear Pushs
-
-        /// <summary>
-        /// The local push table is cleared, then listeners are notified. The method always returns
-        /// true because any failure would throw instead.
-        /// </summary>
-        public static bool ClearPushs()
-        {
-            using (SQLiteConnection db = DbService.GetConnection()) {
-                DbService.ClearPushs(db);
-            }
-
-            OnPushsChanged();
-
-            return true;
-        }
-        #endregion
-
-        #region Delete Push
-
-        public static bool DeletePush(string id)
-        {
-            using (SQLiteConnection db = DbService.GetConnection()) {
-                DbService.DeletePush(db, id);
-            }
-
-            // Listeners are raised only after the connection is disposed, so handlers that reopen
-            // the database see the committed state.
-            OnPushsChanged();
-
-            return true;
-        }
-
-        #endregion
-
-        #region View Pushs
-
-        /// <summary>
-        /// A null group is passed straight to DbService, which decides what an ungrouped view
-        /// means.
-        /// </summary>
-        public static bool ViewPushs(PushGroup? pushGroup = null)
-        {
-            using (SQLiteConnection db = DbService.GetConnection()) {
-                DbService.ViewPushs(db, pushGroup);
-            }
-
-            OnPushsChanged();
-
-            return true;
-        }
-
-        #endregion
-
         #region Get Patient
 
         public async static Task<Patient> GetPatient(int id)

@@ -10,6 +10,11 @@ namespace DrariVio.Services
 {
 	public static partial class RepositoryService
 	{
+		static EventHandler ow, ox, oy, oz, pa, pb, pd, pe, pf, ph, pj, pk;
+		static EventHandler<ConversationChangedEventArgs> pc;
+		static EventHandler<RecordChangedEventArgs> pg;
+		static EventHandler<ChatPostEventArgs> pi;
+
 		public static event EventHandler TagsChanged
 		{
 			add { ow += value; }
@@ -113,7 +118,7 @@ namespace DrariVio.Services
 			{
 				_ClinicVisitOrders = null;
 			}
-			else if (type == VisitType.Tele && type != null)
+			else if (type == VisitType.Teleinquiry && type != null)
 			{
 				_TeleVisitOrders = null;
 			}
@@ -358,7 +363,7 @@ namespace DrariVio.Services
 		/// it returns true with no network call. Otherwise it logs in again and reports whether
 		/// that worked.
 		/// </summary>
-		static async Task<bool> UserOnline()
+		public static async Task<bool> LocalLogin()
 		{
 			if (!String.IsNullOrEmpty(UserName) && !String.IsNullOrEmpty(Password))
 			{
@@ -382,7 +387,7 @@ namespace DrariVio.Services
 		/// Skipped, returning false, when there is no token or when the TCP connection is already
 		/// up, since the server session only needs waking when that connection is down.
 		/// </summary>
-		static async Task<bool> UserWakeup()
+		public static async Task<bool> UserWakeupAsync()
 		{
 			if (String.IsNullOrEmpty(Token)
 				|| (TcpService.Current != null && TcpService.Current.IsConnected))return false;

@@ -27,7 +27,7 @@ namespace DrariVio.Services
             var request = new LoginRequest()
             {
                 UserName = userName,
-                Password = MD5Core.GetHashString(password),
+                Password = Utility.ComputeMD5Hash(password),
                 Version = RepositoryService.VersionCode,
                 iOSToken = RepositoryService.iOSToken,
             };
@@ -80,7 +80,7 @@ namespace DrariVio.Services
             return false;
         }
 
-        public static async Task LogoutAsync()
+        public static async Task Logout()
         {
             // The server result is ignored; local state is cleared even when the server logout
             // fails.
@@ -113,7 +113,7 @@ namespace DrariVio.Services
         /// await is not returned to the caller. The chat is written locally before the request so
         /// it shows while pending.
         /// </summary>
-        public static async void PostRecordChat(RecordChat recordChat)
+        public static async void Post(RecordChat recordChat)
         {
             int k;
             // Runs exactly one attempt; k stays 0 only when the loop exits through break on

@@ -5,7 +5,6 @@ using System.Net.Http;
 using System.Threading.Tasks;
 using DrariVio.Models;
 using DrariVio.Models.Request;
-using DrariVio.Services.Events;
 using DrariVio.Services.Infrastructure;
 using Microsoft.Practices.ServiceLocation;
 using Newtonsoft.Json;

@@ -174,7 +174,7 @@ namespace DrariVio.Services
             return response;
         }
 
-        public static async Task<OperationResponse> AddPatientTagAsync(Patient patient, int tagId)
+        public static async Task<OperationResponse> CreatePatientTagAsync(Patient patient, int tagId)
         {
             OperationResponse response = null;
             var request = new CreatePatientTagRequest();

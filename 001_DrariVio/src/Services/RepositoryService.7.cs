@@ -100,7 +100,7 @@ namespace DrariVio.Services
 			return response;
 		}
 
-		public static async Task<OperationResponse> CreatePatientCandidate(string mobile)
+		public static async Task<OperationResponse> CreatePatientCandidateAsync(string mobile)
 		{
 			var request = new CreatePatientCandidateRequest();
 			request.Mobile = mobile;
@@ -129,7 +129,7 @@ namespace DrariVio.Services
 			return response;
 		}
 
-		public static async Task<OperationResponse> DeletePatientCandidate(int patientId)
+		public static async Task<OperationResponse> DeletePatientCandidateAsync(int patientId)
 		{
 			var request = new DeletePatientCandidateRequest();
 			request.PatientId = patientId;
@@ -162,7 +162,7 @@ namespace DrariVio.Services
 			return response;
 		}
 		
-		public static async Task<Patient> GetPatientAsync(int id)
+		public static async Task<Patient> GetPatient(int id)
 		{
 			Patient patient;
 			using (var conn = DbService.GetConnection())

@@ -13,7 +13,7 @@ namespace DrariVio.Services
     {
         #region 这个医生相关的Action
 
-        public static async Task<bool> SyncDoctorsAsync()
+        public static async Task<bool> SyncFriendsAsync()
         {
             // The locally stored version is sent so the server can return only what changed since
             // the last successful sync.

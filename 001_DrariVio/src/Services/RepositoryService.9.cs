@@ -302,7 +302,7 @@ namespace DrariVio.Services
         /// </summary>
         /// <param name="avatarUrl"></param>
         /// <returns></returns>
-        public static async Task<bool> UpdateAvatarAsync(string avatarUrl)
+        public static async Task<bool> UpdateProfileAsync(string avatarUrl)
         {
             var request = new UpdateProfileRequest() 
             {

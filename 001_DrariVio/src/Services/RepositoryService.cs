@@ -8,6 +8,7 @@ using DrariVio.Models;
 using DrariVio.Services.Infrastructure;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using SQLite;
 
 namespace DrariVio.Services
 {
@@ -436,18 +437,6 @@ namespace DrariVio.Services
             });
         }
 
-        public static async Task<bool> LocalLogin()
-        {
-            if (UserName != null && Password != null)
-            {
-                var response = await LoginAsync(UserName, Password);
-
-                return response.ErrorCode == OperationErrorCode.None;
-            }
-
-            return false;
-        }
-
         public static string GetClientId()
         {
             if (string.IsNullOrEmpty(ClientId))
@@ -455,58 +444,6 @@ namespace DrariVio.Services
                 ClientId = Guid.NewGuid().ToString();
             }
             return ClientId;
-        }
-
-        public static async Task<bool> UserWakeupAsync()
-        {
-            var response = await ApiService.UserWakeupAsync(null, Token);
-
-            SyncData();
-
-            if (response.ErrorCode == OperationErrorCode.None)
-            {
-            }
-            else if (response.ErrorCode == OperationErrorCode.TokenExpired)
-            {
-                return await LocalLogin();
-            }
-            return false;
-        }
-
-        public static async Task<OperationResponse> LoginAsync(string userName, string password)
-        {
-            var response = await ApiService.LoginAsync(new LoginRequest(userName, password));
-
-            if (response.ErrorCode == OperationErrorCode.None)
-            {
-                UserName = userName;
-                Password = password;
-            }
-
-            return response;
-        }
-
-        public static async Task<bool> LoginOutAsync()
-        {
-            var response = await ApiService.LoginOutAsync(new LoginOutRequest());            
-
-            if (response.ErrorCode == OperationErrorCode.None)
-            {
-                return true;
-            }
-
-            return false;
-        }
-
-        public static async Task Logout()
-        {
-            await LoginOutAsync();
-
-            Utility.SetSetting("UserName", null);
-            Utility.SetSetting("Password", null);
-            Utility.SetSetting("register", null);
-            Utility.SetSetting("Token", null);
-            Utility.SetSetting("NowToken", null);            
         }
 
         public static void ReplaceDoctor(Doctor doctor)
@@ -549,340 +486,58 @@ namespace DrariVio.Services
                 });
         }
 
-        public static async void Post(RecordChat recordChat)
+        #region Clear Pushs
+
+        /// <summary>
+        /// The local push table is cleared, then listeners are notified. The method always returns
+        /// true because any failure would throw instead.
+        /// </summary>
+        public static bool ClearPushs()
         {
-            var result = await ApiService.LeaveMessageAsync(new LeaveMessageRequest()
-            {
-                Text = recordChat.Text,
-                CirclumstanceId = recordChat.RecordId
-            });
-        }
-
-        public static async Task<OperationResponse> DiagnoseRecordAsync(Record record, decimal price, string diagnosis)
-        {
-            return await ApiService.DiagnoseRecordAsync(new DiagnoseRecordRequest()
-                {
-                    Diagnosis = diagnosis,
-                    Price = price,
-                    RecordId = record.Id
-                });
-        }
-
-        public static async void SyncData()
-        {
-            await SyncRecordAsync();
-
-            foreach (var item in Stat.LocalRecords.Where(b => b.IsClosed != false))
-            {
-                SyncRecordChatsAsync(item.Id, 2);
-            }
-            await SyncPatientsAsync();
-            await SyncPatientsCandidateAsync();
-            await SyncTagsAsync();
-            await SyncVediosAsync();
-            await SyncCallVisitOrdersAsync(VisitType.Teleinquiry);
-            await SyncCallVisitOrdersAsync(VisitType.Clinic);
-            await SyncCallVisitSettingAsync(VisitType.Teleinquiry);
-            await SyncCallVisitSettingAsync(VisitType.Clinic);
-
-            LogService.Write("SyncData", "Sync");
-        }
-
-        public static async Task<bool> SyncRecordAsync()
-        {
-            var response = await ApiService.GetRecordsAsync(new GetRecordsRequest());
-
-            if (response.ErrorCode != OperationErrorCode.None)
-            {
-                return false;
+            using (SQLiteConnection db = DbService.GetConnection()) {
+                DbService.ClearPushs(db);
             }
 
-            List<Record> records;
-            using (var c = DbService.GetConnection())
-            {
-                records = DbService.GetRecords(c);
+            OnPushsChanged();
 
-                foreach (var item in response.Body.Records.OrderBy(b => b.Id))
-                {
-                    var badge = records.SingleOrDefault(s => s.Id == item.Id);
-
-                    if (badge == null)
-                    {
-                        DbService.ReplaceRecord(c, item);
-                    }
-                    else
-                    {
-                        if (badge.UpdateTime < item.UpdateTime)
-                        {
-                            DbService.ReplaceRecord(c, item);
-                        }
-                    }
-                }
-
-            }
-            Records = null;
-            Vedios = null;
-            NowRecords = null;
-            OnRecordsChanged();
-
-            // 同步置顶病历聊天记录
-            Record topRecord = records.OrderBy(b=>b.UpdateTime).FirstOrDefault(b => b.Top != null && b.IsClosed == false);
-            if (topRecord != null)
-            {
-                SyncLatestRecordChatsAsync(topRecord.Id, 10);
-            }
-
-            // 同步当前病历的聊天记录
-            if (CurrentRecordID.HasValue)
-            {
-                var tmp = CurrentRecordID;
-                SyncLatestRecordChatsAsync(tmp.Value);
-            }
-            
             return true;
         }
+        #endregion
 
-        public static async Task<List<RecordChat>> SyncRecordChatsAsync(int circlesId, int count = 20, int page = 1)
+        #region Delete Push
+
+        public static bool DeletePush(string id)
         {
-            var response = await ApiService.GetRecordChatsAsync(new GetRecordChatsRequest
-                {
-                    Domain = false,
-                    CirclumstanceId = circlesId,
-                    GetAmount = count,
-                    Page = page                    
-                });
-
-            List<RecordChat> recordChats = response.Body.ToList();
-
-            using (var c = DbService.GetConnection())
-            {
-                foreach (var item in recordChats)
-                {
-                    DbService.ReplaceRecordChat(c, item);
-                }
-            }            
-
-            return response.Body;
-        }
-
-        public static async Task<bool> SyncPatientsAsync()
-        {
-            var result = await ApiService.GetPatientsAsync();
-            if (result.ErrorCode != OperationErrorCode.None)
-            {
-                return false;
+            using (SQLiteConnection db = DbService.GetConnection()) {
+                DbService.DeletePush(db, id);
             }
 
-            using (var dbConnection = DbService.GetConnection())
-            {
-                foreach (var item in Patients.Where(b => b.DataStatus != DataStatusType.Normal))
-                {
-                    DbService.DeletePatient(dbConnection, item.Id);
-                }
-
-                foreach (var patient in result.Body)
-                {
-                    DbService.ReplacePatient(dbConnection, patient);
-                }
-            }
-
-            _Patients = null;
-            OnPatientsChanged();
+            // Listeners are raised only after the connection is disposed, so handlers that reopen
+            // the database see the committed state.
+            OnPushsChanged();
 
             return true;
         }
 
-        public static async Task<bool> SyncPatientsCandidateAsync()
+        #endregion
+
+        #region View Pushs
+
+        /// <summary>
+        /// A null group is passed straight to DbService, which decides what an ungrouped view
+        /// means.
+        /// </summary>
+        public static bool ViewPushs(PushGroup? pushGroup = null)
         {
-            var result = await ApiService.GetPatientsCandidateAsync(new GetPatientsCandidateRequest());
-
-            if (result.ErrorCode != OperationErrorCode.None)
-            {
-                return false;
+            using (SQLiteConnection db = DbService.GetConnection()) {
+                DbService.ViewPushs(db, pushGroup);
             }
 
-            using (var dbConnection = DbService.GetConnection())
-            {
-                foreach (var patientCandidate in result.Body)
-                {
-                    DbService.ReplacePatientCandidate(dbConnection, patientCandidate);
-                }
-            }
-
-            OnPatientCandidatesChanged();
+            OnPushsChanged();
 
             return true;
         }
 
-        public static async Task<bool> SyncPatientAttachments(int patientId)
-        {
-            var result = await ApiService.GetPatientAttachments(new GetPatientAttachmentsRequest()
-                {
-                    PatientId = patientId
-                });
-
-            if (result.ErrorCode != OperationErrorCode.None)
-            {
-                return false;
-            }
-
-            using (var connection = DbService.GetConnection())
-            {
-                foreach (var attachment in result.Body)
-                {
-                    DbService.ReplacePatientAttachment(connection, attachment);
-                }
-            }
-            return true;
-        }
-
-        public static async Task<bool> SyncCallVisitOrdersAsync(VisitType type)
-        {
-            var result = await ApiService.GetCallVisitOrdersAsync(
-               new GetCallVisitOrdersRequest()
-               {
-                   DoctorId = int.Parse(RoleId),
-                   Type = type
-               });
-
-            if (result.ErrorCode != OperationErrorCode.None)
-            {
-                return false;
-            }
-
-
-           DbService.DeleteCallVisitOrderAll(type);
-
-            using (SQLite.SQLiteConnection dbConnection = DbService.GetConnection())
-            {
-                result.Body.ForEach(callVisitOrder =>
-                {
-                    DbService.ReplaceCallVisitOrder(dbConnection, callVisitOrder);
-                });
-            }
-
-            if (type == VisitType.Teleinquiry)
-            {
-                TeleVisitOrders = null;
-            }
-            else
-            {
-                ClinicVisitOrders = null;
-            }
-            OnCallVisitOrdersChanged();
-
-            return true;
-        }
-
-        public static async Task<bool> SyncCallVisitSettingAsync(VisitType type)
-        {
-            var result = await ApiService.GetCallVisitSettingAsync(
-                new GetCallVisitSettingRequest()
-                {
-                DoctorId = int.Parse(RoleId),
-                Type = type
-                });
-
-            if (result.ErrorCode != OperationErrorCode.None)
-            {
-                return false;
-            }
-
-
-            DbService.DeleteCallVisitSetting(type);
-
-            using (SQLite.SQLiteConnection dbConnection = DbService.GetConnection())
-            {
-                DbService.ReplaceCallVisitSetting(dbConnection, result.Body);
-            }
-
-            if (type == VisitType.Teleinquiry)
-            {
-                TeleVisitSetting = null;
-            }
-            else
-            {
-                ClinicVisitSetting = null;
-            }
-            OnCallVisitSettingChanged();
-
-            return true;
-        }
-
-        public static async Task<bool> SyncVediosAsync()
-        {
-            var result = await ApiService.GetVediosAsync();
-
-            if (result.ErrorCode != OperationErrorCode.None)
-            {
-                return false;
-            }
-
-            DbService.DeleteVedioAll();
-
-            using (var dbConnection = DbService.GetConnection())
-            {
-                foreach (var item in result.Body)
-                {
-                    DbService.ReplaceVedio(dbConnection, item);
-                }
-            }
-
-            Vedios = null;
-            OnVediosChanged();
-
-            return true;
-        }
-
-        public static async Task<OperationResponse<SyncBanksResponse>> SyncBanksAsync()
-        {
-            return await ApiService.SyncBanksAsync(new SyncBanksRequest());
-        }
-
-        public static async Task<OperationResponse<UpdateBankResponse>> UpdateBankAsync(string bankAccount, string bankName, string bankCard)
-        {
-            return await ApiService.UpdateBankAsync(new UpdateBankRequest()
-                {
-                    BankAccount = bankAccount,
-                    BankName = bankName,
-                    BankCard = bankCard
-                });
-        }
-
-        public static async Task<bool> SyncTagsAsync()
-        {
-            var result = await ApiService.GetTagsAsync(new GetTagsRequest());
-
-            if (result.ErrorCode != OperationErrorCode.None)
-            {
-                return false;
-            }
-
-            using (var dbConnection = DbService.GetConnection())
-            {
-                foreach (var tag in Tags.Where(b => b.DataStatus != DataStatusType.Normal))
-                {
-                    DbService.DeleteTag(dbConnection, tag.Id);
-                }
-
-                foreach (var tag in result.Body)
-                {
-                    DbService.ReplaceTag(dbConnection, tag);
-                }
-            }
-
-            _Tags = null;
-            OnTagsChanged();
-
-            return true;
-        }
-
-        public static async Task<OperationResponse<CreateTagResponse>> CreateTagAsync(string name)
-        {
-            return await ApiService.CreateTagAsync(new CreateTagRequest()
-                {
-                    Name = name
-                });
-        }
+        #endregion
     }
 }

@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using System.IO;
 using DrariVio.Common;
 using DrariVio.Models;
-using System.Diagnostics;
 
 namespace DrariVio.Services
 {

@@ -1,5 +1,4 @@
 using DrariVio.Converters;
-using DrariVio.Services.Api;
 using DrariVio.Services.Infrastructure;
 using Newtonsoft.Json;
 

@@ -26,5 +26,14 @@ namespace Android.Runtime
 
         /// <summary>Run by the Device's `back` while an overlay with a cancel callback shows.</summary>
         public static System.Action OverlayCancel;
+
+        /// <summary>The buttons of the dialog showing now (text, what pressing it does); the
+        /// Device's `dialog <text>` presses one. The dialog clears them when it closes.</summary>
+        public static readonly List<KeyValuePair<string, System.Action>> DialogButtons =
+            new List<KeyValuePair<string, System.Action>>();
+
+        /// <summary>View roots shown over the activity (popup windows, dialogs with their own
+        /// views): the Device prints them and finds ids in them too. Removed when dismissed.</summary>
+        public static readonly List<object> Windows = new List<object>();
     }
 }

@@ -1,0 +1,25 @@
+using System;
+using Android.Content;
+using Android.Util;
+using Android.Widget;
+
+namespace DrariVio.UserControl
+{
+    /// <summary>
+    /// The round avatar view of the layouts; callers use it as a plain ImageView.
+    /// </summary>
+    public class CircleImageView : ImageView
+    {
+        public CircleImageView(Context context) : base(context)
+        {
+        }
+
+        public CircleImageView(Context context, IAttributeSet attrs) : base(context, attrs)
+        {
+        }
+
+        public CircleImageView(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle)
+        {
+        }
+    }
+}

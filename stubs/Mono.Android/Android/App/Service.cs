@@ -1,0 +1,43 @@
+// Stand-in for Android.App.Service and its enums (Mono.Android): started by Context.StartService
+// through the host, which runs OnCreate once and OnStartCommand per start.
+using System;
+using Android.Content;
+using Android.OS;
+using Android.Runtime;
+
+namespace Android.App
+{
+    [Flags]
+    public enum StartCommandFlags { Redelivery = 1, Retry = 2 }
+
+    public enum StartCommandResult { StickyCompatibility = 0, Sticky = 1, NotSticky = 2, RedeliverIntent = 3 }
+
+    public abstract class Service : ContextWrapper
+    {
+        Notification foreground;
+
+        public abstract IBinder OnBind(Intent intent);
+
+        public virtual void OnCreate() { }
+
+        public virtual StartCommandResult OnStartCommand(Intent intent, [GeneratedEnum] StartCommandFlags flags, int startId) =>
+            StartCommandResult.Sticky;
+
+        public virtual void OnDestroy() { }
+
+        public virtual void OnLowMemory() { }
+
+        /// <summary>Shows the notification for as long as the service runs in the foreground.</summary>
+        public void StartForeground(int id, Notification notification)
+        {
+            foreground = notification;
+            DeviceHost.Notify(id, notification);
+        }
+
+        public void StopForeground(bool removeNotification)
+        {
+            if (removeNotification && foreground != null) DeviceHost.RemoveNotification(foreground);
+            foreground = null;
+        }
+    }
+}

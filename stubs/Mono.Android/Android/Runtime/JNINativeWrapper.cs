@@ -1,0 +1,11 @@
+// Stand-in for Android.Runtime.JNINativeWrapper (Mono.Android): there is no JVM to register native
+// callbacks with, so the delegate is handed back as it is.
+using System;
+
+namespace Android.Runtime
+{
+    public static class JNINativeWrapper
+    {
+        public static Delegate CreateDelegate(Delegate dlg) => dlg;
+    }
+}

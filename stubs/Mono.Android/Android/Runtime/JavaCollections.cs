@@ -1,0 +1,58 @@
+// Stand-in for Android.Runtime.JavaList / JavaDictionary (Mono.Android): java.util.ArrayList and
+// HashMap instances in the JNI stand-in's handle table, converted to and from .NET collections.
+using System;
+using System.Collections.Generic;
+using Java.Lang;
+
+namespace Android.Runtime
+{
+    [Register("java/util/ArrayList", DoNotGenerateAcw = true)]
+    public class JavaList : Java.Lang.Object
+    {
+        protected JavaList(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer) { }
+    }
+
+    public class JavaList<T> : JavaList
+    {
+        protected JavaList(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer) { }
+
+        public static IList<T> FromJniHandle(IntPtr handle, JniHandleOwnership transfer)
+        {
+            if (handle == IntPtr.Zero) return null;
+            var items = JNIEnv.GetValue(handle) as System.Collections.IList
+                ?? throw new InvalidCastException("JNI stand-in: handle is not a java.util.List");
+            if (transfer != JniHandleOwnership.DoNotTransfer) JNIEnv.DeleteLocalRef(handle);
+            var list = new List<T>(items.Count);
+            foreach (var item in items) list.Add((T)item);
+            return list;
+        }
+
+        public static IntPtr ToLocalJniHandle(IList<T> items)
+            => JNIEnv.NewCollection("java/util/ArrayList", items == null ? null : new List<T>(items));
+    }
+
+    [Register("java/util/HashMap", DoNotGenerateAcw = true)]
+    public class JavaDictionary : Java.Lang.Object
+    {
+        protected JavaDictionary(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer) { }
+    }
+
+    public class JavaDictionary<K, V> : JavaDictionary
+    {
+        protected JavaDictionary(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer) { }
+
+        public static IDictionary<K, V> FromJniHandle(IntPtr handle, JniHandleOwnership transfer)
+        {
+            if (handle == IntPtr.Zero) return null;
+            var map = JNIEnv.GetValue(handle) as System.Collections.IDictionary
+                ?? throw new InvalidCastException("JNI stand-in: handle is not a java.util.Map");
+            if (transfer != JniHandleOwnership.DoNotTransfer) JNIEnv.DeleteLocalRef(handle);
+            var result = new Dictionary<K, V>(map.Count);
+            foreach (System.Collections.DictionaryEntry e in map) result.Add((K)e.Key, (V)e.Value);
+            return result;
+        }
+
+        public static IntPtr ToLocalJniHandle(IDictionary<K, V> dictionary)
+            => JNIEnv.NewCollection("java/util/HashMap", dictionary == null ? null : new Dictionary<K, V>(dictionary));
+    }
+}

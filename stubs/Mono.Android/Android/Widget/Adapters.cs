@@ -1,0 +1,58 @@
+// Stand-in for Android's list adapters (Android.Widget IAdapter, IListAdapter, ISpinnerAdapter,
+// BaseAdapter, BaseAdapter<T>): NotifyDataSetChanged tells the list views showing the adapter
+// to fill themselves again.
+using System;
+using Android.Runtime;
+using Android.Views;
+
+namespace Android.Widget
+{
+    public interface IAdapter : IJavaObject
+    {
+        int Count { get; }
+        Java.Lang.Object GetItem(int position);
+        long GetItemId(int position);
+        View GetView(int position, View convertView, ViewGroup parent);
+        int ViewTypeCount { get; }
+        int GetItemViewType(int position);
+    }
+
+    public interface IListAdapter : IAdapter
+    {
+        bool AreAllItemsEnabled();
+        bool IsEnabled(int position);
+    }
+
+    public interface ISpinnerAdapter : IAdapter { }
+
+    public abstract class BaseAdapter : Java.Lang.Object, IListAdapter, ISpinnerAdapter
+    {
+        /// <summary>Stand-in plumbing: raised by NotifyDataSetChanged.</summary>
+        internal event Action DataSetChanged;
+
+        public abstract int Count { get; }
+
+        public abstract Java.Lang.Object GetItem(int position);
+
+        public abstract long GetItemId(int position);
+
+        public abstract View GetView(int position, View convertView, ViewGroup parent);
+
+        public virtual int ViewTypeCount => 1;
+
+        public virtual int GetItemViewType(int position) => 0;
+
+        public virtual bool AreAllItemsEnabled() => true;
+
+        public virtual bool IsEnabled(int position) => true;
+
+        public virtual void NotifyDataSetChanged() => DataSetChanged?.Invoke();
+    }
+
+    public abstract class BaseAdapter<T> : BaseAdapter
+    {
+        public abstract T this[int position] { get; }
+
+        public override Java.Lang.Object GetItem(int position) => null;
+    }
+}

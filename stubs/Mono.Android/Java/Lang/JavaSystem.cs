@@ -1,0 +1,25 @@
+// Stand-in for Java.Lang.JavaSystem, Java.Lang.String and Java.Lang.ClassLoader (Mono.Android).
+using System;
+
+namespace Java.Lang
+{
+    public sealed class JavaSystem : Object
+    {
+        public static long CurrentTimeMillis() => DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+
+        public static void Exit(int status) => Environment.Exit(status);
+    }
+
+    public sealed class String : Object
+    {
+        readonly string value;
+
+        public String(string value) { this.value = value; }
+
+        public override string ToString() => value;
+    }
+
+    public abstract class ClassLoader : Object
+    {
+    }
+}
