@@ -115,6 +115,8 @@ namespace Android.Runtime
             {
                 pendingPick = new PendingPick { Intent = answered, RequestCode = requestCode, Target = target };
                 DeviceScreen.Record("intent", intent.Describe() + "  (answer with: pick <file>)");
+                // The camera, gallery or crop screen now covers the app's activity.
+                Looper.MainLooper.Post(() => TopActivity?.PerformPause());
             }
             else
                 DeviceScreen.Record("intent", intent.Describe());
@@ -226,13 +228,21 @@ namespace Android.Runtime
             return true;
         }
 
-        /// <summary>The Back key: cancels the HUD or a dialog, else offers Back to the top
+        /// <summary>The Back key: cancels the HUD, a waiting camera/gallery/crop or a dialog, else offers Back to the top
         /// activity's views (key listeners), else calls its OnBackPressed.</summary>
         public static void Back()
         {
             if (DeviceScreen.Overlay != null && DeviceScreen.OverlayCancel != null)
             {
                 DeviceScreen.OverlayCancel();
+                return;
+            }
+            if (pendingPick != null)
+            {
+                // Back in the camera, gallery or crop screen cancels it.
+                var pick = pendingPick;
+                pendingPick = null;
+                Answer(pick, Result.Canceled, null);
                 return;
             }
             if (Dialog.CancelTop()) return;
@@ -271,8 +281,15 @@ namespace Android.Runtime
             }
             else
                 data = new Intent().SetData(ContentResolver.Shared.Insert(Path.GetFullPath(file)));
-            Looper.MainLooper.Post(() => pick.Target.DeliverResult(pick.RequestCode, Result.Ok, data));
+            Answer(pick, Result.Ok, data);
         }
+
+        static void Answer(PendingPick pick, Result result, Intent data) =>
+            Looper.MainLooper.Post(() =>
+            {
+                pick.Target.DeliverResult(pick.RequestCode, result, data);
+                if (TopActivity != null && !TopActivity.Resumed) TopActivity.PerformResume();
+            });
 
         // ---------------- services and broadcasts ----------------
 

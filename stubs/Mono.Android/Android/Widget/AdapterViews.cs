@@ -79,10 +79,12 @@ namespace Android.Widget
             return true;
         }
 
-        /// <summary>Host plumbing: clicks the row at a position (filling the list first).</summary>
+        /// <summary>Host plumbing: taps the row at a position (filling the list first); a row the
+        /// adapter disables (a section header) takes no tap.</summary>
         public bool PerformItemClick(int position)
         {
             var row = RowAt(position);
+            if (RawAdapter is IListAdapter list && !list.IsEnabled(position)) return false;
             return PerformItemClick(row, position, RawAdapter.GetItemId(position));
         }
 
