@@ -2,7 +2,8 @@
 // Android stand-in. It starts the [Application] class and the MainLauncher activity, then
 // reads commands one a line from standard input and prints the screen after each.
 //   dotnet run --project stubs/Device -- [--data DIR]
-// Commands: type <id> <text> | click <id> | longclick <id> | item <id> <n> | longitem <id> <n>
+// Commands: type <id> <text> | click <id> | longclick <id> | item <id> <n> (on a pager: swipe
+//   to page n) | longitem <id> <n>
 //   | pull <id> | dialog <button text> | back | pick <file> | notification <n> | offline
 //   | online | wait <ms> | screen | quit. <id> is a Resource.Id name ("dialog" names the text
 //   field of the dialog showing).
@@ -32,6 +33,8 @@ namespace Device
             // The app's private files (and its SQLite database, kept in the Personal folder) lie in
             // the data folder, as on a device.
             System.Environment.SetEnvironmentVariable("HOME", DeviceHost.Folder("files"));
+            // .NET reads the Personal folder from XDG_DOCUMENTS_DIR (else $HOME/Documents).
+            System.Environment.SetEnvironmentVariable("XDG_DOCUMENTS_DIR", DeviceHost.Folder("files"));
 
             var app = Assembly.Load("DrariVio");
             var types = LoadableTypes(app);

@@ -136,6 +136,8 @@ namespace Android.App
             {
                 if (listView != null) return listView;
                 listView = FindViewById<ListView>(AppResources.AndroidListId);
+                // As onContentChanged does: "@android:id/empty" in the layout becomes the empty view.
+                if (listView != null && FindViewById(AppResources.AndroidEmptyId) is View empty) listView.EmptyView = empty;
                 if (listView == null)
                 {
                     listView = new ListView(this) { Id = AppResources.AndroidListId };

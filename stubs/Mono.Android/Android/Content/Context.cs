@@ -18,7 +18,6 @@ namespace Android.Content
         public const string LocationService = "location";
         public const string NotificationService = "notification";
         public const string VibratorService = "vibrator";
-        public const string TelephonyService = "phone";
 
         public virtual AssetManager Assets => AssetManager.Shared;
 

@@ -7,7 +7,6 @@ namespace Android.Content
     [Flags]
     public enum ActivityFlags
     {
-        ClearTop = 0x4000000,
         NewTask = 0x10000000,
         ClearTask = 0x8000,
     }
@@ -85,7 +84,7 @@ namespace Android.Content
             extras.Values.TryGetValue(name, out var v) && v is int i ? i : defaultValue;
 
         public virtual string GetStringExtra(string name) =>
-            extras.Values.TryGetValue(name, out var v) ? v as string ?? v?.ToString() : null;
+            extras.Values.TryGetValue(name, out var v) ? v as string : null;
 
         /// <summary>Stand-in only: an extra as stored, or null.</summary>
         public object GetExtra(string name) => extras.Values.TryGetValue(name, out var v) ? v : null;

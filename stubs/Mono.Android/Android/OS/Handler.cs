@@ -7,13 +7,9 @@ namespace Android.OS
     {
         readonly Looper looper;
 
-        public Handler() : this(Looper.MainLooper) { }
-
         public Handler(Looper looper) { this.looper = looper; }
 
         public bool Post(Action action) { looper.Post(action); return true; }
-
-        public bool PostDelayed(Action action, long delayMillis) { looper.Post(action, delayMillis); return true; }
 
         public bool SendEmptyMessage(int what)
         {

@@ -12,9 +12,8 @@ namespace Android.OS
         static readonly Looper main = new Looper();
         public static Looper MainLooper => main;
 
-        readonly List<(long due, long seq, Action action)> queue = new List<(long, long, Action)>();
+        readonly Queue<Action> queue = new Queue<Action>();
         readonly Stopwatch clock = Stopwatch.StartNew();
-        long seq;
         long lastPost;
         Thread thread;
 
@@ -31,45 +30,30 @@ namespace Android.OS
         /// <summary>Stand-in only: whether the caller runs on the loop's thread.</summary>
         public bool IsCurrentThread => thread == null || thread == Thread.CurrentThread;
 
-        internal long Now => clock.ElapsedMilliseconds;
+        long Now => clock.ElapsedMilliseconds;
 
-        internal void Post(Action action, long delayMs = 0)
+        internal void Post(Action action)
         {
             lock (queue)
             {
-                queue.Add((Now + Math.Max(0, delayMs), seq++, action));
+                queue.Enqueue(action);
                 lastPost = Now;
                 Monitor.PulseAll(queue);
             }
         }
 
-        internal void Remove(Action action)
-        {
-            lock (queue) queue.RemoveAll(e => e.action == action);
-        }
-
+        /// <summary>The next posted action, waiting for one until <paramref name="until"/>; null if none came.</summary>
         Action Next(long until)
         {
             lock (queue)
             {
-                while (true)
+                while (queue.Count == 0)
                 {
-                    int best = -1;
-                    for (int i = 0; i < queue.Count; i++)
-                        if (best < 0 || queue[i].due < queue[best].due || (queue[i].due == queue[best].due && queue[i].seq < queue[best].seq))
-                            best = i;
-                    long now = Now;
-                    if (best >= 0 && queue[best].due <= now)
-                    {
-                        var a = queue[best].action;
-                        queue.RemoveAt(best);
-                        return a;
-                    }
-                    if (now >= until) return null;
-                    long wait = until - now;
-                    if (best >= 0) wait = Math.Min(wait, queue[best].due - now);
-                    Monitor.Wait(queue, (int)Math.Max(1, wait));
+                    long wait = until - Now;
+                    if (wait <= 0) return null;
+                    Monitor.Wait(queue, (int)wait);
                 }
+                return queue.Dequeue();
             }
         }
 
@@ -93,7 +77,7 @@ namespace Android.OS
         }
 
         /// <summary>Stand-in only: runs the loop until nothing was posted or run for
-        /// <paramref name="quietMs"/> and nothing is due within it, at most <paramref name="maxMs"/>.</summary>
+        /// <paramref name="quietMs"/>, at most <paramref name="maxMs"/>.</summary>
         public void RunUntilIdle(int quietMs, int maxMs)
         {
             long end = Now + maxMs;

@@ -92,10 +92,10 @@ namespace Android.Runtime
         }
 
         /// <summary>The activities, bottom first.</summary>
-        public static IReadOnlyList<Activity> Activities => stack.ToArray();
+        public static IReadOnlyList<Activity> Activities { get { lock (stack) return stack.ToArray(); } }
 
         /// <summary>The activity on top, or null when none runs.</summary>
-        public static Activity TopActivity => stack.Count == 0 ? null : stack[stack.Count - 1];
+        public static Activity TopActivity { get { lock (stack) return stack.Count == 0 ? null : stack[stack.Count - 1]; } }
 
         internal static void StartActivity(Context caller, Intent intent, int requestCode, object resultTarget)
         {
@@ -134,8 +134,8 @@ namespace Android.Runtime
             if ((intent.Flags & ActivityFlags.ClearTask) != 0 && (intent.Flags & ActivityFlags.NewTask) != 0)
             {
                 top?.PerformPause();
-                foreach (var a in stack.ToArray().Reverse()) { a.Finishing = true; a.PerformDestroy(); }
-                stack.Clear();
+                foreach (var a in Activities.Reverse()) { a.Finishing = true; a.PerformDestroy(); }
+                lock (stack) stack.Clear();
                 top = null;
             }
             else if (top != null && top.GetType() == type && mode == Android.Content.PM.LaunchMode.SingleTop)
@@ -145,9 +145,9 @@ namespace Android.Runtime
                 top.PerformResume();
                 return;
             }
-            else if (mode == Android.Content.PM.LaunchMode.SingleTask && stack.Any(a => a.GetType() == type))
+            else if (mode == Android.Content.PM.LaunchMode.SingleTask && Activities.Any(a => a.GetType() == type))
             {
-                var existing = stack.Last(a => a.GetType() == type);
+                var existing = Activities.Last(a => a.GetType() == type);
                 ClearAbove(existing);
                 existing.PerformNewIntent(intent);
                 existing.PerformResume();
@@ -158,7 +158,7 @@ namespace Android.Runtime
             activity.RequestCode = requestCode;
             activity.ResultTarget = target;
             top?.PerformPause();
-            stack.Add(activity);
+            lock (stack) stack.Add(activity);
             activity.PerformCreate();
             if (!activity.Finishing && TopActivity == activity) activity.PerformResume();
         }
@@ -170,7 +170,7 @@ namespace Android.Runtime
             while (TopActivity != keep)
             {
                 var a = TopActivity;
-                stack.RemoveAt(stack.Count - 1);
+                lock (stack) stack.RemoveAt(stack.Count - 1);
                 a.Finishing = true;
                 a.PerformDestroy();
             }
@@ -185,11 +185,9 @@ namespace Android.Runtime
 
         static void Remove(Activity activity)
         {
-            int index = stack.IndexOf(activity);
-            if (index < 0) return;
-            bool wasTop = index == stack.Count - 1;
+            bool wasTop = TopActivity == activity;
             if (wasTop) activity.PerformPause();
-            stack.RemoveAt(index);
+            lock (stack) if (!stack.Remove(activity)) return;
             if (activity.ResultTarget != null)
                 activity.ResultTarget.DeliverResult(activity.RequestCode, activity.ResultCode, activity.ResultData);
             if (wasTop && TopActivity != null && !TopActivity.Resumed) TopActivity.PerformResume();
@@ -199,8 +197,9 @@ namespace Android.Runtime
         internal static bool NavigateUpTo(Activity from, Intent upIntent)
         {
             var type = upIntent.ComponentType;
-            int index = stack.IndexOf(from);
-            var target = index < 0 ? null : stack.Take(index).LastOrDefault(a => a.GetType() == type);
+            var all = Activities.ToList();
+            int index = all.IndexOf(from);
+            var target = index < 0 ? null : all.Take(index).LastOrDefault(a => a.GetType() == type);
             if (target == null)
             {
                 from.Finish();
@@ -214,7 +213,7 @@ namespace Android.Runtime
                 if (mode == Android.Content.PM.LaunchMode.Standard)
                 {
                     // A standard activity is recreated with the up intent.
-                    stack.Remove(target);
+                    lock (stack) stack.Remove(target);
                     target.Finishing = true;
                     target.PerformDestroy();
                     Launch(upIntent, -1, null);
@@ -228,8 +227,9 @@ namespace Android.Runtime
             return true;
         }
 
-        /// <summary>The Back key: cancels the HUD, a waiting camera/gallery/crop or a dialog, else offers Back to the top
-        /// activity's views (key listeners), else calls its OnBackPressed.</summary>
+        /// <summary>The Back key: cancels the HUD, a waiting camera/gallery/crop, a dialog or a
+        /// popup, else offers Back to the top activity's views (key listeners), else calls its
+        /// OnBackPressed.</summary>
         public static void Back()
         {
             if (DeviceScreen.Overlay != null && DeviceScreen.OverlayCancel != null)
@@ -341,27 +341,34 @@ namespace Android.Runtime
         // ---------------- notifications ----------------
 
         /// <summary>The notifications in the status bar, oldest first.</summary>
-        public static IReadOnlyList<Notification> Notifications => notifications.Select(n => n.Value).ToArray();
+        public static IReadOnlyList<Notification> Notifications { get { lock (notifications) return notifications.Select(n => n.Value).ToArray(); } }
 
         internal static void Notify(int id, Notification notification)
         {
-            int at = notifications.FindIndex(n => n.Key == id);
-            if (at >= 0) notifications[at] = new KeyValuePair<int, Notification>(id, notification);
-            else notifications.Add(new KeyValuePair<int, Notification>(id, notification));
+            lock (notifications)
+            {
+                int at = notifications.FindIndex(n => n.Key == id);
+                if (at >= 0) notifications[at] = new KeyValuePair<int, Notification>(id, notification);
+                else notifications.Add(new KeyValuePair<int, Notification>(id, notification));
+            }
             DeviceScreen.Record("notification", notification.Describe());
         }
 
-        internal static void CancelNotification(int? id) => notifications.RemoveAll(n => id == null || n.Key == id);
+        internal static void CancelNotification(int? id) { lock (notifications) notifications.RemoveAll(n => id == null || n.Key == id); }
 
-        internal static void RemoveNotification(Notification notification) => notifications.RemoveAll(n => n.Value == notification);
+        internal static void RemoveNotification(Notification notification) { lock (notifications) notifications.RemoveAll(n => n.Value == notification); }
 
         /// <summary>Taps the n-th notification (1 = oldest): starts its PendingIntent and, if it
         /// auto-cancels, removes it.</summary>
         public static void TapNotification(int n)
         {
-            if (n < 1 || n > notifications.Count) throw new ArgumentOutOfRangeException(nameof(n), "no notification " + n);
-            var entry = notifications[n - 1];
-            if ((entry.Value.Flags & NotificationFlags.AutoCancel) != 0) notifications.RemoveAt(n - 1);
+            KeyValuePair<int, Notification> entry;
+            lock (notifications)
+            {
+                if (n < 1 || n > notifications.Count) throw new ArgumentException("no notification " + n);
+                entry = notifications[n - 1];
+                if ((entry.Value.Flags & NotificationFlags.AutoCancel) != 0) notifications.RemoveAt(n - 1);
+            }
             entry.Value.ContentIntent?.Send();
         }
 

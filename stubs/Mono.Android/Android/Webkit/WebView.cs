@@ -1,6 +1,7 @@
 // Stand-in for Android's Android.Webkit (WebView, WebSettings, WebViewClient, WebChromeClient,
 // IValueCallback): a WebView keeps the URL it was told to load and its history, and calls its
-// WebViewClient's page callbacks on the UI thread; nothing is fetched or rendered.
+// WebViewClient's page callbacks on the UI thread; nothing is fetched or rendered. A javascript:
+// URL is recorded on the Device's screen as [script].
 using System.Collections.Generic;
 using System.Text;
 using Android.Content;
@@ -60,6 +61,12 @@ namespace Android.Webkit
 
         public virtual void LoadUrl(string url)
         {
+            // A javascript: URL runs in the page showing; it neither navigates nor loads.
+            if (url != null && url.StartsWith("javascript:"))
+            {
+                DeviceScreen.Record("script", url.Substring("javascript:".Length));
+                return;
+            }
             history.Add(url);
             Load(url);
         }
