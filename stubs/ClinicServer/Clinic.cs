@@ -491,9 +491,11 @@ namespace ClinicServer
                 {
                     var mobile = ((string)b["mobile"] ?? "").Trim();
                     if (mobile == "") return Fail(400, "手机号码有误");
-                    if (T("candidates").Any(c => Int(c["doctor_id"]) == me && (string)c["mobile"] == mobile) ||
-                        T("patients").Any(p => Int(p["doctor_id"]) == me && Int(p["is_delete"]) == 0 && (string)p["mobile"] == mobile))
+                    if (T("patients").Any(p => Int(p["doctor_id"]) == me && Int(p["is_delete"]) == 0 && (string)p["mobile"] == mobile))
                         return Fail(PatientExists, "该患者已添加");
+                    // A candidate invited before (not yet joined) is invited again: the SMS goes out anew.
+                    var invited = T("candidates").FirstOrDefault(x => Int(x["doctor_id"]) == me && (string)x["mobile"] == mobile);
+                    if (invited != null) return Ok(new JObject { ["patient_candidate"] = new JArray(PatientOut(invited)) });
                     var c = new JObject
                     {
                         ["id"] = NextId("id", "patients", "candidates"), ["mobile"] = mobile, ["name"] = mobile,
@@ -568,6 +570,8 @@ namespace ClinicServer
                 {
                     var c = Circle(Int(b["circles_id"]));
                     if (c == null || Member(c, me) == null) return Fail(NotFound, "咨询不存在");
+                    // A doctor who ended the consultation rejoins it by saying something.
+                    if ((int)Member(c, me)["state"] == 1) Member(c, me)["state"] = 0;
                     var chat = AddChat(c, me, true, b["content_type"], (string)b["content"]);
                     PushChat(c, chat, false);
                     return Ok(new JObject { ["circles_id"] = c["circles_id"], ["chat"] = Out(chat) });
@@ -828,7 +832,7 @@ namespace ClinicServer
 
         // ---- the patient's side (control routes) ----
 
-        /// <summary>Runs a control route: consult, say, pay, captcha, callbacks, chats.</summary>
+        /// <summary>Runs a control route: consult, say, pay, captcha, callbacks, chats, drop.</summary>
         public JObject Control(string name, JObject b)
         {
             lock (_gate)
@@ -865,6 +869,16 @@ namespace ClinicServer
                         return _captchas.TryGetValue(mobile, out var c) ? Ok(new JObject { ["mobile"] = mobile, ["captcha"] = c["_code"] }) : Fail(NotFound, "no captcha sent");
                     }
                     case "callbacks": return Ok(new JObject { ["callbacks"] = Arr(T("callbacks").Select(Out)) });
+                    case "drop":
+                    {
+                        // The server ends a doctor's TCP connection (as on a restart); pushes wait until the app connects again.
+                        var id = Int(b["doctor_id"]);
+                        if (!_peers.TryGetValue(id, out var peer)) return Ok(new JObject { ["dropped"] = false });
+                        _peers.Remove(id);
+                        peer.Doctor = null;
+                        peer.Close();
+                        return Ok(new JObject { ["dropped"] = true });
+                    }
                     case "chats":
                         return Ok(new JObject { ["chats"] = Arr(T("chats").Where(x => Int(x["circles_id"]) == Int(b["circles_id"])).OrderBy(x => Int(x["id"])).Select(Out)) });
                 }

@@ -2,7 +2,7 @@
 // Android stand-in. It starts the [Application] class and the MainLauncher activity, then
 // reads commands one a line from standard input and prints the screen after each.
 //   dotnet run --project stubs/Device -- [--data DIR]
-// Commands: type <id> <text> | click <id> | longclick <id> | item <id> <n> (on a pager: swipe
+// Commands: type <id> <text> | click <id> [n] | longclick <id> | item <id> <n> (on a pager: swipe
 //   to page n) | longitem <id> <n>
 //   | pull <id> | dialog <button text> | back | pick <file> | notification <n> | offline
 //   | online | wait <ms> | screen | quit. <id> is a Resource.Id name ("dialog" names the text
@@ -111,7 +111,8 @@ namespace Device
                         break;
                     }
                 case "click":
-                    if (!Shown(Find(Arg(0))).PerformClick()) Console.WriteLine("(nothing handles a click on #" + Arg(0) + ")");
+                    // "click <id> <n>": the n-th (0-based) shown view with that id, e.g. the image in a later row.
+                    if (!(rest.Contains(' ') ? Nth(Arg(0), int.Parse(Arg(1))) : Shown(Find(Arg(0)))).PerformClick()) Console.WriteLine("(nothing handles a click on #" + Arg(0) + ")");
                     break;
                 case "longclick":
                     if (!Shown(Find(Arg(0))).PerformLongClick()) Console.WriteLine("(nothing handles a long click on #" + Arg(0) + ")");
@@ -175,7 +176,22 @@ namespace Device
             foreach (var w in DeviceScreen.Windows.ToArray().Reverse())
                 if (w is View root && root.FindViewById(id) is View found) return found;
             var top = DeviceHost.TopActivity ?? throw new InvalidOperationException("no activity is running");
-            return top.FindViewById(id) ?? throw new ArgumentException("#" + name + " is not on the screen");
+            // A view the screen shows first (the current page of a pager, not another page's).
+            return top.ContentRoot?.FindShownViewById(id) ?? top.FindViewById(id) ?? throw new ArgumentException("#" + name + " is not on the screen");
+        }
+
+        static View Nth(string name, int n)
+        {
+            var found = new System.Collections.Generic.List<View>();
+            int id = AppResources.Id("Id", name);
+            void Walk(View v)
+            {
+                if (v == null || v.Visibility != ViewStates.Visible) return;
+                if (v.Id == id) found.Add(v);
+                if (v is ViewGroup g) for (int i = 0; i < g.ChildCount; i++) Walk(g.GetChildAt(i));
+            }
+            Walk(DeviceHost.TopActivity?.ContentRoot);
+            return found.ElementAtOrDefault(n) ?? throw new ArgumentException("#" + name + " is not on the screen " + (n + 1) + " times");
         }
 
         static TextView FirstText(View v)

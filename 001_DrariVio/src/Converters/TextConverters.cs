@@ -41,10 +41,9 @@ namespace DrariVio.Converters
     }
 
     /// <summary>
-    /// Names are read with the surrounding white space cut off and inner runs of white space (line
-    /// breaks included) made one space. They are written as they stand.
+    /// A string that is read through Clean and written as it stands.
     /// </summary>
-    public class PatientNameConverter : JsonConverter
+    public abstract class ReadTextConverter : JsonConverter
     {
         public override bool CanConvert(Type objectType)
         {
@@ -58,37 +57,33 @@ namespace DrariVio.Converters
 
         public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
         {
-            if (reader.Value == null)
-            {
-                return null;
-            }
-            return Regex.Replace(reader.Value.ToString(), @"\s+", " ").Trim();
+            return reader.Value == null ? null : Clean(reader.Value.ToString());
+        }
+
+        protected abstract string Clean(string text);
+    }
+
+    /// <summary>
+    /// Names are read with the surrounding white space cut off and inner runs of white space (line
+    /// breaks included) made one space.
+    /// </summary>
+    public class PatientNameConverter : ReadTextConverter
+    {
+        protected override string Clean(string text)
+        {
+            return Regex.Replace(text, @"\s+", " ").Trim();
         }
     }
 
     /// <summary>
     /// Chat text is read as plain text: a line break tag becomes a new line, other tags are dropped
-    /// and entities are decoded. It is written as it stands.
+    /// and entities are decoded.
     /// </summary>
-    public class NoHTMLConverter : JsonConverter
+    public class NoHTMLConverter : ReadTextConverter
     {
-        public override bool CanConvert(Type objectType)
+        protected override string Clean(string text)
         {
-            return objectType == typeof(string);
-        }
-
-        public override void WriteJson(JsonWriter writer, object value, JsonSerializer serializer)
-        {
-            writer.WriteValue(value as string);
-        }
-
-        public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
-        {
-            if (reader.Value == null)
-            {
-                return null;
-            }
-            string text = Regex.Replace(reader.Value.ToString(), @"<br\s*/?>", "\n", RegexOptions.IgnoreCase);
+            text = Regex.Replace(text, @"<br\s*/?>", "\n", RegexOptions.IgnoreCase);
             text = Regex.Replace(text, @"</?[A-Za-z][^>]*>", string.Empty);
             return WebUtility.HtmlDecode(text);
         }

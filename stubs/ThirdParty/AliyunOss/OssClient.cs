@@ -52,6 +52,9 @@ namespace Aliyun.OpenServices.OpenStorageService
 
         static void Send(HttpRequestMessage request)
         {
+            // Without a network (the Device's `offline`) the request cannot leave the phone.
+            if (!Android.Runtime.DeviceHost.Online)
+                throw new HttpRequestException("network is unreachable");
             using (var response = http.Send(request))
             {
                 if (!response.IsSuccessStatusCode)

@@ -1,6 +1,6 @@
 // Stand-in for Android's Android.Views.View (Mono.Android): a view that holds its values and
 // raises its events, with no drawing. Sizes come from the layout parameters and the screen.
-// Plumbing for the host (not Android API): DumpTree, RegisterContextMenu, ShowContextMenu.
+// Plumbing for the host (not Android API): DumpTree, FindShownViewById, RegisterContextMenu, ShowContextMenu.
 using System;
 using System.Text;
 using Android.Content;
@@ -270,6 +270,11 @@ namespace Android.Views
         {
             return LayoutInflater.From(context).Inflate(resource, root);
         }
+
+        /// <summary>Stand-in plumbing: the view with this id among those the screen shows (as
+        /// DumpTree prints them), or null.</summary>
+        public virtual View FindShownViewById(int id) =>
+            Visibility == ViewStates.Visible && id == Id && id != 0 ? this : null;
 
         /// <summary>Stand-in plumbing: writes one line per visible view, children indented.</summary>
         public virtual void DumpTree(StringBuilder sb, int indent)

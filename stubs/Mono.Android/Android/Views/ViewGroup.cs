@@ -96,6 +96,16 @@ namespace Android.Views
         /// <summary>The children the screen shows (a ViewPager shows only its current page).</summary>
         internal virtual IEnumerable<View> ShownChildren() => children.ToArray();
 
+        public override View FindShownViewById(int id)
+        {
+            if (Visibility != ViewStates.Visible) return null;
+            var self = base.FindShownViewById(id);
+            if (self != null) return self;
+            foreach (var c in ShownChildren())
+                if (c.FindShownViewById(id) is View found) return found;
+            return null;
+        }
+
         public override void DumpTree(StringBuilder sb, int indent)
         {
             if (Visibility != ViewStates.Visible) return;

@@ -1,0 +1,273 @@
+using System;
+using System.Collections.Concurrent;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
+using Android.Runtime;
+using DrariVio.Models;
+using DrariVio.Models.Request;
+using DrariVio.Services;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace DrariVio.Tests
+{
+    /// <summary>
+    /// The app's own service layer in this process (its state is static, so these run one at a
+    /// time): a ClinicServer for HTTP, the preferences and the SQLite database in a temp folder.
+    /// </summary>
+    public sealed class ServiceLayerFixture : IDisposable
+    {
+        public readonly ClinicServer.Server Server = new ClinicServer.Server();
+        readonly string _data = Path.Combine(Path.GetTempPath(), "drarivio-svc-" + Guid.NewGuid().ToString("N"));
+
+        public ServiceLayerFixture()
+        {
+            Directory.CreateDirectory(_data);
+            DeviceHost.DataDir = _data;
+            // DbService keeps its file in the Personal folder, which .NET reads from XDG_DOCUMENTS_DIR.
+            Environment.SetEnvironmentVariable("XDG_DOCUMENTS_DIR", _data);
+            Server.Start(Path.Combine(AppContext.BaseDirectory, "seed.json"), 0, 0);
+            Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + Server.HttpPort);
+        }
+
+        public void Dispose()
+        {
+            TcpService.Current.Close();
+            Server.Stop();
+            try { Directory.Delete(_data, true); } catch (IOException) { }
+        }
+    }
+
+    [CollectionDefinition("ServiceLayer")]
+    public class ServiceLayerCollection : ICollectionFixture<ServiceLayerFixture> { }
+
+    [Collection("ServiceLayer")]
+    public class ServiceLayerTests
+    {
+        const string Mobile = "13800000001";
+        readonly ServiceLayerFixture _f;
+
+        public ServiceLayerTests(ServiceLayerFixture f) { _f = f; }
+
+        // ---- TCP channel, against a peer that plays the server ----
+
+        static byte[] Frame(JObject o)
+        {
+            var json = Encoding.UTF8.GetBytes(o.ToString());
+            var frame = new byte[4 + json.Length];
+            frame[0] = (byte)(json.Length >> 24); frame[1] = (byte)(json.Length >> 16);
+            frame[2] = (byte)(json.Length >> 8); frame[3] = (byte)json.Length;
+            json.CopyTo(frame, 4);
+            return frame;
+        }
+
+        /// <summary>Accepts TcpService's connection, answers its heartbeats and hands the test every
+        /// other frame it sends.</summary>
+        sealed class Peer : IDisposable
+        {
+            readonly TcpListener _listener = new TcpListener(IPAddress.Loopback, 0);
+            readonly BlockingCollection<JObject> _frames = new BlockingCollection<JObject>();
+            readonly object _write = new object();
+            NetworkStream _stream;
+
+            public Peer()
+            {
+                _listener.Start();
+                Environment.SetEnvironmentVariable("DRARIVIO_TCP", "127.0.0.1:" + ((IPEndPoint)_listener.LocalEndpoint).Port);
+                TcpService.Current.Close();
+                Task.Run(Serve);
+            }
+
+            async Task Serve()
+            {
+                var client = await _listener.AcceptTcpClientAsync();
+                client.NoDelay = true;
+                _stream = client.GetStream();
+                try
+                {
+                    while (true)
+                    {
+                        var length = new byte[4];
+                        await _stream.ReadExactlyAsync(length);
+                        var json = new byte[(length[0] << 24) | (length[1] << 16) | (length[2] << 8) | length[3]];
+                        await _stream.ReadExactlyAsync(json);
+                        var frame = JObject.Parse(Encoding.UTF8.GetString(json));
+                        if (frame["body"].Type == JTokenType.Null && frame["head"]["confirm_msg"] == null)
+                            Send(Frame(new JObject { ["heartbeat"] = "ok" }), 1 << 20);
+                        else
+                            _frames.Add(frame);
+                    }
+                }
+                catch (Exception e) when (e is IOException || e is ObjectDisposedException || e is EndOfStreamException) { }
+            }
+
+            public JObject Next()
+            {
+                Assert.True(_frames.TryTake(out var frame, 10000), "TcpService sent nothing");
+                return frame;
+            }
+
+            /// <summary>Writes the bytes in pieces of <paramref name="piece"/> bytes, each on its own.</summary>
+            public void Send(byte[] bytes, int piece)
+            {
+                lock (_write)
+                    for (int i = 0; i < bytes.Length; i += piece)
+                    {
+                        _stream.Write(bytes, i, Math.Min(piece, bytes.Length - i));
+                        _stream.Flush();
+                        if (piece < bytes.Length) Thread.Sleep(2);
+                    }
+            }
+
+            public void Dispose()
+            {
+                TcpService.Current.Close();
+                _listener.Stop();
+                _stream?.Dispose();
+            }
+        }
+
+        static JObject Reply(JObject request) => new JObject
+        {
+            ["ticket"] = request["head"]["ticket"],
+            ["Result"] = true,
+            ["Message"] = "已收到 " + request["body"]["url"],
+        };
+
+        [Fact]
+        public void TcpRepliesArriveInPiecesAndFindTheirCallByTicket()
+        {
+            using var peer = new Peer();
+            var tags = TcpService.Current.CallAsync(new SyncTagsRequest());
+            var tagsRequest = peer.Next();
+            var patients = TcpService.Current.CallAsync(new SyncPatientsRequest());
+            var patientsRequest = peer.Next();
+            Assert.NotEqual((string)tagsRequest["head"]["ticket"], (string)patientsRequest["head"]["ticket"]);
+
+            // Both replies, the later call's first, in 3-byte pieces: the split runs through the
+            // length prefix and through the multi-byte UTF-8 text.
+            peer.Send(Frame(Reply(patientsRequest)).Concat(Frame(Reply(tagsRequest))).ToArray(), 3);
+
+            Assert.True(Task.WaitAll(new Task[] { tags, patients }, 10000), "a call got no reply");
+            Assert.Equal("已收到 /tag/sync", (string)JObject.Parse(tags.Result)["Message"]);
+            Assert.Equal("已收到 /patient/sync", (string)JObject.Parse(patients.Result)["Message"]);
+        }
+
+        [Fact]
+        public void TcpPushGetsItsReceiptAndACloseFrameEndsPendingCalls()
+        {
+            JToken pushed = null;
+            int authenticateFailed = 0;
+            EventHandler<PushDataEventArgs> onPush = (s, e) => pushed = e.Message;
+            EventHandler onFailed = (s, e) => authenticateFailed++;
+            TcpService.Pushed += onPush;
+            TcpService.OnAuthenticateFailed += onFailed;
+            try
+            {
+                using var peer = new Peer();
+                var wakeup = ApiService.UserWakeupAsync(new UserWakeupRequest());
+                Assert.Equal("/user/wakeup", (string)peer.Next()["body"]["url"]);
+
+                peer.Send(Frame(new JObject
+                {
+                    ["head"] = new JObject { ["push_ticket"] = "p42", ["message"] = "王芳：您好" },
+                    ["body"] = new JObject { ["type"] = "notice" },
+                }), 5);
+                var receipt = peer.Next();
+                Assert.Equal("p42", (string)receipt["head"]["confirm_msg"]);
+                Assert.Equal(JTokenType.Null, receipt["body"].Type);
+                Assert.Equal("王芳：您好", (string)pushed["head"]["message"]);
+
+                peer.Send(Frame(new JObject { ["close"] = "signed in elsewhere" }), 1 << 20);
+                Assert.True(wakeup.Wait(10000), "the pending call did not end");
+                Assert.False(wakeup.Result.Result);
+                Assert.Equal(1, authenticateFailed);
+            }
+            finally
+            {
+                TcpService.Pushed -= onPush;
+                TcpService.OnAuthenticateFailed -= onFailed;
+            }
+        }
+
+        // ---- HTTP against the ClinicServer ----
+
+        static async Task SignIn()
+        {
+            DbService.DeleteDb(Mobile, RepositoryService.VersionCode);
+            var login = await RepositoryService.LoginAsync(Mobile, "123456");
+            Assert.True(login.Result, login.Message);
+        }
+
+        JObject OnServer(string url, JObject body)
+        {
+            body["url"] = url;
+            return _f.Server.Clinic.Call(new JObject { ["token"] = RepositoryService.Token }, body, null);
+        }
+
+        [Fact]
+        public async Task SyncsWriteAndDeleteRowsSinceTheStoredVersion()
+        {
+            await SignIn();
+
+            Assert.True(await RepositoryService.SyncTagsAsync());
+            Assert.Equal(new[] { 301, 302 }, DbService.GetTags().Select(t => t.Id));
+            var tagVersion = DbService.GetVersion(DataType.Tag);
+            Assert.True(tagVersion > 0);
+            Assert.True(await RepositoryService.SyncPatientsAsync());
+            Assert.Equal(new[] { 2003, 2002, 2001 }, DbService.GetPatients().Select(p => p.Id));
+            var patientVersion = DbService.GetVersion(DataType.Patients);
+
+            // Another client of the same doctor deletes a tag and a patient and adds a tag.
+            Assert.True((bool)OnServer("/tag/destroy", new JObject { ["id"] = 301 })["Result"]);
+            var added = (int)OnServer("/tag/create", new JObject { ["name"] = "随访" })["Data"]["tag"]["id"];
+            Assert.True((bool)OnServer("/patient/destroy", new JObject { ["patient_id"] = 2001 })["Result"]);
+            // A row the server has not changed since the stored version is not sent again.
+            using (var c = DbService.GetConnection()) DbService.DeleteTag(c, 302);
+
+            Assert.True(await RepositoryService.SyncTagsAsync());
+            Assert.Equal(new[] { added }, DbService.GetTags().Select(t => t.Id));
+            Assert.True(DbService.GetVersion(DataType.Tag) > tagVersion);
+            Assert.True(await RepositoryService.SyncPatientsAsync());
+            Assert.Equal(new[] { 2003, 2002 }, DbService.GetPatients().Select(p => p.Id));
+            Assert.True(DbService.GetVersion(DataType.Patients) > patientVersion);
+        }
+
+        [Fact]
+        public async Task FailedAndUnauthorisedRepliesReadAsFailures()
+        {
+            await SignIn();
+            int authenticateFailed = 0;
+            EventHandler onFailed = (s, e) => authenticateFailed++;
+            ApiService.OnAuthenticateFailed += onFailed;
+            var token = RepositoryService.Token;
+            try
+            {
+                var taken = await RepositoryService.CreateTagAsync("复诊");
+                Assert.False(taken.Result);
+                Assert.Equal(3035, taken.ErrorMessage.Code);
+                Assert.False(string.IsNullOrEmpty(taken.Message));
+                Assert.False(taken.IsAuthenticateFailed);
+                Assert.Equal(0, authenticateFailed);
+
+                RepositoryService.Token = "expired";
+                var stale = await ApiService.SyncTagsAsync(new SyncTagsRequest());
+                Assert.False(stale.Result);
+                Assert.Equal(3002, stale.ErrorMessage.Code);
+                Assert.True(stale.IsAuthenticateFailed);
+                Assert.Null(stale.Data);
+                Assert.Equal(1, authenticateFailed);
+            }
+            finally
+            {
+                ApiService.OnAuthenticateFailed -= onFailed;
+                RepositoryService.Token = token;
+            }
+        }
+    }
+}
