@@ -94,6 +94,8 @@ namespace ClinicServer
                     rows.Add(row);
                 }
             }
+            // Seed images ({"name", "data": base64}) are served like uploaded ones.
+            foreach (var f in T("images")) _files[(string)f["name"]] = Convert.FromBase64String((string)f["data"]);
             foreach (var c in T("circles"))
             {
                 var members = new JArray(new JObject { ["id"] = c["role_id"], ["doctor"] = false, ["state"] = 0 });

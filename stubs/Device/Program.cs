@@ -177,7 +177,9 @@ namespace Device
                 if (w is View root && root.FindViewById(id) is View found) return found;
             var top = DeviceHost.TopActivity ?? throw new InvalidOperationException("no activity is running");
             // A view the screen shows first (the current page of a pager, not another page's).
-            return top.ContentRoot?.FindShownViewById(id) ?? top.FindViewById(id) ?? throw new ArgumentException("#" + name + " is not on the screen");
+            // "list" is android:id/list, or else the app's own Resource.Id.list where a screen uses that.
+            return top.ContentRoot?.FindShownViewById(id) ?? (name == "list" ? top.ContentRoot?.FindShownViewById(AppResources.Id("Id", name)) : null)
+                ?? top.FindViewById(id) ?? throw new ArgumentException("#" + name + " is not on the screen");
         }
 
         static View Nth(string name, int n)

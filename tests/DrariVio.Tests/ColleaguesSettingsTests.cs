@@ -16,10 +16,11 @@ namespace DrariVio.Tests
         const string SignIn = "item viewpager 3\nclick imgEnter\ntype UserName 13800000001\ntype Password 123456\nclick LoginButton\n";
         const string ToDepartments = SignIn + "click tabContact\nclick TextView03\n";
 
-        /// <summary>What the Device printed from the given command on.</summary>
+        /// <summary>What the Device printed from the given command on (its first use after the
+        /// sign-in).</summary>
         static string From(string output, string command)
         {
-            int i = output.IndexOf("> " + command, StringComparison.Ordinal);
+            int i = output.IndexOf("> " + command, Math.Max(0, output.IndexOf("> click LoginButton", StringComparison.Ordinal)), StringComparison.Ordinal);
             Assert.True(i >= 0, "no \"" + command + "\" in:\n" + output);
             return output.Substring(i);
         }
@@ -147,7 +148,7 @@ namespace DrariVio.Tests
             var config = Path.Combine(phone.Data + "-config.json");
             File.WriteAllText(config, "{\"VersionCode\":4000001}");
             phone.Env["ONLINE_CONFIG"] = config;
-            var o = phone.Run(SignIn + "click tabSettings\nclick rlVersion\nclick rlCustomerCtrl\nclick togClock\nclick rlRemind\n");
+            var o = phone.Run(SignIn + "click tabSettings\nclick rlVersion\nclick rlCustomerCtrl\nclick togClock\nclick rlWechat\nback\nclick rlTags\nback\nclick rlRemind\n");
             var hub = Step(o, "click tabSettings");
             Assert.Contains("TextView #tvName text=\"陈明\"", hub);
             Assert.Contains("TextView #tvPosition text=\"职称：主任医师\"", hub);
@@ -158,6 +159,8 @@ namespace DrariVio.Tests
             Assert.Contains("[toast] 已经是最新版本！", Step(o, "click rlVersion"));
             Assert.Contains("[intent] android.intent.action.DIAL data=tel:4000000000", Step(o, "click rlCustomerCtrl"));
             Assert.Contains("ToggleButton #togClock [unchecked]", Step(o, "click togClock"));
+            Assert.Contains("== WechatsActivity ==", Step(o, "click rlWechat"));
+            Assert.Contains("== TagsActivity ==", Step(o, "click rlTags"));
             Assert.Contains("== ScheduleActivity ==", Step(o, "click rlRemind"));
 
             var again = phone.Run("click tabSettings\n");

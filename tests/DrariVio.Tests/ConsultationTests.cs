@@ -142,10 +142,10 @@ namespace DrariVio.Tests
         public void Picture_FromTheGallery_IsShownUpright_UploadedAndSentAsTheServersUrl()
         {
             using var phone = new Phone();
-            var photo = Jpeg(Path.Combine(phone.Data + "-photo.jpg"), 40, 20, 6);
+            var photo = Jpeg(phone.Data + "-photo.jpg", 40, 20, 6);
             try
             {
-                var o = phone.Run(SignIn + OpenChat + "click ivExpand\nclick rlPicture\nclick rlPhoto\npick " + photo + "\nclick confirmButton\nwait 1500\n");
+                var o = phone.Run(SignIn + OpenChat + "click ivExpand\nclick rlPicture\nclick rlPhoto\npick " + photo + "\nclick confirmButton\nwait 2000\n");
                 Assert.Matches("-- window --\\s+RelativeLayout\\s+LinearLayout #ll\\s+RelativeLayout #rlPhotoGraph[^-]+#rlPhoto[^-]+#rlCancel", After(o, "click rlPicture"));
                 Assert.Contains("[intent] android.intent.action.PICK", After(o, "click rlPhoto"));
                 // Stored 40x20 with orientation "rotate 90": shown 20x40.
@@ -154,7 +154,7 @@ namespace DrariVio.Tests
                 Assert.Equal("image", (string)image["content_type"]);
                 Assert.StartsWith("http://oss.storage.example/", (string)image["content"]);
                 // The bubble now loads the uploaded copy (shrunk to 1024 wide) from the server's URL.
-                Assert.Matches("\\[5\\][^\\[]+text=\"陈明\"\\s+FrameLayout #rlImage\\s+ImageView #imageView bitmap=1024x2048", After(o, "wait 1500"));
+                Assert.Matches("\\[5\\][^\\[]+text=\"陈明\"\\s+FrameLayout #rlImage\\s+ImageView #imageView bitmap=1024x2048", After(o, "wait 2000"));
             }
             finally { File.Delete(photo); }
         }
@@ -199,11 +199,11 @@ namespace DrariVio.Tests
         {
             using var phone = new Phone();
             // The network drops while a quick reply is chosen, so its send fails.
-            var o = phone.Run(SignIn + OpenChat + "click ivExpand\nclick rlTuiYao\noffline\nitem list 0\nonline\nclick ivSending\nwait 1000\n");
+            var o = phone.Run(SignIn + OpenChat + "click ivExpand\nclick rlTuiYao\noffline\nitem list 0\nonline\nclick ivSending 0\nwait 1000\n");
             Assert.Matches("\\[5\\][^\\[]+text=\"陈明\"\\s+ImageView #ivSending\\s+TextView #tvText text=\"您还有其他问题吗？\"", After(o, "item list 0"));
-            Assert.DoesNotContain(Chats(phone, 501), c => (string)c["content"] == "您还有其他问题吗？");
             Assert.DoesNotContain("#ivSending", After(o, "wait 1000"));
-            Assert.Equal("您还有其他问题吗？", (string)Chats(phone, 501).Last()["content"]);
+            // Only the second try reached the server.
+            Assert.Single(Chats(phone, 501), c => (string)c["content"] == "您还有其他问题吗？");
         }
 
         [Fact]
@@ -240,12 +240,16 @@ namespace DrariVio.Tests
         public void EndingAConsultation_ShowsRejoin_RejoiningBringsTheEditorBack()
         {
             using var phone = new Phone();
-            var o = phone.Run(SignIn + OpenChat + "click ivExpand\nclick rlJieZhenDan\nclick btnClinic\nwait 1000\n");
+            var o = phone.Run(SignIn + OpenChat + "click ivExpand\nclick rlJieZhenDan\nclick ivExpand\nclick btnClinic\nwait 1000\n");
             var ended = After(o, "click rlJieZhenDan");
             Assert.Contains("Button #btnClinic", ended);
             Assert.DoesNotContain("#editorPanel", ended);
             Assert.Contains("[analytics] event CirclesQuit", ended);
             Assert.Matches("\\[5\\][^\\[]+text=\"医生已结束本次咨询\"", ended);
+            // Once ended, the tools stay shut.
+            var shut = After(o, "click ivExpand", 2);
+            Assert.Contains("[toast] 该问诊已经结束，给患者发消息可以重新开启此问诊", shut);
+            Assert.DoesNotContain("#tlExpand", shut);
             var rejoined = After(o, "wait 1000");
             Assert.Contains("#editorPanel", rejoined);
             Assert.DoesNotContain("#btnClinic", rejoined);

@@ -186,7 +186,7 @@ namespace DrariVio.Tests
                 peer.Send(Frame(new JObject { ["close"] = "signed in elsewhere" }), 1 << 20);
                 Assert.True(wakeup.Wait(10000), "the pending call did not end");
                 Assert.False(wakeup.Result.Result);
-                Assert.Equal(1, authenticateFailed);
+                Assert.True(SpinWait.SpinUntil(() => authenticateFailed == 1, 5000), "OnAuthenticateFailed was not raised");
             }
             finally
             {

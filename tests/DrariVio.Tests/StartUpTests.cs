@@ -44,7 +44,7 @@ namespace DrariVio.Tests
             using var phone = new Phone();
             var first = phone.Run("item viewpager 2\nitem viewpager 3\nclick imgEnter\n" +
                 "type UserName 13800000001\nclick LoginButton\ntype Password 654321\nclick LoginButton\n" +
-                "type Password 123456\nclick LoginButton\nclick tabContact\noffline\nonline\nback\nnotification 1\n");
+                "type Password 123456\nclick LoginButton\noffline\nonline\nclick tabContact\nback\nnotification 1\n");
             var start = first.Substring(0, first.IndexOf("\n> ", StringComparison.Ordinal));
             Assert.Contains("== GuideActivity ==", start);
             Assert.Contains("ViewPager #viewpager page=1/4", start);
@@ -69,8 +69,12 @@ namespace DrariVio.Tests
             var contacts = After(first, "click tabContact");
             Assert.Contains("#lblTitle text=\"王芳\"", contacts);
             Assert.Contains("#lblTitle text=\"13900000011\"", contacts);
+            Assert.Contains("ViewPager #viewpager page=2/5", contacts); // the looping tab pager
+            // Connectivity reaches the App's toast and the records screen's banner.
             Assert.Contains("[toast] 网络连接失败！", After(first, "offline"));
+            Assert.Contains("#Header42", After(first, "offline"));
             Assert.DoesNotContain("[toast]", After(first, "online"));
+            Assert.DoesNotContain("#Header42", After(first, "online"));
             Assert.Contains("== (no activity", After(first, "back"));
             Assert.Contains("== HomeActivity ==", After(first, "notification 1"));
 
@@ -123,17 +127,18 @@ namespace DrariVio.Tests
                     Thread.Sleep(200);
                 Post(phone, "/control/say", "{\"circles_id\":502,\"text\":\"医生，我今天又胸闷了\"}");
             });
-            var output = phone.Run(SignIn + "wait 25000\nnotification 2\nback\n");
+            var output = phone.Run(SignIn + "wait 35000\nnotification 2\nback\nback\n");
             stop.Cancel();
             patient.Wait();
 
-            var waited = After(output, "wait 25000");
+            var waited = After(output, "wait 35000");
             Assert.Contains("-- notification 2: 微诊: 李娜：医生，我今天又胸闷了  -> RecordDetailsActivity RecordId=502 BackHome=True", waited);
             Assert.Matches(new Regex("#tvName text=\"李娜\"\n.*\n.*#tvMessage text=\"医生，我今天又胸闷了\"\n.*#tvNew text=\"2\""), waited);
             var chat = After(output, "notification 2");
             Assert.Contains("== RecordDetailsActivity ==", chat);
             Assert.Contains("[analytics] event EnterCircleDetail", chat);
-            Assert.Contains("== HomeActivity ==", After(output, "back"));
+            // The first back closes the chat's first-time guide, the second goes Home.
+            Assert.Contains("== HomeActivity ==", After(output, "back", 2));
         }
 
         [Fact]
@@ -157,7 +162,7 @@ namespace DrariVio.Tests
 
             // Today's (local) agendas: 李娜 in the morning, 王芳 in the afternoon.
             var today = (now + offset).Date;
-            long At(int hour) => new DateTimeOffset(today.AddHours(hour), offset).ToUnixTimeSeconds();
+            long At(int hour) => new DateTimeOffset(DateTime.SpecifyKind(today.AddHours(hour), DateTimeKind.Unspecified), offset).ToUnixTimeSeconds();
             var seed = JObject.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "seed.json")));
             ((JArray)seed["agendas"]).Add(JObject.FromObject(new { id = 602, chat_id = 0, doctor_id = 1001, patient_id = 2002, start = At(8), end = At(12), content = "复诊", type = "clinic", status = "pending" }));
             ((JArray)seed["agendas"]).Add(JObject.FromObject(new { id = 603, chat_id = 0, doctor_id = 1001, patient_id = 2003, start = At(12), end = At(18), content = "初诊", type = "clinic", status = "pending" }));

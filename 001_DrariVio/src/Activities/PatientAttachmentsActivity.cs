@@ -20,6 +20,7 @@ namespace DrariVio.Activities
     public class PatientAttachmentsActivity : BaseViewPagerActivity
     {
         private Patient _patient;
+        private readonly List<InternalAdapter> _adapters = new List<InternalAdapter>();
 
         protected override List<string> Items
         {
@@ -40,6 +41,20 @@ namespace DrariVio.Activities
                 return;
             }
             Init();
+            // The pages fill from the local database; a sync that brings attachments reloads them.
+            RepositoryService.PatientAttachmentsChanged += AttachmentsChanged;
+        }
+
+        protected override void OnDestroy()
+        {
+            base.OnDestroy();
+            RepositoryService.PatientAttachmentsChanged -= AttachmentsChanged;
+        }
+
+        private void AttachmentsChanged(object sender, EventArgs e)
+        {
+            foreach (var adapter in _adapters)
+                adapter.DataSource.Reload();
         }
 
         protected override void AddListViewItem(View view1, int index, int catalog)
@@ -52,6 +67,7 @@ namespace DrariVio.Activities
                     Catalog = (PatientAttachmentCatalog)catalog
                 }
             };
+            _adapters.Add(adapter);
             var listView = view1.FindViewById<ListView>(Resource.Id.list);
             listView.Adapter = adapter;
             listView.ItemClick += (sender, e) =>

@@ -25,12 +25,12 @@ namespace DrariVio.Services
         }
         public async Task<bool> ConnectAsync(EndPoint remoteEndPoint, Queue<byte[]> sendQueue)
         {
+            var connectTask = ConnectTask = new TaskCompletionSource<bool>();
             if (!Connect(remoteEndPoint, sendQueue))
             {
                 return false;
             }
-            ConnectTask = new TaskCompletionSource<bool>();
-            return await ConnectTask.Task;
+            return await connectTask.Task;
         }
         public bool Connect(EndPoint remoteEndPoint)
         {
