@@ -8,6 +8,7 @@
 //   | online | wait <ms> | screen | quit. <id> is a Resource.Id name ("dialog" names the text
 //   field of the dialog showing).
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Text;
@@ -53,6 +54,7 @@ namespace Device
             foreach (var r in types.Where(t => typeof(BroadcastReceiver).IsAssignableFrom(t) && t.GetCustomAttribute<BroadcastReceiverAttribute>() != null))
                 DeviceHost.RegisterManifestReceiver(r, r.GetCustomAttributes<IntentFilterAttribute>().SelectMany(f => f.Actions).ToArray());
 
+            HttpRequests.Watch();
             var looper = Looper.MainLooper;
             looper.BindToCurrentThread();
             new Handler(looper).Post(() =>
@@ -91,7 +93,36 @@ namespace Device
             catch (ReflectionTypeLoadException e) { return e.Types.Where(t => t != null).ToArray(); }
         }
 
-        static void Settle() => Looper.MainLooper.RunUntilIdle(QuietMs, MaxSettleMs);
+        /// <summary>Runs the UI loop until it is quiet and no HTTP request of the app is under way
+        /// (a reply that is still coming is work the screen waits for), at most MaxSettleMs.</summary>
+        static void Settle()
+        {
+            var end = DateTime.UtcNow.AddMilliseconds(MaxSettleMs);
+            do Looper.MainLooper.RunUntilIdle(QuietMs, (int)Math.Max(1, (end - DateTime.UtcNow).TotalMilliseconds));
+            while (HttpRequests.InFlight > 0 && DateTime.UtcNow < end);
+        }
+
+        /// <summary>Counts the HttpClient requests under way, from the runtime's own diagnostics.</summary>
+        sealed class HttpRequests : IObserver<System.Diagnostics.DiagnosticListener>, IObserver<KeyValuePair<string, object>>
+        {
+            public static int InFlight;
+
+            public static void Watch() => System.Diagnostics.DiagnosticListener.AllListeners.Subscribe(new HttpRequests());
+
+            public void OnNext(System.Diagnostics.DiagnosticListener listener)
+            {
+                if (listener.Name == "HttpHandlerDiagnosticListener") listener.Subscribe(this, _ => true);
+            }
+
+            public void OnNext(KeyValuePair<string, object> e)
+            {
+                if (e.Key == "System.Net.Http.HttpRequestOut.Start") System.Threading.Interlocked.Increment(ref InFlight);
+                else if (e.Key == "System.Net.Http.HttpRequestOut.Stop") System.Threading.Interlocked.Decrement(ref InFlight);
+            }
+
+            public void OnCompleted() { }
+            public void OnError(Exception error) { }
+        }
 
         static void Run(string line)
         {

@@ -150,12 +150,18 @@ namespace DrariVio.Tests
             Assert.NotEqual((string)tagsRequest["head"]["ticket"], (string)patientsRequest["head"]["ticket"]);
 
             // Both replies, the later call's first, in 3-byte pieces: the split runs through the
-            // length prefix and through the multi-byte UTF-8 text.
-            peer.Send(Frame(Reply(patientsRequest)).Concat(Frame(Reply(tagsRequest))).ToArray(), 3);
-
-            Assert.True(Task.WaitAll(new Task[] { tags, patients }, 10000), "a call got no reply");
-            Assert.Equal("已收到 /tag/sync", (string)JObject.Parse(tags.Result)["Message"]);
+            // length prefixes and through the multi-byte UTF-8 text; the first write stops inside
+            // the second frame's length prefix.
+            var first = Frame(Reply(patientsRequest));
+            var both = first.Concat(Frame(Reply(tagsRequest))).ToArray();
+            peer.Send(both.Take(first.Length + 2).ToArray(), 3);
+            Assert.True(patients.Wait(10000), "the reply did not reach its call");
             Assert.Equal("已收到 /patient/sync", (string)JObject.Parse(patients.Result)["Message"]);
+            Assert.False(tags.IsCompleted);
+
+            peer.Send(both.Skip(first.Length + 2).ToArray(), 3);
+            Assert.True(tags.Wait(10000), "the reply did not reach its call");
+            Assert.Equal("已收到 /tag/sync", (string)JObject.Parse(tags.Result)["Message"]);
         }
 
         [Fact]

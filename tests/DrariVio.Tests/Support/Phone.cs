@@ -5,6 +5,9 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 
+// Each Device run is a whole app with its own server; run one at a time so none waits on a busy machine.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace DrariVio.Tests.Support
 {
     public sealed class Phone : IDisposable
