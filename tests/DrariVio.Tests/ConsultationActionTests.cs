@@ -15,13 +15,12 @@ namespace DrariVio.Tests
     /// </summary>
     public class ConsultationActionTests
     {
-        const string SignIn = "item viewpager 3\nclick imgEnter\ntype UserName 13800000001\ntype Password 123456\nclick LoginButton\n";
+        const string SignIn = "item viewpager 3\nclick imgEnter\ntype UserName 13800000001\ntype Password 123456\nclick LoginButton\nwait 400\n";
         // Row 0 is the pinned feedback record, row 1 张伟's consultation.
         const string ToTools = SignIn + "item list 1\nclick ivExpand\n";
 
         static string From(string output, string command)
         {
-            File.WriteAllText("/tmp/h12/out-" + Guid.NewGuid().ToString("N").Substring(0, 6) + ".txt", output); // DEBUG
             int i = output.IndexOf("> " + command, StringComparison.Ordinal);
             Assert.True(i >= 0, "no \"" + command + "\" in:\n" + output);
             return output.Substring(i);
@@ -55,7 +54,7 @@ namespace DrariVio.Tests
             var done = Step(o, "click tvFinish");
             Assert.Contains("[toast] 加号成功了！", done);
             Assert.Contains("== RecordDetailsActivity ==", done);
-            Assert.Contains("已为您预约门诊：" + wednesday.ToString("yyyy-MM-dd") + " 08:00，备注：复诊带血压记录", From(o, "wait 500"));
+            Assert.Contains("已为您预约门诊：" + wednesday.ToString("yyyy-MM-dd") + " 08:00，备注：复诊带血压记录", Step(o, "wait 500"));
             var schedule = Step(o, "click rlRemind");
             Assert.Contains("== ScheduleActivity ==", schedule);
             Assert.Contains(wednesday.ToString("yyyy年MM月dd日"), schedule);

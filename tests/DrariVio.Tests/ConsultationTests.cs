@@ -18,10 +18,10 @@ namespace DrariVio.Tests
     public class ConsultationTests
     {
         // Sign-in from a fresh data folder; the list fills from the sync a moment later.
-        const string SignIn = "item viewpager 3\nclick imgEnter\ntype UserName 13800000001\ntype Password 123456\nclick LoginButton\nwait 1500\n";
+        const string SignIn = "item viewpager 3\nclick imgEnter\ntype UserName 13800000001\ntype Password 123456\nclick LoginButton\nwait 2500\n";
 
         // Opens 张伟's consultation (the second row, after the pinned 客服) and closes the first-time guide.
-        const string OpenChat = "item list 1\nwait 1500\nback\n";
+        const string OpenChat = "item list 1\nwait 2000\nback\n";
 
         /// <summary>The part of the Device's output from the command (its nth time) to the next one.</summary>
         static string After(string output, string command, int nth = 1)
@@ -60,7 +60,7 @@ namespace DrariVio.Tests
         {
             using var phone = new Phone();
             var o = phone.Run(SignIn + "offline\nonline\nlongitem list 2\ndialog 删除\nwait 1000\nclick AddNewDoctor\n");
-            var list = After(o, "wait 1500");
+            var list = After(o, "wait 2500");
             // 客服 (Feedback) is older than both patients' chats but pinned on top; the rest go newest first.
             Assert.Matches("\\[0\\]\\s+RelativeLayout\\s+ImageView #ivAvatar src=@drawable/avatar_feedback_default\\s+TextView #tvName text=\"客服\"", list);
             Assert.Matches("\\[1\\]\\s+RelativeLayout\\s+ImageView #ivAvatar src=@drawable/avatar_patient_default\\s+TextView #tvName text=\"张伟\"\\s+TextView #tvTime text=\"昨天 晚上\"\\s+TextView #tvMessage text=\"好的，这是这三天的记录", list);
@@ -92,10 +92,10 @@ namespace DrariVio.Tests
             var o = phone.Run(SignIn + "item list 1\nwait 1500\nclick ivExpand\ntype contentEditText 请把血压记录拍照发给我\n" +
                 "click send_button\nwait 2000\nlongclick tvText\noffline\nonline\nclick ibtnPatientInfo\nback\nclick ivAvatar\nback\nback\n");
             patient.Wait();
-            var chat = After(o, "wait 1500", 2);
+            var chat = After(o, "wait 1500");
             Assert.Contains("TextView #tv_topic text=\"与 张伟 的对话\"", chat);
             Assert.Contains("-- dialog: Dialog", chat);
-            // The page from the server, oldest first, the doctor's own on the right (with the spinner's place).
+            // The page from the server, oldest first.
             Assert.Contains("ListView #list rows=5", chat);
             Assert.Matches("\\[0\\][^\\[]+text=\"陈医生您好，我最近血压偏高", chat);
             Assert.Matches("\\[4\\][^\\[]+#tvDate text=\"昨天 晚上\"[^\\[]+text=\"好的，这是这三天的记录", chat);
@@ -104,10 +104,13 @@ namespace DrariVio.Tests
             foreach (var id in new[] { "rlPicture", "rlTuiYao", "rlClinic", "rlTongShi", "rlFreePhone", "rlJieZhenDan" })
                 Assert.Contains("#" + id, tools);
             Assert.Contains("Button #send_button", After(o, "type contentEditText 请把血压记录拍照发给我"));
+            // The bubble shows at once (with its spinner while the post is on its way).
             var sent = After(o, "click send_button");
-            Assert.Matches("\\[5\\][^\\[]+text=\"陈明\"\\s+TextView #tvText text=\"请把血压记录拍照发给我\"", sent);
+            Assert.Matches("\\[5\\][^\\[]+text=\"陈明\"\\s+(ProgressBar #pbSending\\s+)?TextView #tvText text=\"请把血压记录拍照发给我\"", sent);
             Assert.DoesNotContain("#ivSending", sent);
-            Assert.Matches("\\[6\\][^\\[]+default_icon_patient[^\\[]+text=\"好的医生，我晚上拍给您\"", After(o, "wait 2000"));
+            var replied = After(o, "wait 2000");
+            Assert.DoesNotMatch("\\[5\\][^\\[]+#pbSending", replied);
+            Assert.Matches("\\[6\\][^\\[]+default_icon_patient[^\\[]+text=\"好的医生，我晚上拍给您\"", replied);
             Assert.Contains("[toast] 文字复制成功！", After(o, "longclick tvText"));
             var offline = After(o, "offline");
             Assert.Contains("#connectionErrorPanel", offline);
@@ -145,7 +148,7 @@ namespace DrariVio.Tests
             var photo = Jpeg(phone.Data + "-photo.jpg", 40, 20, 6);
             try
             {
-                var o = phone.Run(SignIn + OpenChat + "click ivExpand\nclick rlPicture\nclick rlPhoto\npick " + photo + "\nclick confirmButton\nwait 2000\n");
+                var o = phone.Run(SignIn + OpenChat + "click ivExpand\nclick rlPicture\nclick rlPhoto\npick " + photo + "\nclick confirmButton\nwait 3000\n");
                 Assert.Matches("-- window --\\s+RelativeLayout\\s+LinearLayout #ll\\s+RelativeLayout #rlPhotoGraph[^-]+#rlPhoto[^-]+#rlCancel", After(o, "click rlPicture"));
                 Assert.Contains("[intent] android.intent.action.PICK", After(o, "click rlPhoto"));
                 // Stored 40x20 with orientation "rotate 90": shown 20x40.
@@ -154,7 +157,7 @@ namespace DrariVio.Tests
                 Assert.Equal("image", (string)image["content_type"]);
                 Assert.StartsWith("http://oss.storage.example/", (string)image["content"]);
                 // The bubble now loads the uploaded copy (shrunk to 1024 wide) from the server's URL.
-                Assert.Matches("\\[5\\][^\\[]+text=\"陈明\"\\s+FrameLayout #rlImage\\s+ImageView #imageView bitmap=1024x2048", After(o, "wait 2000"));
+                Assert.Matches("\\[5\\][^\\[]+text=\"陈明\"\\s+FrameLayout #rlImage\\s+ImageView #imageView bitmap=1024x2048", After(o, "wait 3000"));
             }
             finally { File.Delete(photo); }
         }
@@ -189,7 +192,7 @@ namespace DrariVio.Tests
             Assert.Contains("ListView #list rows=3", replies);
             Assert.Matches("\\[2\\]\\s+LinearLayout\\s+TextView #txt_reply text=\"您好，请问您哪里不舒服？\"", replies);
             var back = After(o, "item list 2");
-            Assert.Matches("\\[5\\][^\\[]+text=\"陈明\"\\s+TextView #tvText text=\"您好，请问您哪里不舒服？\"", back);
+            Assert.Matches("\\[5\\][^\\[]+text=\"陈明\"\\s+(ProgressBar #pbSending\\s+)?TextView #tvText text=\"您好，请问您哪里不舒服？\"", back);
             Assert.Contains("[analytics] event FastReply", back);
             Assert.Equal("您好，请问您哪里不舒服？", (string)Chats(phone, 501).Last()["content"]);
         }

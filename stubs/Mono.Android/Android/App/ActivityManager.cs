@@ -6,7 +6,7 @@ using Android.Runtime;
 
 namespace Android.App
 {
-    public enum Importance { Foreground = 100, Visible = 200, Service = 300, Background = 400, Empty = 500 }
+    public enum Importance { Foreground = 100, Background = 400 }
 
     public class ActivityManager : Java.Lang.Object
     {

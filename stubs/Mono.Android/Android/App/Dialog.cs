@@ -18,10 +18,7 @@ namespace Android.Content
         public int Which { get; }
     }
 
-    public interface IDialogInterface : IJavaObject
-    {
-        void Dismiss();
-    }
+    public interface IDialogInterface : IJavaObject { }
 
     public interface IDialogInterfaceOnClickListener : IJavaObject
     {
@@ -180,7 +177,7 @@ namespace Android.App
         }
     }
 
-    public enum ProgressDialogStyle { Spinner = 0, Horizontal = 1 }
+    public enum ProgressDialogStyle { Horizontal = 1 }
 
     public class ProgressDialog : AlertDialog
     {

@@ -8,13 +8,13 @@ using Android.Runtime;
 namespace Android.App
 {
     [Flags]
-    public enum NotificationDefaults { Sound = 1, Vibrate = 2, Lights = 4, All = -1 }
+    public enum NotificationDefaults { All = -1 }
 
     [Flags]
-    public enum NotificationFlags { OngoingEvent = 2, AutoCancel = 16, NoClear = 32, ForegroundService = 64 }
+    public enum NotificationFlags { AutoCancel = 16 }
 
     [Flags]
-    public enum PendingIntentFlags { OneShot = 0x40000000, NoCreate = 0x20000000, CancelCurrent = 0x10000000, UpdateCurrent = 0x8000000 }
+    public enum PendingIntentFlags { UpdateCurrent = 0x8000000 }
 
     public class Notification : Java.Lang.Object
     {

@@ -8,9 +8,9 @@ using Android.Runtime;
 namespace Android.App
 {
     [Flags]
-    public enum StartCommandFlags { Redelivery = 1, Retry = 2 }
+    public enum StartCommandFlags { }
 
-    public enum StartCommandResult { StickyCompatibility = 0, Sticky = 1, NotSticky = 2, RedeliverIntent = 3 }
+    public enum StartCommandResult { Sticky = 1 }
 
     public abstract class Service : ContextWrapper
     {

@@ -93,13 +93,6 @@ namespace Android.Graphics
             return new Bitmap(result, source.config);
         }
 
-        public static Bitmap CreateScaledBitmap(Bitmap src, int dstWidth, int dstHeight, bool filter)
-        {
-            var m = new Matrix();
-            m.PostScale(dstWidth / (float)src.Width, dstHeight / (float)src.Height);
-            return CreateBitmap(src, 0, 0, src.Width, src.Height, m, filter);
-        }
-
         /// <summary>Writes ARGB colours: pixels[offset + row * stride + col] goes to (x + col, y + row).</summary>
         public void SetPixels(int[] pixels, int offset, int stride, int x, int y, int width, int height)
         {
@@ -200,56 +193,10 @@ namespace Android.Graphics
 
     public class Paint : Java.Lang.Object
     {
-        public sealed class Style : Java.Lang.Object
-        {
-            internal readonly SKPaintStyle Value;
-            Style(SKPaintStyle value) { Value = value; }
-            public static Style Fill { get; } = new Style(SKPaintStyle.Fill);
-            public static Style Stroke { get; } = new Style(SKPaintStyle.Stroke);
-        }
-
-        Style style = Style.Fill;
-        Shader shader;
-
         public virtual Color Color { get; set; } = Color.Black;
         public virtual bool AntiAlias { get; set; }
-        public virtual float StrokeWidth { get; set; }
 
-        public virtual void SetStyle(Style style) { this.style = style; }
-
-        public virtual Shader SetShader(Shader shader) { this.shader = shader; return shader; }
-
-        internal SKPaint ToSkia()
-        {
-            var p = new SKPaint
-            {
-                Color = new SKColor(unchecked((uint)(int)Color)),
-                IsAntialias = AntiAlias,
-                Style = style.Value,
-                StrokeWidth = StrokeWidth,
-            };
-            if (shader is BitmapShader b)
-                p.Shader = SKShader.CreateBitmap(b.Bitmap.Pixels, b.TileX.Value, b.TileY.Value);
-            return p;
-        }
-    }
-
-    public class Shader : Java.Lang.Object
-    {
-        public sealed class TileMode : Java.Lang.Object
-        {
-            internal readonly SKShaderTileMode Value;
-            TileMode(SKShaderTileMode value) { Value = value; }
-            public static TileMode Clamp { get; } = new TileMode(SKShaderTileMode.Clamp);
-        }
-    }
-
-    public class BitmapShader : Shader
-    {
-        internal readonly Bitmap Bitmap;
-        internal readonly TileMode TileX, TileY;
-
-        public BitmapShader(Bitmap bitmap, TileMode tileX, TileMode tileY) { Bitmap = bitmap; TileX = tileX; TileY = tileY; }
+        internal SKPaint ToSkia() => new SKPaint { Color = new SKColor(unchecked((uint)(int)Color)), IsAntialias = AntiAlias };
     }
 
     public class Canvas : Java.Lang.Object
@@ -263,13 +210,6 @@ namespace Android.Graphics
             using var canvas = new SKCanvas(bitmap.Pixels);
             using var p = paint.ToSkia();
             canvas.DrawRoundRect(new SKRect(rect.Left, rect.Top, rect.Right, rect.Bottom), rx, ry, p);
-        }
-
-        public virtual void DrawCircle(float cx, float cy, float radius, Paint paint)
-        {
-            using var canvas = new SKCanvas(bitmap.Pixels);
-            using var p = paint.ToSkia();
-            canvas.DrawCircle(cx, cy, radius, p);
         }
     }
 

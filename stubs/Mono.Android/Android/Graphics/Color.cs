@@ -11,11 +11,6 @@ namespace Android.Graphics
 
         public Color(int argb) { this.argb = (uint)argb; }
 
-        public byte A => (byte)(argb >> 24);
-        public byte R => (byte)(argb >> 16);
-        public byte G => (byte)(argb >> 8);
-        public byte B => (byte)argb;
-
         public static Color Black => new Color(unchecked((int)0xff000000));
         public static Color White => new Color(unchecked((int)0xffffffff));
         public static Color Transparent => new Color(0);

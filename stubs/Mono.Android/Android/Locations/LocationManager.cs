@@ -5,11 +5,11 @@ using Android.Runtime;
 
 namespace Android.Locations
 {
-    public enum Accuracy { NoRequirement = 0, Fine = 1, Coarse = 2 }
+    public enum Accuracy { Fine = 1 }
 
-    public enum Power { NoRequirement = 0, Low = 1, Medium = 2, High = 3 }
+    public enum Power { Low = 1 }
 
-    public enum Availability { OutOfService = 0, TemporarilyUnavailable = 1, Available = 2 }
+    public enum Availability { }
 
     public class Criteria : Java.Lang.Object
     {

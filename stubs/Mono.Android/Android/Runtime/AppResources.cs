@@ -160,13 +160,6 @@ namespace Android.Runtime
             return e == null ? null : Resolve(Unescape(e.Value));
         }
 
-        /// <summary>Items of an array resource.</summary>
-        public static string[] GetStringArray(int id)
-        {
-            var name = Name("Array", id);
-            var e = name == null ? null : Value("array", name);
-            return e?.Elements("item").Select(x => Resolve(Unescape(x.Value))).ToArray();
-        }
 
         /// <summary>A colour resource as written ("#RRGGBB"…), or null.</summary>
         public static string GetColorText(int id)

@@ -2,20 +2,11 @@
 // HashMap instances in the JNI stand-in's handle table, converted to and from .NET collections.
 using System;
 using System.Collections.Generic;
-using Java.Lang;
 
 namespace Android.Runtime
 {
-    [Register("java/util/ArrayList", DoNotGenerateAcw = true)]
-    public class JavaList : Java.Lang.Object
+    public static class JavaList<T>
     {
-        protected JavaList(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer) { }
-    }
-
-    public class JavaList<T> : JavaList
-    {
-        protected JavaList(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer) { }
-
         public static IList<T> FromJniHandle(IntPtr handle, JniHandleOwnership transfer)
         {
             if (handle == IntPtr.Zero) return null;
@@ -31,16 +22,8 @@ namespace Android.Runtime
             => JNIEnv.NewCollection("java/util/ArrayList", items == null ? null : new List<T>(items));
     }
 
-    [Register("java/util/HashMap", DoNotGenerateAcw = true)]
-    public class JavaDictionary : Java.Lang.Object
+    public static class JavaDictionary<K, V>
     {
-        protected JavaDictionary(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer) { }
-    }
-
-    public class JavaDictionary<K, V> : JavaDictionary
-    {
-        protected JavaDictionary(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer) { }
-
         public static IDictionary<K, V> FromJniHandle(IntPtr handle, JniHandleOwnership transfer)
         {
             if (handle == IntPtr.Zero) return null;

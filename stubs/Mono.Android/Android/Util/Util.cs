@@ -61,7 +61,7 @@ namespace Android.Util
         public int WidthPixels { get; set; }
     }
 
-    public enum LogPriority { Verbose = 2, Debug = 3, Info = 4, Warn = 5, Error = 6, Assert = 7 }
+    public enum LogPriority { Error = 6 }
 
     public sealed class Log : Java.Lang.Object
     {

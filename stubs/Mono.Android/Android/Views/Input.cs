@@ -6,9 +6,9 @@ namespace Android.Views
 {
     public abstract class InputEvent : Java.Lang.Object { }
 
-    public enum KeyEventActions { Down = 0, Up = 1, Multiple = 2 }
+    public enum KeyEventActions { Down = 0 }
 
-    public enum Keycode { Back = 4, Menu = 82, Enter = 66 }
+    public enum Keycode { Back = 4 }
 
     public class KeyEvent : InputEvent
     {
@@ -20,7 +20,7 @@ namespace Android.Views
     }
 
     [Flags]
-    public enum MotionEventActions { Down = 0, Up = 1, Move = 2, Cancel = 3, PointerDown = 5, PointerUp = 6, Mask = 255 }
+    public enum MotionEventActions { Down = 0, Up = 1, Move = 2, PointerDown = 5, PointerUp = 6, Mask = 255 }
 
     public sealed class MotionEvent : InputEvent
     {

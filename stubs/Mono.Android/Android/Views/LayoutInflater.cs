@@ -22,8 +22,6 @@ namespace Android.Views
 
         LayoutInflater(Context context) { this.context = context; }
 
-        public Context Context => context;
-
         public static LayoutInflater From(Context context) => new LayoutInflater(context);
 
         public static LayoutInflater FromContext(Context context) => From(context);

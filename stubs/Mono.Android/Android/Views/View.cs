@@ -234,8 +234,6 @@ namespace Android.Views
 
         protected virtual void OnSizeChanged(int w, int h, int oldw, int oldh) { }
 
-        protected virtual void OnDraw(Canvas canvas) { }
-
         /// <summary>Lays the view out: calls OnSizeChanged when its size differs from the last
         /// layout (the first layout passes old sizes of 0).</summary>
         internal virtual void Layout()

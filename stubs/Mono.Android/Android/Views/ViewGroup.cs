@@ -28,9 +28,6 @@ namespace Android.Views
             public MarginLayoutParams(int width, int height) : base(width, height) { }
 
             public int LeftMargin { get; set; }
-            public int TopMargin { get; set; }
-            public int RightMargin { get; set; }
-            public int BottomMargin { get; set; }
         }
 
         readonly List<View> children = new List<View>();

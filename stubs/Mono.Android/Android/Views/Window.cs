@@ -6,10 +6,10 @@ using Android.Util;
 namespace Android.Views
 {
     [Flags]
-    public enum SoftInput { StateUnspecified = 0, AdjustResize = 16, AdjustPan = 32 }
+    public enum SoftInput { AdjustResize = 16 }
 
     [Flags]
-    public enum GravityFlags { NoGravity = 0, Left = 3, Right = 5, Top = 48, Bottom = 80, CenterVertical = 16, CenterHorizontal = 1, Center = 17 }
+    public enum GravityFlags { Bottom = 80, CenterVertical = 16 }
 
     public class Display : Java.Lang.Object
     {

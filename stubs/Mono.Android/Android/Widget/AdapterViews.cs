@@ -15,9 +15,9 @@ using Android.Views;
 
 namespace Android.Widget
 {
-    public enum ScrollState { Idle = 0, TouchScroll = 1, Fling = 2 }
+    public enum ScrollState { TouchScroll = 1, Fling = 2 }
 
-    public enum TranscriptMode { Disabled = 0, Normal = 1, AlwaysScroll = 2 }
+    public enum TranscriptMode { Disabled = 0, AlwaysScroll = 2 }
 
     public abstract class AdapterView : ViewGroup
     {

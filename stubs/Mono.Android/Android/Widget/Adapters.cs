@@ -10,16 +10,12 @@ namespace Android.Widget
     public interface IAdapter : IJavaObject
     {
         int Count { get; }
-        Java.Lang.Object GetItem(int position);
         long GetItemId(int position);
         View GetView(int position, View convertView, ViewGroup parent);
-        int ViewTypeCount { get; }
-        int GetItemViewType(int position);
     }
 
     public interface IListAdapter : IAdapter
     {
-        bool AreAllItemsEnabled();
         bool IsEnabled(int position);
     }
 

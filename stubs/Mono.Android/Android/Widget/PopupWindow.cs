@@ -33,8 +33,6 @@ namespace Android.Widget
 
         public virtual int Width { get; set; }
 
-        public bool IsShowing => shownView != null;
-
         public virtual void SetBackgroundDrawable(Drawable background) { }
 
         public virtual void ShowAsDropDown(View anchor, int xoff, int yoff) => Show();

@@ -25,8 +25,6 @@ namespace Android.Widget
 
         public TextView(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
 
-        protected TextView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
-
         public event EventHandler<TextChangedEventArgs> TextChanged;
 
         public string Text

@@ -10,14 +10,7 @@ namespace Java.Lang
         public static void Exit(int status) => Environment.Exit(status);
     }
 
-    public sealed class String : Object
-    {
-        readonly string value;
-
-        public String(string value) { this.value = value; }
-
-        public override string ToString() => value;
-    }
+    public sealed class String : Object { }
 
     public abstract class ClassLoader : Object
     {

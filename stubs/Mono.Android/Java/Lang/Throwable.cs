@@ -1,27 +1,14 @@
-// Stand-in for Java.Lang.Throwable (Mono.Android): a .NET exception that is also a Java peer.
+// Stand-in for Java.Lang.Throwable (Mono.Android): 002 names it as a parameter type; nothing here
+// makes one, so it holds no Java handle.
 using System;
 using Android.Runtime;
 
 namespace Java.Lang
 {
-    [Register("java/lang/Throwable", DoNotGenerateAcw = true)]
     public class Throwable : System.Exception, IJavaObject
     {
-        IntPtr handle;
+        public IntPtr Handle => IntPtr.Zero;
 
-        protected Throwable(IntPtr handle, JniHandleOwnership transfer)
-        {
-            this.handle = handle;
-            if (handle != IntPtr.Zero) JNIEnv.RegisterPeer(handle, this);
-        }
-
-        public IntPtr Handle => handle;
-
-        public void Dispose()
-        {
-            if (handle == IntPtr.Zero) return;
-            JNIEnv.UnregisterPeer(handle, this);
-            handle = IntPtr.Zero;
-        }
+        public void Dispose() { }
     }
 }

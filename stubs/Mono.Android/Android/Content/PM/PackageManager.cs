@@ -6,9 +6,9 @@ using Android.Runtime;
 
 namespace Android.Content.PM
 {
-    public enum LaunchMode { Standard = 0, SingleTop = 1, SingleTask = 2, SingleInstance = 3 }
+    public enum LaunchMode { Standard = 0, SingleTop = 1, SingleTask = 2 }
 
-    public enum ScreenOrientation { Unspecified = -1, Landscape = 0, Portrait = 1 }
+    public enum ScreenOrientation { Portrait = 1 }
 
     [Flags]
     public enum PackageInfoFlags { Activities = 1 }

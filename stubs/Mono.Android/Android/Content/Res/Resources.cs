@@ -76,12 +76,6 @@ namespace Android.Content.Res
             return v != null && v.StartsWith("#") ? Color.ParseColor(v) : new Color(defValue);
         }
 
-        public virtual int GetDimensionPixelSize(int index, int defValue)
-        {
-            var v = Value(index);
-            return v == null ? defValue : XmlAttributeSet.Dimension(v);
-        }
-
         public virtual int GetResourceId(int index, int defValue)
         {
             var v = Value(index);

@@ -6,10 +6,10 @@ using Android.OS;
 namespace Android.Views.InputMethods
 {
     [Flags]
-    public enum HideSoftInputFlags { None = 0, ImplicitOnly = 1, NotAlways = 2 }
+    public enum HideSoftInputFlags { None = 0 }
 
     [Flags]
-    public enum ShowFlags { Implicit = 1, Forced = 2 }
+    public enum ShowFlags { Forced = 2 }
 
     public sealed class InputMethodManager : Java.Lang.Object
     {
