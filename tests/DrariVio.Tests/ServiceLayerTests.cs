@@ -37,7 +37,6 @@ namespace DrariVio.Tests
 
         public void Dispose()
         {
-            TcpService.Current.Close();
             Server.Stop();
             try { Directory.Delete(_data, true); } catch (IOException) { }
         }
@@ -73,21 +72,23 @@ namespace DrariVio.Tests
             readonly TcpListener _listener = new TcpListener(IPAddress.Loopback, 0);
             readonly BlockingCollection<JObject> _frames = new BlockingCollection<JObject>();
             readonly object _write = new object();
+            TcpClient _client;
             NetworkStream _stream;
 
             public Peer()
             {
                 _listener.Start();
                 Environment.SetEnvironmentVariable("DRARIVIO_TCP", "127.0.0.1:" + ((IPEndPoint)_listener.LocalEndpoint).Port);
-                TcpService.Current.Close();
+                // The next call connects afresh; the earlier channel, which its peer closed, is dropped.
+                TcpService.Current.TcpChannel = null;
                 Task.Run(Serve);
             }
 
             async Task Serve()
             {
-                var client = await _listener.AcceptTcpClientAsync();
-                client.NoDelay = true;
-                _stream = client.GetStream();
+                _client = await _listener.AcceptTcpClientAsync();
+                _client.NoDelay = true;
+                _stream = _client.GetStream();
                 try
                 {
                     while (true)
@@ -124,11 +125,13 @@ namespace DrariVio.Tests
                     }
             }
 
+            /// <summary>Ends the connection from this side: closing TcpService while a receive
+            /// callback runs lets TcpChannel re-arm the receive on a disposed socket, which ends
+            /// the process.</summary>
             public void Dispose()
             {
-                TcpService.Current.Close();
                 _listener.Stop();
-                _stream?.Dispose();
+                _client?.Close();
             }
         }
 

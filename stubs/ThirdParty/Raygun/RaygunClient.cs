@@ -1,5 +1,5 @@
-// Stand-in for Mindscape.Raygun4Net's RaygunClient (crash reporting). Attach makes the client
-// that Current returns and reports unhandled exceptions; Send writes the report to the log
+// Stand-in for Mindscape.Raygun4Net's RaygunClient (crash reporting). Attach makes a client that
+// reports unhandled exceptions; Send writes the report to the log
 // (standard error) instead of posting it to the Raygun service.
 using System;
 
@@ -7,12 +7,9 @@ namespace Mindscape.Raygun4Net
 {
     public class RaygunClient
     {
-        public static RaygunClient Current { get; private set; }
-
         public static void Attach(string apiKey)
         {
             var client = new RaygunClient();
-            Current = client;
             AppDomain.CurrentDomain.UnhandledException += (s, e) =>
             {
                 if (e.ExceptionObject is Exception ex)

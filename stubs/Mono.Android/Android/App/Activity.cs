@@ -12,7 +12,7 @@ namespace Android.App
 {
     public enum Result { Canceled = 0, Ok = -1 }
 
-    public class Activity : ContextThemeWrapper, IResultTarget
+    public class Activity : Context, IResultTarget
     {
         FrameLayout decor;
         Window window;

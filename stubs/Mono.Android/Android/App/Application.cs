@@ -4,7 +4,7 @@ using Android.Runtime;
 
 namespace Android.App
 {
-    public class Application : Android.Content.ContextWrapper
+    public class Application : Android.Content.Context
     {
         static Application current;
 

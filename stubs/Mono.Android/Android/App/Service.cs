@@ -12,7 +12,7 @@ namespace Android.App
 
     public enum StartCommandResult { Sticky = 1 }
 
-    public abstract class Service : ContextWrapper
+    public abstract class Service : Context
     {
         Notification foreground;
 

@@ -1,4 +1,4 @@
-// Stand-in for Android.Content.Context and Android.Content.ContextWrapper (Mono.Android). Every
+// Stand-in for Android.Content.Context (Mono.Android). Every
 // context shares the one host (Android.Runtime.DeviceHost): its folders, services and activity stack.
 using System;
 using Android.App;
@@ -48,10 +48,6 @@ namespace Android.Content
         public virtual void StartActivity(Intent intent) => DeviceHost.StartActivity(this, intent, -1, null);
 
         public void StartActivity(Type type) => StartActivity(new Intent(this, type));
-    }
-
-    public class ContextWrapper : Context
-    {
     }
 
     [Flags]

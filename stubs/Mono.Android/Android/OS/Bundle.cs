@@ -1,15 +1,12 @@
-// Stand-in for Android.OS.BaseBundle and Android.OS.Bundle (Mono.Android): keyed values.
+// Stand-in for Android.OS.Bundle (Mono.Android): keyed values.
 using System.Collections.Generic;
 
 namespace Android.OS
 {
-    public abstract class BaseBundle : Java.Lang.Object
+    public sealed class Bundle : Java.Lang.Object
     {
         internal readonly Dictionary<string, object> Values = new Dictionary<string, object>();
-    }
 
-    public sealed class Bundle : BaseBundle
-    {
         public IParcelable GetParcelable(string key) =>
             Values.TryGetValue(key, out var v) ? v as IParcelable : null;
     }

@@ -1,16 +1,14 @@
-// Stand-in for Android's key and touch events (Android.Views: InputEvent, KeyEvent, MotionEvent
+// Stand-in for Android's key and touch events (Android.Views: KeyEvent, MotionEvent
 // and their enums). The host makes them to hand a key or a touch to a view.
 using System;
 
 namespace Android.Views
 {
-    public abstract class InputEvent : Java.Lang.Object { }
-
     public enum KeyEventActions { Down = 0 }
 
     public enum Keycode { Back = 4 }
 
-    public class KeyEvent : InputEvent
+    public class KeyEvent : Java.Lang.Object
     {
         public KeyEvent(KeyEventActions action, Keycode code) { Action = action; KeyCode = code; }
 
@@ -22,7 +20,7 @@ namespace Android.Views
     [Flags]
     public enum MotionEventActions { Down = 0, Up = 1, Move = 2, PointerDown = 5, PointerUp = 6, Mask = 255 }
 
-    public sealed class MotionEvent : InputEvent
+    public sealed class MotionEvent : Java.Lang.Object
     {
         readonly float[] xs, ys;
 

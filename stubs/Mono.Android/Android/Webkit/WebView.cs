@@ -9,7 +9,6 @@ using Android.Graphics;
 using Android.Runtime;
 using Android.Util;
 using Android.Views;
-using Android.Widget;
 
 namespace Android.Webkit
 {
@@ -34,7 +33,7 @@ namespace Android.Webkit
 
     public class WebChromeClient : Java.Lang.Object { }
 
-    public class WebView : AbsoluteLayout
+    public class WebView : ViewGroup
     {
         sealed class Settings_ : WebSettings
         {
@@ -44,8 +43,6 @@ namespace Android.Webkit
         readonly WebSettings settings = new Settings_();
         readonly List<string> history = new List<string>();
         WebViewClient client;
-
-        public WebView(Context context) : base(context) { }
 
         public WebView(Context context, IAttributeSet attrs) : base(context, attrs) { }
 

@@ -1,4 +1,4 @@
-// Stand-in for Android's adapter views (Android.Widget AdapterView, AdapterView<T>, AbsListView,
+// Stand-in for Android's adapter views (Android.Widget AdapterView, AbsListView,
 // ListView): a list fills itself from its adapter when shown (DumpTree) or when an item is
 // pressed, keeping the row views as children so ids inside rows can be found. Its empty view
 // shows while the adapter is empty. Plumbing for the host: PerformItemClick(int) and
@@ -9,7 +9,6 @@ using System.Text;
 using Android.Content;
 using Android.Graphics;
 using Android.Graphics.Drawables;
-using Android.Runtime;
 using Android.Util;
 using Android.Views;
 
@@ -99,18 +98,7 @@ namespace Android.Widget
         internal abstract View RowAt(int position);
     }
 
-    public abstract class AdapterView<T> : AdapterView where T : class, IAdapter
-    {
-        protected AdapterView(Context context) : base(context) { }
-
-        protected AdapterView(Context context, IAttributeSet attrs) : base(context, attrs) { }
-
-        public abstract T Adapter { get; set; }
-
-        internal override IAdapter RawAdapter => Adapter;
-    }
-
-    public abstract class AbsListView : AdapterView<IListAdapter>
+    public abstract class AbsListView : AdapterView
     {
         public class ScrollEventArgs : EventArgs
         {
@@ -149,7 +137,9 @@ namespace Android.Widget
 
         public virtual TranscriptMode TranscriptMode { get; set; }
 
-        public override IListAdapter Adapter
+        internal override IAdapter RawAdapter => adapter;
+
+        public virtual IListAdapter Adapter
         {
             get => adapter;
             set
@@ -242,8 +232,6 @@ namespace Android.Widget
         public ListView(Context context) : base(context) { }
 
         public ListView(Context context, IAttributeSet attrs) : base(context, attrs) { }
-
-        public ListView(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs) { }
 
         public virtual Drawable Divider { get; set; }
     }

@@ -19,9 +19,7 @@ namespace Android.Widget
         bool IsEnabled(int position);
     }
 
-    public interface ISpinnerAdapter : IAdapter { }
-
-    public abstract class BaseAdapter : Java.Lang.Object, IListAdapter, ISpinnerAdapter
+    public abstract class BaseAdapter : Java.Lang.Object, IListAdapter
     {
         /// <summary>Stand-in plumbing: raised by NotifyDataSetChanged.</summary>
         internal event Action DataSetChanged;

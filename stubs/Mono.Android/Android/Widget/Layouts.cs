@@ -1,5 +1,5 @@
 // Stand-in for Android's layout containers (Android.Widget LinearLayout, RelativeLayout,
-// FrameLayout, ScrollView, AbsoluteLayout) and ProgressBar: they only hold children; nothing is
+// FrameLayout, ScrollView) and ProgressBar: they only hold children; nothing is
 // measured or drawn.
 using System;
 using Android.Content;
@@ -18,11 +18,7 @@ namespace Android.Widget
             public GravityFlags Gravity { get; set; }
         }
 
-        public LinearLayout(Context context) : base(context) { }
-
         public LinearLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
-
-        public LinearLayout(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
     }
 
     public class RelativeLayout : ViewGroup
@@ -52,22 +48,11 @@ namespace Android.Widget
 
     public class ScrollView : FrameLayout
     {
-        public ScrollView(Context context) : base(context) { }
-
         public ScrollView(Context context, IAttributeSet attrs) : base(context, attrs) { }
-    }
-
-    public class AbsoluteLayout : ViewGroup
-    {
-        public AbsoluteLayout(Context context) : base(context) { }
-
-        public AbsoluteLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
     }
 
     public class ProgressBar : View
     {
-        public ProgressBar(Context context) : base(context) { }
-
         public ProgressBar(Context context, IAttributeSet attrs) : base(context, attrs) { }
     }
 }

@@ -91,8 +91,6 @@ namespace Android.Widget
 
         public EditText(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
-        public EditText(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
-
         public int SelectionStart { get; private set; }
 
         public virtual void SetSelection(int index)
@@ -105,11 +103,7 @@ namespace Android.Widget
 
     public class Button : TextView
     {
-        public Button(Context context) : base(context) { }
-
         public Button(Context context, IAttributeSet attrs) : base(context, attrs) { }
-
-        public Button(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
     }
 
     public abstract class CompoundButton : Button
@@ -122,11 +116,7 @@ namespace Android.Widget
 
         bool isChecked;
 
-        protected CompoundButton(Context context) : base(context) { }
-
         protected CompoundButton(Context context, IAttributeSet attrs) : base(context, attrs) { }
-
-        protected CompoundButton(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
 
         public event EventHandler<CheckedChangeEventArgs> CheckedChange;
 
@@ -163,10 +153,6 @@ namespace Android.Widget
 
     public class ToggleButton : CompoundButton
     {
-        public ToggleButton(Context context) : base(context) { }
-
         public ToggleButton(Context context, IAttributeSet attrs) : base(context, attrs) { }
-
-        public ToggleButton(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { }
     }
 }

@@ -1,7 +1,6 @@
-// Stand-in for Java.IO.File, OutputStream, FileOutputStream and ICloseable (Mono.Android),
+// Stand-in for Java.IO.File, OutputStream and FileOutputStream (Mono.Android),
 // backed by System.IO.
 using System.IO;
-using Android.Runtime;
 
 namespace Java.IO
 {
@@ -45,12 +44,7 @@ namespace Java.IO
         }
     }
 
-    public interface ICloseable : IJavaObject
-    {
-        void Close();
-    }
-
-    public abstract class OutputStream : Java.Lang.Object, ICloseable
+    public abstract class OutputStream : Java.Lang.Object
     {
         public abstract void Close();
 

@@ -11,7 +11,7 @@ namespace Android.Content.PM
     public enum ScreenOrientation { Portrait = 1 }
 
     [Flags]
-    public enum PackageInfoFlags { Activities = 1 }
+    public enum PackageInfoFlags { }
 
     public class PackageInfo : Java.Lang.Object
     {

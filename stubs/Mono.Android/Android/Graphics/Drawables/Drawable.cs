@@ -1,6 +1,5 @@
 // Stand-in for Android's Android.Graphics.Drawables (Drawable, BitmapDrawable): a drawable knows
 // its picture's size and its bounds.
-using Android.Graphics;
 
 namespace Android.Graphics.Drawables
 {

@@ -51,8 +51,6 @@ namespace Android.Support.V4.View
         int current;
         readonly List<Java.Lang.Object> pages = new List<Java.Lang.Object>();
 
-        public ViewPager(Context context) : base(context) { }
-
         public ViewPager(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         public virtual PagerAdapter Adapter

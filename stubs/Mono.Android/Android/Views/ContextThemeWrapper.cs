@@ -1,7 +1,0 @@
-// Stand-in for Android.Views.ContextThemeWrapper (Mono.Android): the base of Activity.
-namespace Android.Views
-{
-    public class ContextThemeWrapper : Android.Content.ContextWrapper
-    {
-    }
-}
