@@ -47,7 +47,7 @@ namespace Android.App
         /// <summary>Stand-in only: the dialog's own view (SetContentView or the builder's SetView), or null.</summary>
         public View ContentView => content;
 
-        internal View Content { get => content; set => content = value; }
+        internal View Content { set => content = value; }
 
         public T FindViewById<T>(int id) where T : View => (T)content?.FindViewById(id);
 

@@ -18,16 +18,9 @@ namespace Android.App
 
     public class Notification : Java.Lang.Object
     {
-        public Notification(int icon, string tickerText, long when)
-        {
-            Icon = icon;
-            TickerText = tickerText;
-            When = when;
-        }
+        public Notification(int icon, string tickerText, long when) { TickerText = tickerText; }
 
-        public int Icon { get; }
         public string TickerText { get; }
-        public long When { get; }
         public NotificationDefaults Defaults { get; set; }
         public NotificationFlags Flags { get; set; }
         public string ContentTitle { get; private set; }

@@ -52,8 +52,6 @@ namespace Android.Content
 
         public ActivityFlags Flags { get; private set; }
 
-        public string Category { get; private set; }
-
         public virtual Bundle Extras => extras;
 
         public static Intent CreateChooser(Intent target, string title)
@@ -64,7 +62,7 @@ namespace Android.Content
             return i;
         }
 
-        public virtual Intent AddCategory(string category) { Category = category; return this; }
+        public virtual Intent AddCategory(string category) => this;
 
         public virtual Intent PutExtra(string name, IParcelable value) { extras.Values[name] = value; return this; }
         public virtual Intent PutExtra(string name, bool value) { extras.Values[name] = value; return this; }

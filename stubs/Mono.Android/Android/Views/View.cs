@@ -1,5 +1,6 @@
 // Stand-in for Android's Android.Views.View (Mono.Android): a view that holds its values and
-// raises its events, with no drawing. Sizes come from the layout parameters and the screen.
+// raises its events, with no drawing (so backgrounds, padding, animations and touch listeners
+// are taken and kept nowhere). Sizes come from the layout parameters and the screen.
 // Plumbing for the host (not Android API): DumpTree, FindShownViewById, RegisterContextMenu, ShowContextMenu.
 using System;
 using System.Text;
@@ -50,7 +51,6 @@ namespace Android.Views
         Context context;
         ViewStates visibility = ViewStates.Visible;
         IOnKeyListener keyListener;
-        IOnTouchListener touchListener;
         bool sized;
         int lastWidth, lastHeight;
 
@@ -92,16 +92,6 @@ namespace Android.Views
         public virtual Resources Resources => context?.Resources;
 
         public virtual IBinder WindowToken => null;
-
-        /// <summary>Background as set (a colour, a drawable resource id or a drawable).</summary>
-        public object Background { get; private set; }
-
-        public int PaddingLeft { get; private set; }
-        public int PaddingTop { get; private set; }
-        public int PaddingRight { get; private set; }
-        public int PaddingBottom { get; private set; }
-
-        public Animation Animation { get; private set; }
 
         public int Width => Measure(true);
 
@@ -148,7 +138,7 @@ namespace Android.Views
         public virtual void SetOnKeyListener(IOnKeyListener l) { keyListener = l; }
 
         /// <summary>Kept for a touch; the host has no touch command, so it is never called.</summary>
-        public virtual void SetOnTouchListener(IOnTouchListener l) { touchListener = l; }
+        public virtual void SetOnTouchListener(IOnTouchListener l) { }
 
         /// <summary>Offers a key to the key listener of this view (a ViewGroup first asks its
         /// visible children). The host sends Back this way before it calls OnBackPressed.</summary>
@@ -212,18 +202,15 @@ namespace Android.Views
 
         // ---- looks ----
 
-        public virtual void SetBackgroundColor(Color color) { Background = color; }
+        public virtual void SetBackgroundColor(Color color) { }
 
-        public virtual void SetBackgroundDrawable(Drawable d) { Background = d; }
+        public virtual void SetBackgroundDrawable(Drawable d) { }
 
-        public virtual void SetBackgroundResource(int resid) { Background = resid; }
+        public virtual void SetBackgroundResource(int resid) { }
 
-        public virtual void SetPadding(int left, int top, int right, int bottom)
-        {
-            PaddingLeft = left; PaddingTop = top; PaddingRight = right; PaddingBottom = bottom;
-        }
+        public virtual void SetPadding(int left, int top, int right, int bottom) { }
 
-        public virtual void StartAnimation(Animation animation) { Animation = animation; }
+        public virtual void StartAnimation(Animation animation) { }
 
         public virtual void DestroyDrawingCache() { }
 

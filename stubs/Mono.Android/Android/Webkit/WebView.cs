@@ -1,6 +1,7 @@
 // Stand-in for Android's Android.Webkit (WebView, WebSettings, WebViewClient, WebChromeClient,
 // IValueCallback): a WebView keeps the URL it was told to load and its history, and calls its
-// WebViewClient's page callbacks on the UI thread; nothing is fetched or rendered. A javascript:
+// WebViewClient's page callbacks on the UI thread; nothing is fetched or rendered, and the
+// WebChromeClient is never called. A javascript:
 // URL is recorded on the Device's screen as [script].
 using System.Collections.Generic;
 using System.Text;
@@ -50,11 +51,9 @@ namespace Android.Webkit
 
         public virtual string Url => history.Count == 0 ? null : history[history.Count - 1];
 
-        public WebChromeClient ChromeClient { get; private set; }
-
         public virtual void SetWebViewClient(WebViewClient client) { this.client = client; }
 
-        public virtual void SetWebChromeClient(WebChromeClient client) { ChromeClient = client; }
+        public virtual void SetWebChromeClient(WebChromeClient client) { }
 
         public virtual void LoadUrl(string url)
         {

@@ -1,6 +1,6 @@
 // Stand-in for Android's text widgets (Android.Widget TextView, EditText, Button,
-// CompoundButton, ToggleButton): they hold text, hint, colour and checked state and raise
-// TextChanged and CheckedChange. Layout attributes read: android:text, android:hint,
+// CompoundButton, ToggleButton): they hold text, hint and checked state and raise TextChanged
+// and CheckedChange; colours, drawables and line limits only draw, so nothing keeps them. Layout attributes read: android:text, android:hint,
 // android:checked.
 using System;
 using System.Text;
@@ -46,20 +46,11 @@ namespace Android.Widget
 
         public virtual float TextSize { get; set; }
 
-        public Color TextColor { get; private set; }
+        public virtual void SetTextColor(Color color) { }
 
-        public int MaxLines { get; private set; }
+        public virtual void SetTextColor(ColorStateList colors) { }
 
-        public Drawable[] CompoundDrawables { get; private set; } = new Drawable[4];
-
-        public virtual void SetTextColor(Color color) { TextColor = color; }
-
-        public virtual void SetTextColor(ColorStateList colors) { TextColor = new Color(colors.DefaultColor); }
-
-        public virtual void SetCompoundDrawables(Drawable left, Drawable top, Drawable right, Drawable bottom)
-        {
-            CompoundDrawables = new[] { left, top, right, bottom };
-        }
+        public virtual void SetCompoundDrawables(Drawable left, Drawable top, Drawable right, Drawable bottom) { }
 
         public virtual void SetHeight(int pixels)
         {
@@ -67,7 +58,7 @@ namespace Android.Widget
             else LayoutParameters.Height = pixels;
         }
 
-        public virtual void SetMaxLines(int maxlines) { MaxLines = maxlines; }
+        public virtual void SetMaxLines(int maxlines) { }
 
         internal override void ApplyAttributes(XmlAttributeSet attrs)
         {
@@ -91,13 +82,10 @@ namespace Android.Widget
 
         public EditText(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
-        public int SelectionStart { get; private set; }
-
         public virtual void SetSelection(int index)
         {
             if (index < 0 || index > Text.Length)
                 throw new IndexOutOfRangeException("setSelection(" + index + ") out of bounds: length " + Text.Length);
-            SelectionStart = index;
         }
     }
 

@@ -86,22 +86,9 @@ namespace Android.Content.Res
         public virtual void Recycle() { }
     }
 
+    /// <summary>Colours by view state; only drawing reads them, so nothing keeps them.</summary>
     public class ColorStateList : Java.Lang.Object
     {
-        /// <summary>State sets (attribute ids, negative = not in that state) and their colours.</summary>
-        internal readonly int[][] States;
-        internal readonly int[] Colors;
-
-        public ColorStateList(int[][] states, int[] colors) { States = states; Colors = colors; }
-
-        /// <summary>The colour of the empty state set, else the first colour.</summary>
-        public int DefaultColor
-        {
-            get
-            {
-                for (int i = 0; i < States.Length; i++) if (States[i].Length == 0) return Colors[i];
-                return Colors[0];
-            }
-        }
+        public ColorStateList(int[][] states, int[] colors) { }
     }
 }

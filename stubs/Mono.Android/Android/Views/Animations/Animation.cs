@@ -1,5 +1,5 @@
 // Stand-in for Android's Android.Views.Animations (Animation, AnimationUtils, TranslateAnimation):
-// nothing moves on the host; a view keeps the animation it was last given.
+// nothing moves on the host.
 using Android.Content;
 using Android.Runtime;
 
@@ -18,17 +18,13 @@ namespace Android.Views.Animations
 
     public class AnimationUtils : Java.Lang.Object
     {
-        sealed class ResourceAnimation : Animation
-        {
-            public readonly string Name;
-            public ResourceAnimation(string name) { Name = name; }
-        }
+        sealed class ResourceAnimation : Animation { }
 
         public static Animation LoadAnimation(Context context, int id)
         {
-            var name = AppResources.Name("Animation", id)
-                ?? throw new System.InvalidOperationException("No animation resource with id #0x" + id.ToString("x"));
-            return new ResourceAnimation(name);
+            if (AppResources.Name("Animation", id) == null)
+                throw new System.InvalidOperationException("No animation resource with id #0x" + id.ToString("x"));
+            return new ResourceAnimation();
         }
     }
 }
