@@ -59,7 +59,7 @@ namespace DrariVio.Tests
         public void RecentConsultations_PinFeedbackFirst_FollowTheNetwork_DeleteByLongPress()
         {
             using var phone = new Phone();
-            var o = phone.Run(SignIn + "offline\nonline\nlongitem list 2\ndialog 删除\nwait 1000\nclick AddNewDoctor\n");
+            var o = phone.Run(SignIn + "offline\nonline\nlongitem list 2\ndialog 删除\nwait 1000\nclick AddNewDoctor\nback\nitem list 0\nwait 800\n");
             var list = After(o, "wait 2500");
             // 客服 (Feedback) is older than both patients' chats but pinned on top; the rest go newest first.
             Assert.Matches("\\[0\\]\\s+RelativeLayout\\s+ImageView #ivAvatar src=@drawable/avatar_feedback_default\\s+TextView #tvName text=\"客服\"", list);
@@ -74,6 +74,9 @@ namespace DrariVio.Tests
             Assert.Contains("ListView #list rows=2", deleted);
             Assert.DoesNotContain("李娜", deleted);
             Assert.Contains("== WechatsActivity ==", After(o, "click AddNewDoctor"));
+            // A tap opens the chat, titled by its scope.
+            Assert.Contains("TextView #tv_topic text=\"与 客服 的对话\"", After(o, "item list 0"));
+            Assert.Contains("ImageView #ivAvatar src=@drawable/default_icon_app", After(o, "wait 800"));
             // Deleted on the server too: the next start syncs without it.
             Assert.DoesNotContain("李娜", After(phone.Run("wait 1500\n"), "wait 1500"));
         }

@@ -1,6 +1,6 @@
 // Stand-in for Mindscape.Raygun4Net's RaygunClient (crash reporting). Attach makes a client that
-// reports unhandled exceptions; Send writes the report to the log
-// (standard error) instead of posting it to the Raygun service.
+// reports unhandled exceptions; Send writes the report to the log (standard error) instead of
+// posting it to the Raygun service.
 using System;
 
 namespace Mindscape.Raygun4Net

@@ -1,8 +1,8 @@
 // Stand-in for Android's Android.Webkit (WebView, WebSettings, WebViewClient, WebChromeClient,
 // IValueCallback): a WebView keeps the URL it was told to load and its history, and calls its
 // WebViewClient's page callbacks on the UI thread; nothing is fetched or rendered, and the
-// WebChromeClient is never called. A javascript:
-// URL is recorded on the Device's screen as [script].
+// WebChromeClient is never called. A javascript: URL is recorded on the Device's screen as
+// [script].
 using System.Collections.Generic;
 using System.Text;
 using Android.Content;

@@ -1,7 +1,7 @@
 // Stand-in for Android's text widgets (Android.Widget TextView, EditText, Button,
 // CompoundButton, ToggleButton): they hold text, hint and checked state and raise TextChanged
-// and CheckedChange; colours, drawables and line limits only draw, so nothing keeps them. Layout attributes read: android:text, android:hint,
-// android:checked.
+// and CheckedChange; colours, drawables and line limits only draw, so nothing keeps them.
+// Layout attributes read: android:text, android:hint, android:checked.
 using System;
 using System.Text;
 using Android.Content;
