@@ -1,8 +1,7 @@
 using System;
-using System.IO;
 using DrariVio.Tests.Support;
-using SkiaSharp;
 using Xunit;
+using static DrariVio.Tests.Support.Phone;
 
 namespace DrariVio.Tests
 {
@@ -13,25 +12,7 @@ namespace DrariVio.Tests
     /// </summary>
     public class ColleaguesSettingsTests
     {
-        const string SignIn = "item viewpager 3\nclick imgEnter\ntype UserName 13800000001\ntype Password 123456\nclick LoginButton\n";
         const string ToDepartments = SignIn + "click tabContact\nclick TextView03\n";
-
-        /// <summary>What the Device printed from the given command on (its first use after the
-        /// sign-in).</summary>
-        static string From(string output, string command)
-        {
-            int i = output.IndexOf("> " + command, Math.Max(0, output.IndexOf("> click LoginButton", StringComparison.Ordinal)), StringComparison.Ordinal);
-            Assert.True(i >= 0, "no \"" + command + "\" in:\n" + output);
-            return output.Substring(i);
-        }
-
-        /// <summary>What the Device printed for one command only.</summary>
-        static string Step(string output, string command)
-        {
-            var s = From(output, command);
-            int next = s.IndexOf("\n> ", StringComparison.Ordinal);
-            return next < 0 ? s : s.Substring(0, next);
-        }
 
         [Fact]
         public void DepartmentDoctorsAreSearchedByNameOrMobileAndOpenTheProfile()
@@ -142,12 +123,10 @@ namespace DrariVio.Tests
         }
 
         [Fact]
-        public void SettingsShowTheCardVersionAndHotlineAndTheReminderSwitchIsKept()
+        public void SettingsShowTheCardVersionAndHotline_TheReminderSwitchIsKept_ANewerVersionIsMarkedAndOffered()
         {
             using var phone = new Phone();
-            var config = Path.Combine(phone.Data + "-config.json");
-            File.WriteAllText(config, "{\"VersionCode\":4000001}");
-            phone.Env["ONLINE_CONFIG"] = config;
+            phone.Online("{\"VersionCode\":4000001}");
             var o = phone.Run(SignIn + "click tabSettings\nclick rlVersion\nclick rlCustomerCtrl\nclick togClock\nclick rlWechat\nback\nclick rlTags\nback\nclick rlRemind\n");
             var hub = Step(o, "click tabSettings");
             Assert.Contains("TextView #tvName text=\"陈明\"", hub);
@@ -163,47 +142,26 @@ namespace DrariVio.Tests
             Assert.Contains("== TagsActivity ==", Step(o, "click rlTags"));
             Assert.Contains("== ScheduleActivity ==", Step(o, "click rlRemind"));
 
-            var again = phone.Run("click tabSettings\n");
+            // The next start: the switch stays off, and a newer version is marked and offered by its row.
+            phone.Online("{\"VersionCode\":4000002,\"MinUpdateVersionCode\":0}");
+            var again = phone.Run("dialog 以后再说\nclick tabSettings\nclick rlVersion\n");
             Assert.Contains("ToggleButton #togClock [unchecked]", Step(again, "click tabSettings"));
-            File.Delete(config);
-        }
-
-        [Fact]
-        public void ANewerVersionIsMarkedAndTheVersionRowOffersTheUpdate()
-        {
-            using var phone = new Phone();
-            var config = Path.Combine(phone.Data + "-config.json");
-            File.WriteAllText(config, "{\"VersionCode\":4000002,\"MinUpdateVersionCode\":0}");
-            phone.Env["ONLINE_CONFIG"] = config;
-            var o = phone.Run(SignIn + "dialog 以后再说\nclick tabSettings\nclick rlVersion\n");
-            Assert.Contains("ToastTextView #tvNewMag text=\"NEW\"", Step(o, "click tabSettings"));
-            var version = Step(o, "click rlVersion");
+            Assert.Contains("ToastTextView #tvNewMag text=\"NEW\"", Step(again, "click tabSettings"));
+            var version = Step(again, "click rlVersion");
             Assert.Contains("[dialog] 发现新版本 (version code 4000002)", version);
             Assert.DoesNotContain("已经是最新版本", version);
-            File.Delete(config);
-        }
-
-        /// <summary>A small real JPEG for the gallery and the crop.</summary>
-        static string Photo(Phone phone)
-        {
-            var path = phone.Data + "-photo.jpg";
-            using var bitmap = new SKBitmap(96, 96);
-            bitmap.Erase(SKColors.SteelBlue);
-            using var data = SKImage.FromBitmap(bitmap).Encode(SKEncodedImageFormat.Jpeg, 80);
-            File.WriteAllBytes(path, data.ToArray());
-            return path;
         }
 
         [Fact]
         public void NewAvatarIsCroppedUploadedShownAndKeptAfterARestart()
         {
             using var phone = new Phone();
-            var photo = Photo(phone);
+            var photo = phone.Jpeg("photo.jpg", 96, 96, 1);
             var o = phone.Run(SignIn + "click tabSettings\nclick ivAvatar\nclick rlPhoto\npick " + photo + "\npick " + photo + "\n");
             Assert.Contains("CircleImageView #ivAvatar src=@drawable/img_avatar_men", Step(o, "click tabSettings"));
             Assert.Contains("RelativeLayout #rlPhotoGraph", Step(o, "click ivAvatar"));
             Assert.Contains("[intent] android.intent.action.PICK", Step(o, "click rlPhoto"));
-            var crop = From(o, "pick ");
+            var crop = From(o, "pick " + photo);
             Assert.Contains("[intent] com.android.camera.action.CROP", crop);
             Assert.Contains("aspectX=1 aspectY=1 outputX=480 outputY=480", crop);
             Assert.Contains("[analytics] event UpdateAvatar", crop);
@@ -212,20 +170,18 @@ namespace DrariVio.Tests
 
             var again = phone.Run("click tabSettings\nwait 1000\n");
             Assert.Contains("CircleImageView #ivAvatar bitmap=96x96", Step(again, "wait 1000"));
-            File.Delete(photo);
         }
 
         [Fact]
         public void AvatarUploadFailsOfflineWithItsToast()
         {
             using var phone = new Phone();
-            var photo = Photo(phone);
+            var photo = phone.Jpeg("photo.jpg", 96, 96, 1);
             var o = phone.Run(SignIn + "click tabSettings\nclick ivAvatar\nclick rlPhoto\npick " + photo + "\noffline\npick " + photo + "\n");
             var failed = From(o, "offline");
             Assert.Contains("[toast] 头像更换失败，麻烦重试一下！", failed);
             Assert.Contains("CircleImageView #ivAvatar src=@drawable/img_avatar_men", failed);
             Assert.DoesNotContain("UpdateAvatar", failed);
-            File.Delete(photo);
         }
 
         [Fact]
@@ -267,7 +223,7 @@ namespace DrariVio.Tests
             Assert.Contains("LinearLayout #emptyListView", Step(o, "type etSearch 彩超"));
             // Page 0 mirrors the past tab, page 3 the coming one: the pager jumps to the real tab.
             Assert.Contains("ViewPager #viewpager page=3/4", Step(o, "item viewpager 0"));
-            Assert.Contains("ViewPager #viewpager page=2/4", Step(o, "item viewpager 3"));
+            Assert.Contains("ViewPager #viewpager page=2/4", Step(o, "item viewpager 3", 2));
         }
     }
 }

@@ -1,10 +1,8 @@
 using System;
-using System.IO;
 using System.Linq;
-using System.Net.Http;
 using DrariVio.Tests.Support;
-using Newtonsoft.Json.Linq;
 using Xunit;
+using static DrariVio.Tests.Support.Phone;
 
 namespace DrariVio.Tests
 {
@@ -15,30 +13,8 @@ namespace DrariVio.Tests
     /// </summary>
     public class ConsultationActionTests
     {
-        const string SignIn = "item viewpager 3\nclick imgEnter\ntype UserName 13800000001\ntype Password 123456\nclick LoginButton\nwait 400\n";
         // Row 0 is the pinned feedback record, row 1 张伟's consultation.
-        const string ToTools = SignIn + "item list 1\nclick ivExpand\n";
-
-        static string From(string output, string command)
-        {
-            int i = output.IndexOf("> " + command, StringComparison.Ordinal);
-            Assert.True(i >= 0, "no \"" + command + "\" in:\n" + output);
-            return output.Substring(i);
-        }
-
-        /// <summary>What the Device printed for one command only.</summary>
-        static string Step(string output, string command)
-        {
-            var s = From(output, command);
-            int next = s.IndexOf("\n> ", StringComparison.Ordinal);
-            return next < 0 ? s : s.Substring(0, next);
-        }
-
-        static JObject Control(Phone phone, string route)
-        {
-            using var http = new HttpClient(new HttpClientHandler { UseProxy = false });
-            return JObject.Parse(http.GetStringAsync("http://127.0.0.1:" + phone.Server.HttpPort + route).Result);
-        }
+        const string ToTools = SignIn + "wait 400\nitem list 1\nclick ivExpand\n";
 
         [Fact]
         public void OutpatientSlotForAPickedDayIsBookedAndShowsInTheChatAndSchedule()
@@ -75,10 +51,10 @@ namespace DrariVio.Tests
             Assert.Contains("TextView #tvTimePart text=\"上午\"", Step(o, "click butMorning"));
             if (DateTime.Now.Hour >= 8)
             {
-                var past = Step(From(o, "click butMorning"), "click tvFinish");
+                var past = Step(o, "click tvFinish", 2);
                 Assert.Contains("[toast] 不能选择已经过去的时间，请重新选择", past);
                 Assert.Contains("== ClinicPlusActivity ==", past);
-                Assert.DoesNotContain(Control(phone, "/control/chats?circles_id=501")["chats"], c => ((string)c["content"]).StartsWith("已为您预约"));
+                Assert.DoesNotContain(phone.Chats(501), c => ((string)c["content"]).StartsWith("已为您预约"));
             }
         }
 
@@ -96,7 +72,7 @@ namespace DrariVio.Tests
             Assert.Contains("TextView #tvName text=\"刘洋\"", doctors);
             Assert.Contains("TextView #tvName text=\"赵静\"", doctors);
             Assert.DoesNotContain("陈明", doctors);
-            var confirm = Step(From(o, "item list 2"), "item list 1");
+            var confirm = Step(o, "item list 1", 2);
             Assert.Contains("== MigrateConfirmActivity ==", confirm);
             Assert.Contains("TextView #tvName text=\"张伟\"", confirm);
             Assert.Contains("ToastTextView #ivGender text=\"男\"", confirm);
@@ -107,8 +83,7 @@ namespace DrariVio.Tests
             Assert.Contains("Button #btnClinic", ended);
             Assert.DoesNotContain("#editorPanel", ended);
             // Back in the consultation, 赵静 is now one of its doctors and is no longer offered.
-            var again = From(o, "click btnClinic");
-            var second = Step(From(again, "click rlTongShi"), "item list 2");
+            var second = Step(o, "item list 2", 2);
             Assert.Contains("TextView #tvName text=\"刘洋\"", second);
             Assert.DoesNotContain("赵静", second);
         }
@@ -120,7 +95,7 @@ namespace DrariVio.Tests
             var o = phone.Run(ToTools + "click rlTongShi\nclick department_edt_search\nclick iv_search\ntype etSearch 孙\nclick iv_search\n" +
                 "item list 0\nclick btConfirm\nwait 500\n");
             Assert.Contains("ListView #list rows=0", Step(o, "click iv_search"));
-            var found = Step(From(o, "type etSearch"), "click iv_search");
+            var found = Step(o, "click iv_search", 2);
             Assert.Contains("ListView #list rows=1", found);
             Assert.Contains("TextView #name text=\"孙伟\"", found);
             Assert.Contains("TextView #position text=\"主任医师\"", found);
@@ -139,41 +114,30 @@ namespace DrariVio.Tests
             Assert.DoesNotContain("#freePhoneConfirmBtn", called);
             Assert.Contains("[analytics] event FreePhone", called);
             Assert.Contains("我正在给您拨打电话，请准备接听。", Step(o, "click freePhoneCancelBtn"));
-            var fromCandidate = Step(From(o, "click llPhone"), "click freePhoneConfirmBtn");
+            var fromCandidate = Step(o, "click freePhoneConfirmBtn", 2);
             Assert.Contains("TextView #freePhoneTipTV", fromCandidate);
-            var calls = Control(phone, "/control/callbacks")["callbacks"];
+            var calls = phone.Control("callbacks")["callbacks"];
             Assert.Equal(new[] { "13900000001", "13900000011" }, calls.Select(c => (string)c["callee"]));
             Assert.All(calls, c => Assert.Equal("13800000001", (string)c["caller"]));
-            Assert.Single(Control(phone, "/control/chats?circles_id=501")["chats"], c => ((string)c["content"]).StartsWith("我正在给您拨打电话"));
+            Assert.Single(phone.Chats(501), c => ((string)c["content"]).StartsWith("我正在给您拨打电话"));
         }
 
         [Fact]
         public void FreeCallBackReportsAMissingNumberAndAFailedRequest()
         {
             // 张伟 without a mobile number.
-            var seed = JObject.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "seed.json")));
-            seed["patients"].First(p => (int)p["id"] == 2001)["mobile"] = "";
-            var seedFile = Path.GetTempFileName();
-            File.WriteAllText(seedFile, seed.ToString());
-            try
-            {
-                using var phone = new Phone(seedFile);
-                // On a missing number the HUD stays up: the first back closes it.
-                var o = phone.Run(ToTools + "click rlFreePhone\nclick freePhoneConfirmBtn\nback\nback\nback\n" +
-                    "click tabContact\nitem listview 4\nclick llPhone\noffline\nclick freePhoneConfirmBtn\n");
-                var missing = Step(o, "click freePhoneConfirmBtn");
-                Assert.Contains("[toast] 患者手机号码有误，请重试！", missing);
-                Assert.Contains("Button #freePhoneConfirmBtn", missing);
-                var failed = Step(From(o, "offline"), "click freePhoneConfirmBtn");
-                Assert.Contains("[toast] 拨打失败，请重试！", failed);
-                Assert.Contains("Button #freePhoneConfirmBtn", failed);
-                Assert.DoesNotContain("#freePhoneTipTV", failed);
-                Assert.Empty(Control(phone, "/control/callbacks")["callbacks"]);
-            }
-            finally
-            {
-                File.Delete(seedFile);
-            }
+            using var phone = new Phone(seed => seed["patients"].First(p => (int)p["id"] == 2001)["mobile"] = "");
+            // On a missing number the HUD stays up: the first back closes it.
+            var o = phone.Run(ToTools + "click rlFreePhone\nclick freePhoneConfirmBtn\nback\nback\nback\n" +
+                "click tabContact\nitem listview 4\nclick llPhone\noffline\nclick freePhoneConfirmBtn\n");
+            var missing = Step(o, "click freePhoneConfirmBtn");
+            Assert.Contains("[toast] 患者手机号码有误，请重试！", missing);
+            Assert.Contains("Button #freePhoneConfirmBtn", missing);
+            var failed = Step(o, "click freePhoneConfirmBtn", 2);
+            Assert.Contains("[toast] 拨打失败，请重试！", failed);
+            Assert.Contains("Button #freePhoneConfirmBtn", failed);
+            Assert.DoesNotContain("#freePhoneTipTV", failed);
+            Assert.Empty(phone.Control("callbacks")["callbacks"]);
         }
     }
 }

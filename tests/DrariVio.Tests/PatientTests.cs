@@ -1,6 +1,7 @@
 using System;
 using DrariVio.Tests.Support;
 using Xunit;
+using static DrariVio.Tests.Support.Phone;
 
 namespace DrariVio.Tests
 {
@@ -12,19 +13,8 @@ namespace DrariVio.Tests
     /// </summary>
     public class PatientTests
     {
-        const string SignIn = "item viewpager 3\nclick imgEnter\ntype UserName 13800000001\ntype Password 123456\nclick LoginButton\n";
         // Rows of the patients tab: 0 高血压, 1 张伟, 2 王芳, 3 未分类, 4 13900000011, 5 李娜.
         const string ToPatients = SignIn + "click tabContact\n";
-
-        /// <summary>What the Device printed for one command only (its first use after sign-in).</summary>
-        static string Step(string output, string command)
-        {
-            int i = output.IndexOf("> " + command + "\n", Math.Max(0, output.IndexOf("> click LoginButton", StringComparison.Ordinal)), StringComparison.Ordinal);
-            Assert.True(i >= 0, "no \"" + command + "\" in:\n" + output);
-            var s = output.Substring(i);
-            int next = s.IndexOf("\n> ", StringComparison.Ordinal);
-            return next < 0 ? s : s.Substring(0, next);
-        }
 
         static void InOrder(string text, params string[] parts)
         {
@@ -95,7 +85,7 @@ namespace DrariVio.Tests
             Assert.Contains("TextView #TvName text=\"王芳\"", card);
             Assert.Contains("TextView #TvTel text=\"电话：13900000003\"", card);
             Assert.Contains("[toast] 您和该患者没有进行过问诊", Step(o, "click btnViewDialog"));
-            var chat = o.Substring(o.LastIndexOf("> click btnViewDialog", StringComparison.Ordinal));
+            var chat = From(o, "click btnViewDialog", 2);
             Assert.Contains("== RecordDetailsActivity ==", chat);
             Assert.Contains("与 张伟 的对话", chat);
         }
@@ -114,7 +104,7 @@ namespace DrariVio.Tests
             Assert.Contains("/extension/2003/checkup\"", Step(o, "click RlPatientExtensionHx"));
             Assert.Contains("text=\"王芳的血糖监测\"", Step(o, "click RlPatientExtensionCf"));
             Assert.Contains("/extension/2003/glu\"", Step(o, "click RlPatientExtensionCf"));
-            var failed = o.Substring(o.LastIndexOf("> click RlPatientExtensionMC", StringComparison.Ordinal));
+            var failed = From(o, "click RlPatientExtensionMC", 2);
             Assert.Contains("== PatientDetailsActivity ==", failed);
             Assert.Contains("[toast] ", failed);
         }
@@ -128,11 +118,10 @@ namespace DrariVio.Tests
             Assert.Contains("TextView #tvPContact text=\"13900000011\"", Step(o, "item listview 4"));
             Assert.Contains("[dialog] 修改患者名称", Step(o, "click ivPModifyPName"));
             Assert.Contains("[toast] 患者名称不能为空！", Step(o, "dialog 确定"));
-            var renamed = o.Substring(o.IndexOf("> type dialog 赵六", StringComparison.Ordinal));
-            Assert.Contains("TextView #tvPName text=\"赵六\"", Step(renamed, "dialog 确定"));
+            Assert.Contains("TextView #tvPName text=\"赵六\"", Step(o, "dialog 确定", 2));
             Assert.Contains("[toast] 发送短信成功！", Step(o, "click llSMS"));
             Assert.Contains("== FreePhoneActivity ==", Step(o, "click llPhone"));
-            var reopened = o.Substring(o.LastIndexOf("> item listview 4", StringComparison.Ordinal));
+            var reopened = From(o, "item listview 4", 2);
             Assert.Contains("TextView #tvPName2 text=\"赵六\"", reopened);
             Assert.Contains("TextView #tvTitle text=\"赵六 的分组设置\"", Step(o, "click butTag"));
         }
@@ -168,7 +157,7 @@ namespace DrariVio.Tests
             Assert.Contains("TextView #tvTitle text=\"张伟 的分组设置\"", tags);
             InOrder(tags, "text=\"高血压\"", "ImageView #ivSelected", "text=\"复诊\"");
             Assert.Contains("[toast] 选择分组失败，请重试！", Step(o, "item list 1"));
-            var moved = o.Substring(o.LastIndexOf("> item list 1", StringComparison.Ordinal));
+            var moved = From(o, "item list 1", 2);
             Assert.Contains("[toast] 分组成功！", moved);
             Assert.Contains("== PatientDetailsActivity ==", moved);
             InOrder(Step(moved, "back"), "text=\"复诊\"", "text=\"张伟\"", "text=\"高血压\"", "text=\"王芳\"");
@@ -182,13 +171,11 @@ namespace DrariVio.Tests
                 "type etSearch 糖尿病\nclick btnToolDone\ntype etSearch 高血压\nclick btnToolDone\n" +
                 "click ivEdit\ntype dialog 糖尿病二型\ndialog 确定\nclick ivDel\ndialog 确定\n");
             Assert.Contains("[toast] 组名不能为空！", Step(o, "click btnToolDone"));
-            var added = o.Substring(o.IndexOf("> type etSearch 糖尿病", StringComparison.Ordinal));
-            InOrder(Step(added, "click btnToolDone"), "EditText #etSearch hint=", "text=\"糖尿病\"", "text=\"高血压\"", "text=\"复诊\"");
-            var again = o.Substring(o.IndexOf("> type etSearch 高血压", StringComparison.Ordinal));
-            Assert.Contains("[toast] 该分组已存在!", Step(again, "click btnToolDone"));
+            InOrder(Step(o, "click btnToolDone", 2), "EditText #etSearch hint=", "text=\"糖尿病\"", "text=\"高血压\"", "text=\"复诊\"");
+            Assert.Contains("[toast] 该分组已存在!", Step(o, "click btnToolDone", 3));
             Assert.Contains("TextView #tvName text=\"糖尿病二型\"", Step(o, "dialog 确定"));
             Assert.Contains("[dialog] 提示: 确定删除吗？", Step(o, "click ivDel"));
-            var deleted = o.Substring(o.LastIndexOf("> dialog 确定", StringComparison.Ordinal));
+            var deleted = From(o, "dialog 确定", 2);
             Assert.DoesNotContain("糖尿病", deleted);
             Assert.Contains("text=\"高血压\"", deleted);
         }

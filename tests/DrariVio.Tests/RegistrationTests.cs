@@ -1,7 +1,5 @@
-using System.Net.Http;
 using System.Text.RegularExpressions;
 using DrariVio.Tests.Support;
-using Newtonsoft.Json.Linq;
 using Xunit;
 
 namespace DrariVio.Tests
@@ -15,12 +13,7 @@ namespace DrariVio.Tests
         const string ToRegister1 = "item viewpager 3\nclick imgEnter\nclick RegisterButton\n";
 
         /// <summary>The code the server "sent" by SMS.</summary>
-        static string Captcha(Phone phone, string mobile)
-        {
-            using var http = new HttpClient(new HttpClientHandler { UseProxy = false });
-            var json = http.GetStringAsync("http://127.0.0.1:" + phone.Server.HttpPort + "/control/captcha?mobile=" + mobile).Result;
-            return (string)JObject.Parse(json)["captcha"];
-        }
+        static string Captcha(Phone phone, string mobile) => (string)phone.Control("captcha", new { mobile })["captcha"];
 
         /// <summary>Register3's picks: a hospital from the search, a position, a department.</summary>
         const string PickAll = "click rlHospital\ntype edt_input 协和\nclick iv_search\nitem list 0\n" +

@@ -24,12 +24,10 @@ namespace Android.Locations
     {
     }
 
+    /// <summary>Only OnProviderDisabled is ever called here: the device has no location.</summary>
     public interface ILocationListener : IJavaObject
     {
-        void OnLocationChanged(Location location);
         void OnProviderDisabled(string provider);
-        void OnProviderEnabled(string provider);
-        void OnStatusChanged(string provider, Availability status, Bundle extras);
     }
 
     public class LocationManager : Java.Lang.Object

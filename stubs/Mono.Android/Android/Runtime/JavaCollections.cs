@@ -1,5 +1,6 @@
-// Stand-in for Android.Runtime.JavaList / JavaDictionary (Mono.Android): java.util.ArrayList and
-// HashMap instances in the JNI stand-in's handle table, converted to and from .NET collections.
+// Stand-in for the static conversions of Android.Runtime.JavaList<T> / JavaDictionary<K, V>
+// (Mono.Android): java.util.ArrayList and HashMap instances in the JNI stand-in's handle table,
+// converted to and from .NET collections.
 using System;
 using System.Collections.Generic;
 

@@ -24,10 +24,8 @@ namespace Android.Views
             bool OnKey(View v, Keycode keyCode, KeyEvent e);
         }
 
-        public interface IOnTouchListener : IJavaObject
-        {
-            bool OnTouch(View v, MotionEvent e);
-        }
+        /// <summary>The Device has no touch, so nothing calls a touch listener.</summary>
+        public interface IOnTouchListener : IJavaObject { }
 
         public class LongClickEventArgs : EventArgs
         {

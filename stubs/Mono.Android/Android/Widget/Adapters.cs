@@ -1,4 +1,4 @@
-// Stand-in for Android's list adapters (Android.Widget IAdapter, IListAdapter, ISpinnerAdapter,
+// Stand-in for Android's list adapters (Android.Widget IAdapter, IListAdapter,
 // BaseAdapter, BaseAdapter<T>): NotifyDataSetChanged tells the list views showing the adapter
 // to fill themselves again.
 using System;
