@@ -121,8 +121,8 @@ namespace DrariVio.Tests
             var image = phone.Chats(501).Last();
             Assert.Equal("image", (string)image["content_type"]);
             Assert.StartsWith("http://oss.storage.example/", (string)image["content"]);
-            // The bubble now loads the uploaded copy (shrunk to 1024 wide) from the server's URL.
-            Assert.Matches("\\[5\\][^\\[]+text=\"陈明\"\\s+FrameLayout #rlImage\\s+ImageView #imageView bitmap=1024x2048", Step(o, "wait 3000"));
+            // The bubble now loads the uploaded copy (at most 1024 wide, so as it was) from the server's URL.
+            Assert.Matches("\\[5\\][^\\[]+text=\"陈明\"\\s+FrameLayout #rlImage\\s+ImageView #imageView bitmap=20x40", Step(o, "wait 3000"));
         }
 
         [Fact]

@@ -837,8 +837,8 @@ namespace DrariVio.Activities
                         try
                         {
                             var bitmap = Android.Provider.MediaStore.Images.Media.GetBitmap(this.ContentResolver, Android.Net.Uri.Parse(data.GetStringExtra("Uri")));
-                            // The image is scaled to 1024 wide before upload.
-                            Stream stream = bitmap.ToStream(width: 1024, height: 0);
+                            // The image is shrunk to at most 1024 before upload.
+                            Stream stream = bitmap.ToStream(width: Math.Min(bitmap.Width, 1024), height: 0);
 
                             //阿里云oss上传
                             string result = await RepositoryService.AliyunOSS_UploadImage(stream);
