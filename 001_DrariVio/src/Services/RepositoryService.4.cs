@@ -27,7 +27,7 @@ namespace DrariVio.Services
             var request = new LoginRequest()
             {
                 UserName = userName,
-                Password = Utility.ComputeMD5Hash(password),
+                Password = Utility.ComputeMD5Hash(password).ToUpper(),
                 Version = RepositoryService.VersionCode,
                 iOSToken = RepositoryService.iOSToken,
             };
