@@ -125,9 +125,7 @@ namespace DrariVio.Tests
                     }
             }
 
-            /// <summary>Ends the connection from this side: closing TcpService while a receive
-            /// callback runs lets TcpChannel re-arm the receive on a disposed socket, which ends
-            /// the process.</summary>
+            /// <summary>Ends the connection from this side.</summary>
             public void Dispose()
             {
                 _listener.Stop();

@@ -165,7 +165,8 @@ namespace DrariVio.Tests
             {
                 var channel = new TcpChannel();
                 var received = new TaskCompletionSource<int>();
-                channel.Received += (s, e) => received.TrySetResult(e.Data.Length);
+                // Closing while the data is handed on (as sign-out does) must not crash the re-armed receive.
+                channel.Received += (s, e) => { channel.Close(); received.TrySetResult(e.Data.Length); };
                 int sent0 = StatisticsService.SendSize, received0 = StatisticsService.ReceiveSize;
                 Assert.True(channel.ConnectAsync(new System.Net.IPEndPoint(System.Net.IPAddress.Loopback, server.TcpPort)).Result);
                 // A heartbeat: 4-byte length, then the JSON.
@@ -175,7 +176,7 @@ namespace DrariVio.Tests
                 Assert.True(received.Task.Wait(5000));
                 Assert.Equal(frame.Length, StatisticsService.SendSize - sent0);
                 Assert.Equal(received.Task.Result, StatisticsService.ReceiveSize - received0);
-                channel.Close();
+                Assert.Equal(TcpChannelState.Close, channel.State);
             }
             finally
             {

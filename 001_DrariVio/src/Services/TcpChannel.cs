@@ -132,9 +132,16 @@ namespace DrariVio.Services
         private void Receive()
         {
             ReceiveAsyncEventArgs.SetBuffer(ReceiveBuffer, 0, ReceiveBuffer.Length);
-            if (!Socket.ReceiveAsync(ReceiveAsyncEventArgs))
+            try
             {
-                ReceiveCompleted(Socket, ReceiveAsyncEventArgs);
+                if (!Socket.ReceiveAsync(ReceiveAsyncEventArgs))
+                {
+                    ReceiveCompleted(Socket, ReceiveAsyncEventArgs);
+                }
+            }
+            catch (ObjectDisposedException)
+            {
+                // Close() ran on another thread (sign-out, a missed heartbeat) while the last data was handed on.
             }
         }
         private void ReceiveCompleted(object sender, SocketAsyncEventArgs e)
