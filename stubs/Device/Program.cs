@@ -31,10 +31,8 @@ namespace Device
             for (int i = 0; i < args.Length; i++)
                 if (args[i] == "--data" && i + 1 < args.Length) DeviceHost.DataDir = args[++i];
                 else { Console.Error.WriteLine("usage: Device [--data DIR]"); return 2; }
-            // The app's private files (and its SQLite database, kept in the Personal folder) lie in
-            // the data folder, as on a device.
-            System.Environment.SetEnvironmentVariable("HOME", DeviceHost.Folder("files"));
-            // .NET reads the Personal folder from XDG_DOCUMENTS_DIR (else $HOME/Documents).
+            // The app's SQLite database, kept in the Personal folder, lies in the data folder beside
+            // its private files, as on a device; .NET reads the Personal folder from XDG_DOCUMENTS_DIR.
             System.Environment.SetEnvironmentVariable("XDG_DOCUMENTS_DIR", DeviceHost.Folder("files"));
 
             var app = Assembly.Load("DrariVio");
