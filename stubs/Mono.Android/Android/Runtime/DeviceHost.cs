@@ -53,11 +53,13 @@ namespace Android.Runtime
             return path;
         }
 
-        static System.Xml.Linq.XElement Manifest()
+        static readonly Lazy<System.Xml.Linq.XElement> manifest = new Lazy<System.Xml.Linq.XElement>(() =>
         {
             var path = AppResources.FilePath(Path.Combine("Properties", "AndroidManifest.xml"));
             return File.Exists(path) ? System.Xml.Linq.XDocument.Load(path).Root : null;
-        }
+        });
+
+        static System.Xml.Linq.XElement Manifest() => manifest.Value;
 
         /// <summary>The manifest's package name (else the app assembly's name).</summary>
         public static string PackageName =>
@@ -69,7 +71,7 @@ namespace Android.Runtime
 
         /// <summary>The Java class name Android gives a managed type (lower-cased namespace + type name).</summary>
         public static string JavaClassName(Type t) =>
-            (t.Namespace == null ? "" : t.Namespace.ToLowerInvariant() + ".") + t.Name;
+            JNIEnv.JavaName(t).Replace('/', '.');
 
         // ---------------- application and activities ----------------
 

@@ -109,7 +109,7 @@ namespace Android.Runtime
 
         // The Java class a managed type stands for: its own [Register] name, else the name of the
         // Java wrapper class a managed subclass gets (lower-cased namespace, then the type's name).
-        static string JavaName(Type type)
+        internal static string JavaName(Type type)
             => type.GetCustomAttribute<RegisterAttribute>(false)?.Name
                ?? (type.Namespace ?? "").ToLowerInvariant().Replace('.', '/') + "/" + type.Name;
 

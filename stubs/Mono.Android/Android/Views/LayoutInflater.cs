@@ -17,6 +17,7 @@ namespace Android.Views
     {
         static readonly string[] WidgetNamespaces = { "Android.Widget.", "Android.Views.", "Android.Webkit." };
         static readonly Dictionary<string, Type> types = new Dictionary<string, Type>();
+        static readonly Dictionary<int, XElement> layouts = new Dictionary<int, XElement>();
 
         readonly Context context;
 
@@ -30,8 +31,7 @@ namespace Android.Views
 
         public virtual View Inflate(int resource, ViewGroup root, bool attachToRoot)
         {
-            var doc = XDocument.Load(AppResources.LayoutPath(resource));
-            var top = doc.Root;
+            var top = Layout(resource);
             if (top.Name.LocalName == "merge")
             {
                 if (root == null || !attachToRoot)
@@ -58,7 +58,7 @@ namespace Android.Views
                 if (name == "include")
                 {
                     var layoutId = AppResources.IdOf((string)child.Attribute("layout"));
-                    if (XDocument.Load(AppResources.LayoutPath(layoutId)).Root.Name.LocalName == "merge")
+                    if (Layout(layoutId).Name.LocalName == "merge")
                     {
                         Inflate(layoutId, parent, true);
                         continue;
@@ -75,6 +75,17 @@ namespace Android.Views
                 var view = Create(child);
                 if (view is ViewGroup group) AddChildren(child, group);
                 parent.AddView(view);
+            }
+        }
+
+        /// <summary>The root element of a layout file, parsed once.</summary>
+        static XElement Layout(int id)
+        {
+            lock (layouts)
+            {
+                if (!layouts.TryGetValue(id, out var root))
+                    layouts[id] = root = XDocument.Load(AppResources.LayoutPath(id)).Root;
+                return root;
             }
         }
 

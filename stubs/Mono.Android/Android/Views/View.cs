@@ -246,7 +246,8 @@ namespace Android.Views
 
         public bool Post(Action action)
         {
-            return new Handler(Looper.MainLooper).Post(action);
+            Looper.MainLooper.Post(action);
+            return true;
         }
 
         public static View Inflate(Context context, int resource, ViewGroup root)
@@ -273,7 +274,10 @@ namespace Android.Views
             if (!Enabled) sb.Append(" (disabled)");
             DumpDetails(sb);
             sb.Append('\n');
+            DumpChildren(sb, indent + 1);
         }
+
+        internal virtual void DumpChildren(StringBuilder sb, int indent) { }
 
         internal virtual void DumpDetails(StringBuilder sb) { }
 

@@ -75,7 +75,7 @@ namespace Android.Views
         {
             var self = base.FindViewById(id);
             if (self != null) return self;
-            foreach (var c in children.ToArray())
+            foreach (var c in children)
             {
                 var found = c.FindViewById(id);
                 if (found != null) return found;
@@ -103,11 +103,9 @@ namespace Android.Views
             return null;
         }
 
-        public override void DumpTree(StringBuilder sb, int indent)
+        internal override void DumpChildren(StringBuilder sb, int indent)
         {
-            if (Visibility != ViewStates.Visible) return;
-            base.DumpTree(sb, indent);
-            foreach (var c in ShownChildren()) c.DumpTree(sb, indent + 1);
+            foreach (var c in ShownChildren()) c.DumpTree(sb, indent);
         }
     }
 }

@@ -201,28 +201,14 @@ namespace Android.Widget
             sb.Append(" rows=").Append(rows.Count);
         }
 
-        internal override IEnumerable<View> ShownChildren()
+        internal override void DumpChildren(StringBuilder sb, int indent)
         {
             // Rows are printed with their position; any other children as they are.
-            foreach (var child in base.ShownChildren())
+            foreach (var child in ShownChildren())
             {
                 int at = rows.IndexOf(child);
-                yield return at < 0 ? child : new RowMarker(child, at);
-            }
-        }
-
-        /// <summary>Prints "[n]" before a row's tree.</summary>
-        sealed class RowMarker : View
-        {
-            readonly View row;
-            readonly int position;
-
-            public RowMarker(View row, int position) : base(row.Context) { this.row = row; this.position = position; }
-
-            public override void DumpTree(StringBuilder sb, int indent)
-            {
-                sb.Append(' ', indent * 2).Append('[').Append(position).Append("]\n");
-                row.DumpTree(sb, indent + 1);
+                if (at >= 0) sb.Append(' ', indent * 2).Append('[').Append(at).Append("]\n");
+                child.DumpTree(sb, at >= 0 ? indent + 1 : indent);
             }
         }
     }

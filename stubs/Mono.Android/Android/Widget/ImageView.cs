@@ -27,10 +27,7 @@ namespace Android.Widget
             get
             {
                 if (drawable == null && resourceId != 0)
-                {
-                    var path = AppResources.DrawablePath(resourceId);
-                    drawable = new BitmapDrawable(path == null ? null : BitmapFactory.DecodeFile(path, null));
-                }
+                    drawable = new BitmapDrawable(BitmapFactory.DecodeResource(Resources, resourceId));
                 return drawable;
             }
         }

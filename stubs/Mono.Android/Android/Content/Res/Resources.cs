@@ -41,9 +41,7 @@ namespace Android.Content.Res
         /// <summary>The file of a raw or drawable resource.</summary>
         public virtual Stream OpenRawResource(int id)
         {
-            var name = AppResources.Name("Raw", id);
-            var dir = AppResources.FilePath(Path.Combine("Resources", "raw"));
-            var file = name != null && Directory.Exists(dir) ? Directory.GetFiles(dir, name + ".*").FirstOrDefault() : AppResources.DrawablePath(id);
+            var file = AppResources.DrawablePath(id);
             return file != null ? File.OpenRead(file) : throw new NotFoundException("Resource ID #0x" + id.ToString("x"));
         }
     }
