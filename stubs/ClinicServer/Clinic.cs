@@ -145,26 +145,19 @@ namespace ClinicServer
 
         // ---- envelope ----
 
-        static readonly HashSet<string> Reserved = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
-            { "result", "message", "data", "errormessage", "code", "ticket", "heartbeat", "close", "head", "body" };
-
-        public static JObject Ok(JObject data)
-        {
-            var r = new JObject { ["Result"] = true, ["Message"] = "", ["Data"] = data };
-            foreach (var p in data.Properties().Where(p => !Reserved.Contains(p.Name))) r[p.Name] = p.Value.DeepClone();
-            return r;
-        }
+        public static JObject Ok(JObject data) => new JObject { ["Result"] = true, ["Message"] = "", ["Data"] = data };
 
         public static JObject Fail(int code, string message) => new JObject
         {
-            ["Result"] = false, ["Message"] = message, ["Code"] = code,
+            ["Result"] = false, ["Message"] = message,
             ["ErrorMessage"] = new JObject { ["Code"] = code, ["Message"] = message }
         };
 
         // ---- TCP binding and pushes ----
 
-        /// <summary>Binds a connection to the doctor whose token its frame carries; a later connection
-        /// of the same account from another client gets "close" on the earlier one.</summary>
+        /// <summary>Binds a connection to the doctor whose token its frame carries and sends it the pushes
+        /// still waiting; it takes the place of the doctor's earlier connection, which is left open but
+        /// unbound (another client's connection was already closed by Login).</summary>
         public void Bind(Peer peer, JObject head)
         {
             lock (_gate)
@@ -173,13 +166,9 @@ namespace ClinicServer
                 Session s = null;
                 if (token != null) _sessions.TryGetValue(token, out s);
                 if (s == null || (peer.Doctor == s.Doctor && peer.Token == s.Token)) return;
-                if (peer.Doctor is int prev && _peers.TryGetValue(prev, out var mine) && mine == peer) _peers.Remove(prev);
+                Detach(peer);
                 peer.Doctor = s.Doctor; peer.Token = s.Token; peer.ClientId = s.ClientId;
-                if (_peers.TryGetValue(s.Doctor, out var old) && old != peer)
-                {
-                    if (old.ClientId != s.ClientId) Kick(old);
-                    else old.Doctor = null;
-                }
+                if (_peers.TryGetValue(s.Doctor, out var old) && old != peer) old.Doctor = null;
                 _peers[s.Doctor] = peer;
                 foreach (var frame in Pending(s.Doctor)) peer.Send(frame);
             }
@@ -187,14 +176,19 @@ namespace ClinicServer
 
         public void Unbind(Peer peer)
         {
-            lock (_gate)
-                if (peer.Doctor is int d && _peers.TryGetValue(d, out var p) && p == peer) _peers.Remove(d);
+            lock (_gate) Detach(peer);
+        }
+
+        /// <summary>Unbinds a connection: off _peers if it is the one bound to its doctor, and bound to no one.</summary>
+        void Detach(Peer peer)
+        {
+            if (peer.Doctor is int d && _peers.TryGetValue(d, out var p) && p == peer) _peers.Remove(d);
+            peer.Doctor = null;
         }
 
         void Kick(Peer peer)
         {
-            if (peer.Doctor is int d && _peers.TryGetValue(d, out var p) && p == peer) _peers.Remove(d);
-            peer.Doctor = null;
+            Detach(peer);
             peer.Send(new JObject { ["close"] = "signed in elsewhere" });
             peer.Close();
         }
@@ -240,6 +234,14 @@ namespace ClinicServer
         JObject Patient(int doctor, int id) => T("patients").FirstOrDefault(p => Int(p["id"]) == id && Int(p["doctor_id"]) == doctor);
         JObject Person(int id) => T("patients").Concat(T("candidates")).FirstOrDefault(p => Int(p["id"]) == id);
         JObject Circle(int id) => T("circles").FirstOrDefault(c => Int(c["circles_id"]) == id);
+        /// <summary>The circle of that id if the doctor is one of its members, else null.</summary>
+        JObject MyCircle(JToken id, int me)
+        {
+            var c = Circle(Int(id));
+            return c != null && Member(c, me) != null ? c : null;
+        }
+        /// <summary>The doctor's tag of that id, unless deleted.</summary>
+        JObject Tag(int me, int id) => T("tags").FirstOrDefault(t => Int(t["id"]) == id && Int(t["doctor_id"]) == me && Int(t["is_delete"]) == 0);
         static JArray Members(JObject circle) => (JArray)circle["_members"];
         static JObject Member(JObject circle, int doctor) =>
             Members(circle).OfType<JObject>().FirstOrDefault(m => (bool)m["doctor"] && (int)m["id"] == doctor);
@@ -462,7 +464,7 @@ namespace ClinicServer
                 case "/patient/revoke_tag":
                 {
                     var p = Patient(me, Int(b["patient_id"]));
-                    var tag = T("tags").FirstOrDefault(t => Int(t["id"]) == Int(b["tag_id"]) && Int(t["doctor_id"]) == me && Int(t["is_delete"]) == 0);
+                    var tag = Tag(me, Int(b["tag_id"]));
                     if (p == null || tag == null) return Fail(NotFound, p == null ? "患者不存在" : "分组不存在");
                     var ids = TagIds(p);
                     ids.Remove(Int(tag["id"]));
@@ -524,7 +526,7 @@ namespace ClinicServer
                     if (name == "") return Fail(400, "分组名称不能为空");
                     if (T("tags").Any(t => Int(t["doctor_id"]) == me && Int(t["is_delete"]) == 0 && (string)t["name"] == name && Int(t["id"]) != id))
                         return Fail(TagExists, "分组名称已存在");
-                    var tag = id == 0 ? null : T("tags").FirstOrDefault(t => Int(t["id"]) == id && Int(t["doctor_id"]) == me && Int(t["is_delete"]) == 0);
+                    var tag = id == 0 ? null : Tag(me, id);
                     if (id != 0 && tag == null) return Fail(NotFound, "分组不存在");
                     if (tag == null)
                     {
@@ -538,7 +540,7 @@ namespace ClinicServer
                 }
                 case "/tag/destroy":
                 {
-                    var tag = T("tags").FirstOrDefault(t => Int(t["id"]) == Int(b["id"]) && Int(t["doctor_id"]) == me && Int(t["is_delete"]) == 0);
+                    var tag = Tag(me, Int(b["id"]));
                     if (tag == null) return Fail(NotFound, "分组不存在");
                     tag["is_delete"] = 1;
                     tag["update_time"] = Now;
@@ -560,8 +562,8 @@ namespace ClinicServer
                     });
                 case "/chat/timeline":
                 {
-                    var c = Circle(Int(b["circles_id"]));
-                    if (c == null || Member(c, me) == null) return Fail(NotFound, "咨询不存在");
+                    var c = MyCircle(b["circles_id"], me);
+                    if (c == null) return Fail(NotFound, "咨询不存在");
                     int count = Int(b["count"]) > 0 ? Int(b["count"]) : 20, page = Math.Max(1, Int(b["page"]));
                     var chats = T("chats").Where(x => Int(x["circles_id"]) == Int(c["circles_id"])).OrderByDescending(x => Int(x["id"]))
                         .Skip((page - 1) * count).Take(count).Select(Out);
@@ -570,10 +572,11 @@ namespace ClinicServer
                 }
                 case "/chat/say":
                 {
-                    var c = Circle(Int(b["circles_id"]));
-                    if (c == null || Member(c, me) == null) return Fail(NotFound, "咨询不存在");
+                    var c = MyCircle(b["circles_id"], me);
+                    if (c == null) return Fail(NotFound, "咨询不存在");
                     // A doctor who ended the consultation rejoins it by saying something.
-                    if ((int)Member(c, me)["state"] == 1) Member(c, me)["state"] = 0;
+                    var m = Member(c, me);
+                    if ((int)m["state"] == 1) m["state"] = 0;
                     var chat = AddChat(c, me, true, b["content_type"], (string)b["content"]);
                     PushChat(c, chat, false);
                     return Ok(new JObject { ["circles_id"] = c["circles_id"], ["chat"] = Out(chat) });
@@ -582,9 +585,9 @@ namespace ClinicServer
                 case "/circles/clean":
                 case "/circles/migrate":
                 {
-                    var c = Circle(Int(b["circles_id"]));
-                    var m = c == null ? null : Member(c, me);
-                    if (m == null) return Fail(NotFound, "咨询不存在");
+                    var c = MyCircle(b["circles_id"], me);
+                    if (c == null) return Fail(NotFound, "咨询不存在");
+                    var m = Member(c, me);
                     var chats = new JArray();
                     if (url == "/circles/migrate")
                     {
@@ -611,22 +614,22 @@ namespace ClinicServer
                 }
                 case "/circles/member":
                 {
-                    var c = Circle(Int(b["circles_id"]));
-                    if (c == null || Member(c, me) == null) return Fail(NotFound, "咨询不存在");
+                    var c = MyCircle(b["circles_id"], me);
+                    if (c == null) return Fail(NotFound, "咨询不存在");
                     return Ok(new JObject { ["circles_id"] = c["circles_id"], ["member"] = MembersOut(c), ["version"] = _version });
                 }
                 case "/record/mark_read":
                 {
-                    var c = Circle(Int(b["record_id"]));
-                    if (c == null || Member(c, me) == null) return Fail(NotFound, "咨询不存在");
+                    var c = MyCircle(b["record_id"], me);
+                    if (c == null) return Fail(NotFound, "咨询不存在");
                     c["count_unread_doctor"] = 0;
                     Stamp(c);
                     return Ok(new JObject());
                 }
                 case "/record/diagnostic":
                 {
-                    var c = Circle(Int(b["record_id"]));
-                    if (c == null || Member(c, me) == null) return Fail(NotFound, "咨询不存在");
+                    var c = MyCircle(b["record_id"], me);
+                    if (c == null) return Fail(NotFound, "咨询不存在");
                     c["diagnostic"] = (string)b["content"];
                     c["price"] = b["price"];
                     c["diagnostic_time"] = c["finish_time"] = Now;
@@ -640,8 +643,8 @@ namespace ClinicServer
                     return Ok(new JObject { ["version"] = _version, ["agendas"] = Arr(T("agendas").Where(a => Int(a["doctor_id"]) == me && Newer(a, since)).Select(Out)) });
                 case "/agenda/create":
                 {
-                    var c = Circle(Int(b["circles_id"]));
-                    if (c == null || Member(c, me) == null) return Fail(NotFound, "咨询不存在");
+                    var c = MyCircle(b["circles_id"], me);
+                    if (c == null) return Fail(NotFound, "咨询不存在");
                     var start = b["start"];
                     var text = "已为您预约" + ((string)b["type"] == "clinic" ? "门诊" : "") +
                         (start != null && start.Type == JTokenType.Integer ? "：" + FormatUnix((long)start) : "") + "，备注：" + b["content"];
@@ -876,8 +879,7 @@ namespace ClinicServer
                         // The server ends a doctor's TCP connection (as on a restart); pushes wait until the app connects again.
                         var id = Int(b["doctor_id"]);
                         if (!_peers.TryGetValue(id, out var peer)) return Ok(new JObject { ["dropped"] = false });
-                        _peers.Remove(id);
-                        peer.Doctor = null;
+                        Detach(peer);
                         peer.Close();
                         return Ok(new JObject { ["dropped"] = true });
                     }

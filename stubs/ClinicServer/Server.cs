@@ -11,7 +11,6 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
-using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
@@ -129,9 +128,6 @@ namespace ClinicServer
             }
         }
 
-        static JToken Key(JObject o, string name) =>
-            o.Properties().FirstOrDefault(p => string.Equals(p.Name, name, StringComparison.OrdinalIgnoreCase))?.Value;
-
         async Task ServeTcp(TcpClient client)
         {
             var peer = new TcpPeer(client);
@@ -143,18 +139,17 @@ namespace ClinicServer
                     var length = BinaryPrimitives.ReadInt32BigEndian(await reader.Exact(4));
                     if (length <= 0 || length > 64 << 20) return;
                     var frame = Clinic.Parse(Encoding.UTF8.GetString(await reader.Exact(length)));
-                    var head = Key(frame, "head") as JObject;
-                    var body = Key(frame, "body") as JObject;
+                    var head = frame.GetValue("head", StringComparison.OrdinalIgnoreCase) as JObject;
+                    var body = frame.GetValue("body", StringComparison.OrdinalIgnoreCase) as JObject;
+                    Clinic.Bind(peer, head);
                     if (body == null)
                     {
                         // A heartbeat, or a push receipt (head.ConfirmMsg = the push ticket).
-                        Clinic.Bind(peer, head);
                         var confirm = Clinic.HeadValue(head, "confirmmsg");
                         if (confirm != null) Clinic.Receipt(peer, confirm);
                         else peer.Send(new JObject { ["heartbeat"] = "ok" });
                         continue;
                     }
-                    Clinic.Bind(peer, head);
                     var reply = Clinic.Call(head, body, peer);
                     reply["ticket"] = Clinic.HeadValue(head, "ticket");
                     peer.Send(reply);
@@ -184,13 +179,7 @@ namespace ClinicServer
                     var i = h.IndexOf(':');
                     if (i > 0) headers[h.Substring(0, i).Trim()] = h.Substring(i + 1).Trim();
                 }
-                if (headers.TryGetValue("Expect", out var expect) && expect.Equals("100-continue", StringComparison.OrdinalIgnoreCase))
-                    await stream.WriteAsync(Encoding.ASCII.GetBytes("HTTP/1.1 100 Continue\r\n\r\n"));
-                byte[] body;
-                if (headers.TryGetValue("Transfer-Encoding", out var te) && te.Contains("chunked", StringComparison.OrdinalIgnoreCase))
-                    body = await reader.Chunked();
-                else
-                    body = await reader.Exact(headers.TryGetValue("Content-Length", out var cl) ? int.Parse(cl) : 0);
+                var body = await reader.Exact(headers.TryGetValue("Content-Length", out var cl) ? int.Parse(cl) : 0);
 
                 var target = parts[1];
                 if (target.StartsWith("http://", StringComparison.OrdinalIgnoreCase) || target.StartsWith("https://", StringComparison.OrdinalIgnoreCase))
@@ -201,7 +190,7 @@ namespace ClinicServer
 
                 var method = parts[0].ToUpperInvariant();
                 Response r;
-                try { r = Handle(method, path, query, body, headers); }
+                try { r = Handle(method, path, query, body); }
                 catch (Exception e) when (e is JsonException || e is FormatException)
                 { r = Json(Clinic.Fail(400, "bad request: " + e.Message)); }
 
@@ -210,7 +199,6 @@ namespace ClinicServer
                 head.Append("HTTP/1.1 ").Append(r.Status).Append(r.Status == 200 ? " OK" : r.Status == 404 ? " Not Found" : " Bad Request").Append("\r\n");
                 head.Append("Content-Type: ").Append(r.Type).Append("\r\n");
                 head.Append("Content-Length: ").Append(r.Body.Length).Append("\r\n");
-                if (r.ETag != null) head.Append("ETag: \"").Append(r.ETag).Append("\"\r\n");
                 head.Append(close ? "Connection: close\r\n\r\n" : "Connection: keep-alive\r\n\r\n");
                 await stream.WriteAsync(Encoding.ASCII.GetBytes(head.ToString()));
                 if (method != "HEAD") await stream.WriteAsync(r.Body);
@@ -223,12 +211,11 @@ namespace ClinicServer
             public int Status = 200;
             public string Type = "application/json; charset=utf-8";
             public byte[] Body = Array.Empty<byte>();
-            public string ETag;
         }
 
         static Response Json(JToken json) => new Response { Body = Encoding.UTF8.GetBytes(json.ToString(Formatting.None)) };
 
-        Response Handle(string method, string path, string query, byte[] body, Dictionary<string, string> headers)
+        Response Handle(string method, string path, string query, byte[] body)
         {
             if (path.StartsWith("/control/"))
             {
@@ -248,7 +235,7 @@ namespace ClinicServer
                 var name = path.Substring(path.LastIndexOf('/') + 1);
                 if (name == "") return new Response { Status = 400, Type = "text/plain" };
                 Clinic.PutFile(name, body);
-                return new Response { Type = "application/xml", ETag = Convert.ToHexString(MD5.HashData(body)) };
+                return new Response { Type = "application/xml" };
             }
 
             if (method == "GET" || method == "HEAD")
@@ -265,17 +252,10 @@ namespace ClinicServer
                 return file == null ? new Response { Status = 404, Type = "text/plain" } : new Response { Type = "image/jpeg", Body = file };
             }
 
-            // POST: a pack {"head":{...},"body":{...,"url":"/route"}}, or a bare request model that carries "url".
+            // POST: a pack {"head":{...},"body":{...,"url":"/route"}}.
             var root = Clinic.Parse(Encoding.UTF8.GetString(body));
-            var packHead = Key(root, "head") as JObject;
-            var packBody = Key(root, "body") as JObject;
-            if (packBody == null && root["url"] != null)
-            {
-                packBody = root;
-                packHead = new JObject();
-                if (headers.TryGetValue("Authorization", out var auth))
-                    packHead["Token"] = auth.StartsWith("Bearer ", StringComparison.OrdinalIgnoreCase) ? auth.Substring(7) : auth;
-            }
+            var packHead = root.GetValue("head", StringComparison.OrdinalIgnoreCase) as JObject;
+            var packBody = root.GetValue("body", StringComparison.OrdinalIgnoreCase) as JObject;
             if (packBody == null) return Json(Clinic.Fail(400, "no body.url"));
             return Json(Clinic.Call(packHead, packBody, null));
         }
@@ -319,22 +299,6 @@ namespace ClinicServer
                     got += n;
                 }
                 return result;
-            }
-
-            public async Task<byte[]> Chunked()
-            {
-                var ms = new MemoryStream();
-                while (true)
-                {
-                    var size = Convert.ToInt32((await Line() ?? "0").Split(';')[0].Trim(), 16);
-                    if (size == 0)
-                    {
-                        while (!string.IsNullOrEmpty(await Line())) { }
-                        return ms.ToArray();
-                    }
-                    ms.Write(await Exact(size));
-                    await Line();
-                }
             }
         }
     }

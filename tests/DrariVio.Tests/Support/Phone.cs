@@ -46,9 +46,9 @@ namespace DrariVio.Tests.Support
             Env["ONLINE_CONFIG"] = path;
         }
 
-        /// <summary>Runs one of the server's control routes (the patient's side) and returns its reply.</summary>
+        /// <summary>Runs one of the server's control routes (the patient's side) and returns its reply's Data.</summary>
         public JObject Control(string route, object args = null) =>
-            Server.Clinic.Control(route, args == null ? new JObject() : JObject.FromObject(args));
+            (JObject)Server.Clinic.Control(route, args == null ? new JObject() : JObject.FromObject(args))["Data"];
 
         /// <summary>The chats of a consultation on the server, oldest first.</summary>
         public JArray Chats(int circle) => (JArray)Control("chats", new { circles_id = circle })["chats"];
@@ -74,6 +74,18 @@ namespace DrariVio.Tests.Support
             for (int i = 0; i < nth; i++)
                 Assert.True((at = output.IndexOf("> " + command + "\n", at + 1, StringComparison.Ordinal)) >= 0, "no \"" + command + "\" in:\n" + output);
             return output.Substring(at);
+        }
+
+        /// <summary>Asserts that the parts stand in the text, each after the one before.</summary>
+        public static void InOrder(string text, params string[] parts)
+        {
+            int at = -1;
+            foreach (var p in parts)
+            {
+                int i = text.IndexOf(p, at + 1, StringComparison.Ordinal);
+                Assert.True(i > at, "\"" + p + "\" out of order in:\n" + text);
+                at = i;
+            }
         }
 
         /// <summary>What the Device printed for the command's nth use only.</summary>
