@@ -99,7 +99,7 @@ namespace DrariVio.Tests
             var o = phone.Run(SignIn + "click tabDiscovery\nclick discoveryOpenCourseTab\nwait 1500\nitem list 0\nback\nitem list 1\n");
             var list = Step(o, "wait 1500");
             Assert.Contains("ListView #list rows=2", list);
-            Assert.True(list.IndexOf("冠心病患者的运动康复与日常管理") < list.IndexOf("高血压的家庭监测"), "newest first:\n" + list);
+            InOrder(list, "冠心病患者的运动康复与日常管理", "高血压的家庭监测"); // newest first
             Assert.Contains("TextView #tbxBrief text=\"赵静   心内科\"", list);
             var course = Step(o, "item list 0");
             Assert.Contains("== WebActivity ==", course);
@@ -215,7 +215,7 @@ namespace DrariVio.Tests
             Assert.DoesNotContain(today.AddDays(-3).ToString("yyyy年MM月dd日"), coming);
             var past = Step(o, "click TextView02");
             Assert.Contains("[analytics] event ScheduleHistory", past);
-            Assert.True(past.IndexOf(today.AddDays(-3).ToString("yyyy年MM月dd日")) < past.IndexOf(today.AddDays(-6).ToString("yyyy年MM月dd日")), "latest first:\n" + past);
+            InOrder(past, today.AddDays(-3).ToString("yyyy年MM月dd日"), today.AddDays(-6).ToString("yyyy年MM月dd日")); // latest first
             Assert.Contains("TextView #tvName text=\"王芳\"", past);
             var found = Step(o, "type etSearch 心电");
             Assert.Contains("ListView #lstview rows=2", found);

@@ -1,4 +1,3 @@
-using System;
 using DrariVio.Tests.Support;
 using Xunit;
 using static DrariVio.Tests.Support.Phone;
@@ -15,17 +14,6 @@ namespace DrariVio.Tests
     {
         // Rows of the patients tab: 0 高血压, 1 张伟, 2 王芳, 3 未分类, 4 13900000011, 5 李娜.
         const string ToPatients = SignIn + "click tabContact\n";
-
-        static void InOrder(string text, params string[] parts)
-        {
-            int at = -1;
-            foreach (var p in parts)
-            {
-                int i = text.IndexOf(p, at + 1, StringComparison.Ordinal);
-                Assert.True(i > at, "\"" + p + "\" out of order in:\n" + text);
-                at = i;
-            }
-        }
 
         [Fact]
         public void PatientListIsGroupedSearchedAndCandidatesDeleted()

@@ -43,7 +43,7 @@ namespace DrariVio.Tests
             Assert.Contains("[dialog] 选择职称 [items: 主任医师 | 副主任医师 | 主治医师 | 住院医师]", second);
             Assert.Contains("[dialog] 选择科室 [items: 儿科 | 内分泌科 | 心内科]", second);
             Assert.Contains("[toast] 注册成功，请登录。", second);
-            Assert.Contains("== HomeActivity ==", second.Substring(second.IndexOf("> click LoginButton")));
+            Assert.Contains("== HomeActivity ==", Phone.From(second, "click LoginButton"));
         }
 
         [Fact]

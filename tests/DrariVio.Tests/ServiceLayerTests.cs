@@ -202,6 +202,24 @@ namespace DrariVio.Tests
             }
         }
 
+        [Fact]
+        public void TcpTrafficIsCountedInStatisticsService()
+        {
+            var channel = new TcpChannel();
+            var received = new TaskCompletionSource<int>();
+            // Closing while the data is handed on (as sign-out does) must not crash the re-armed receive.
+            channel.Received += (s, e) => { channel.Close(); received.TrySetResult(e.Data.Length); };
+            int sent0 = StatisticsService.SendSize, received0 = StatisticsService.ReceiveSize;
+            Assert.True(channel.ConnectAsync(new IPEndPoint(IPAddress.Loopback, _f.Server.TcpPort)).Result);
+            // A heartbeat.
+            var frame = Frame(new JObject { ["head"] = new JObject(), ["body"] = null });
+            Assert.True(channel.Send(frame));
+            Assert.True(received.Task.Wait(5000));
+            Assert.Equal(frame.Length, StatisticsService.SendSize - sent0);
+            Assert.Equal(received.Task.Result, StatisticsService.ReceiveSize - received0);
+            Assert.Equal(TcpChannelState.Close, channel.State);
+        }
+
         // ---- HTTP against the ClinicServer ----
 
         static async Task SignIn()

@@ -5,7 +5,6 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Threading.Tasks;
-using DrariVio.Services;
 using DrariVio.Tests.Support;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -154,34 +153,6 @@ namespace DrariVio.Tests
             Assert.DoesNotContain("门诊:张伟", tick);
             Assert.DoesNotContain("门诊:王芳", tick);
             Assert.DoesNotContain("-- notification 3", tick);
-        }
-
-        [Fact]
-        public void TcpTrafficIsCountedInStatisticsService()
-        {
-            var server = new ClinicServer.Server();
-            server.Start(null, 0, 0);
-            try
-            {
-                var channel = new TcpChannel();
-                var received = new TaskCompletionSource<int>();
-                // Closing while the data is handed on (as sign-out does) must not crash the re-armed receive.
-                channel.Received += (s, e) => { channel.Close(); received.TrySetResult(e.Data.Length); };
-                int sent0 = StatisticsService.SendSize, received0 = StatisticsService.ReceiveSize;
-                Assert.True(channel.ConnectAsync(new System.Net.IPEndPoint(System.Net.IPAddress.Loopback, server.TcpPort)).Result);
-                // A heartbeat: 4-byte length, then the JSON.
-                var json = Encoding.UTF8.GetBytes("{\"head\":{},\"body\":null}");
-                var frame = new byte[] { 0, 0, 0, (byte)json.Length }.Concat(json).ToArray();
-                Assert.True(channel.Send(frame));
-                Assert.True(received.Task.Wait(5000));
-                Assert.Equal(frame.Length, StatisticsService.SendSize - sent0);
-                Assert.Equal(received.Task.Result, StatisticsService.ReceiveSize - received0);
-                Assert.Equal(TcpChannelState.Close, channel.State);
-            }
-            finally
-            {
-                server.Stop();
-            }
         }
     }
 }
