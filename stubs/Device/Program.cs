@@ -211,19 +211,9 @@ namespace Device
                 ?? top.FindViewById(id) ?? throw new ArgumentException("#" + name + " is not on the screen");
         }
 
-        static View Nth(string name, int n)
-        {
-            var found = new System.Collections.Generic.List<View>();
-            int id = AppResources.Id("Id", name);
-            void Walk(View v)
-            {
-                if (v == null || v.Visibility != ViewStates.Visible) return;
-                if (v.Id == id) found.Add(v);
-                if (v is ViewGroup g) for (int i = 0; i < g.ChildCount; i++) Walk(g.GetChildAt(i));
-            }
-            Walk(DeviceHost.TopActivity?.ContentRoot);
-            return found.ElementAtOrDefault(n) ?? throw new ArgumentException("#" + name + " is not on the screen " + (n + 1) + " times");
-        }
+        static View Nth(string name, int n) =>
+            DeviceHost.TopActivity?.ContentRoot?.FindShownViewsById(AppResources.Id("Id", name)).ElementAtOrDefault(n)
+                ?? throw new ArgumentException("#" + name + " is not on the screen " + (n + 1) + " times");
 
         static TextView FirstText(View v)
         {

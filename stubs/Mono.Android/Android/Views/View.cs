@@ -1,8 +1,10 @@
 // Stand-in for Android's Android.Views.View (Mono.Android): a view that holds its values and
 // raises its events, with no drawing (so backgrounds, padding, animations and touch listeners
 // are taken and kept nowhere). Sizes come from the layout parameters and the screen.
-// Plumbing for the host (not Android API): DumpTree, FindShownViewById, RegisterContextMenu, ShowContextMenu.
+// Plumbing for the host (not Android API): DumpTree, FindShownViewById(s), RegisterContextMenu, ShowContextMenu.
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Text;
 using Android.Content;
 using Android.Content.Res;
@@ -257,8 +259,13 @@ namespace Android.Views
 
         /// <summary>Stand-in plumbing: the view with this id among those the screen shows (as
         /// DumpTree prints them), or null.</summary>
-        public virtual View FindShownViewById(int id) =>
-            Visibility == ViewStates.Visible && id == Id && id != 0 ? this : null;
+        public View FindShownViewById(int id) => FindShownViewsById(id).FirstOrDefault();
+
+        /// <summary>Stand-in plumbing: the views with this id that the screen shows, in print order.</summary>
+        public virtual IEnumerable<View> FindShownViewsById(int id)
+        {
+            if (Visibility == ViewStates.Visible && id == Id && id != 0) yield return this;
+        }
 
         /// <summary>Stand-in plumbing: writes one line per visible view, children indented.</summary>
         public virtual void DumpTree(StringBuilder sb, int indent)

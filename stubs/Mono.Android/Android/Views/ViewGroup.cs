@@ -2,6 +2,7 @@
 // FindViewById searches the subtree, DumpTree prints it.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text;
 using Android.Content;
 using Android.Runtime;
@@ -93,14 +94,10 @@ namespace Android.Views
         /// <summary>The children the screen shows (a ViewPager shows only its current page).</summary>
         internal virtual IEnumerable<View> ShownChildren() => children.ToArray();
 
-        public override View FindShownViewById(int id)
+        public override IEnumerable<View> FindShownViewsById(int id)
         {
-            if (Visibility != ViewStates.Visible) return null;
-            var self = base.FindShownViewById(id);
-            if (self != null) return self;
-            foreach (var c in ShownChildren())
-                if (c.FindShownViewById(id) is View found) return found;
-            return null;
+            if (Visibility != ViewStates.Visible) return Enumerable.Empty<View>();
+            return base.FindShownViewsById(id).Concat(ShownChildren().SelectMany(c => c.FindShownViewsById(id)));
         }
 
         internal override void DumpChildren(StringBuilder sb, int indent)
