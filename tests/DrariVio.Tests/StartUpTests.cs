@@ -99,14 +99,17 @@ namespace DrariVio.Tests
         {
             using var phone = new Phone();
             using var stop = new CancellationTokenSource();
-            // The server ends the connection as soon as the app has one, then the patient speaks.
+            // Once the sign-in's syncs are over (a sync after the words would count them before their
+            // push does), the server ends the app's connection, then the patient speaks.
+            using var signedIn = new ManualResetEventSlim();
             var patient = Task.Run(() =>
             {
+                signedIn.Wait(stop.Token);
                 while (!stop.IsCancellationRequested && !(bool)phone.Control("drop", new { doctor_id = 1001 })["dropped"])
                     Thread.Sleep(200);
                 phone.Control("say", new { circles_id = 502, text = "医生，我今天又胸闷了" });
             });
-            var output = phone.Run(SignIn + "wait 35000\nnotification 2\nback\nback\n");
+            var output = phone.Run(SignIn + "wait 35000\nnotification 2\nback\nback\n", onLine: line => { if (line == "> wait 35000") signedIn.Set(); });
             stop.Cancel();
             patient.Wait();
 

@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using Newtonsoft.Json.Linq;
 using SkiaSharp;
 using Xunit;
@@ -97,8 +98,8 @@ namespace DrariVio.Tests.Support
         }
 
         /// <summary>Starts the Device on this phone's data folder, types the commands one a line,
-        /// and returns all that it printed.</summary>
-        public string Run(string commands, int seconds = 90)
+        /// and returns all that it printed; onLine sees each line as it comes.</summary>
+        public string Run(string commands, int seconds = 90, Action<string> onLine = null)
         {
             var start = new ProcessStartInfo("dotnet", "\"" + Path.Combine(AppContext.BaseDirectory, "Device.dll") + "\" --data \"" + Data + "\"")
             {
@@ -109,7 +110,12 @@ namespace DrariVio.Tests.Support
             start.Environment["DRARIVIO_TCP"] = "127.0.0.1:" + Server.TcpPort;
             foreach (var e in Env) start.Environment[e.Key] = e.Value;
             using var device = Process.Start(start);
-            var output = device.StandardOutput.ReadToEndAsync();
+            var output = Task.Run(() =>
+            {
+                var all = new System.Text.StringBuilder();
+                for (string line; (line = device.StandardOutput.ReadLine()) != null; all.Append(line).Append('\n')) onLine?.Invoke(line);
+                return all.ToString();
+            });
             var errors = device.StandardError.ReadToEndAsync();
             device.StandardInput.WriteLine(commands.Trim() + "\nquit");
             device.StandardInput.Close();
