@@ -232,6 +232,7 @@ namespace ClinicServer
 
         JObject Doctor(int id) => T("doctors").FirstOrDefault(d => Int(d["doctor_id"]) == id);
         JObject Patient(int doctor, int id) => T("patients").FirstOrDefault(p => Int(p["id"]) == id && Int(p["doctor_id"]) == doctor);
+        JObject Candidate(int doctor, int id) => T("candidates").FirstOrDefault(c => Int(c["id"]) == id && Int(c["doctor_id"]) == doctor);
         JObject Person(int id) => T("patients").Concat(T("candidates")).FirstOrDefault(p => Int(p["id"]) == id);
         JObject Circle(int id) => T("circles").FirstOrDefault(c => Int(c["circles_id"]) == id);
         /// <summary>The circle of that id if the doctor is one of its members, else null.</summary>
@@ -260,6 +261,8 @@ namespace ClinicServer
             o["status"] = Wire.Temp((int?)Member(c, viewer)?["state"] ?? 0);
             var last = T("chats").Where(x => Int(x["circles_id"]) == Int(c["circles_id"])).OrderBy(x => Int(x["id"])).LastOrDefault();
             o["last_chat"] = last == null ? null : Out(last);
+            // Nothing unread goes out without a count: the app badges a 0 as "new".
+            if (Int(o["count_unread_doctor"]) == 0) o["count_unread_doctor"] = null;
             return o;
         }
 
@@ -463,7 +466,8 @@ namespace ClinicServer
                 case "/patient/grant_tag":
                 case "/patient/revoke_tag":
                 {
-                    var p = Patient(me, Int(b["patient_id"]));
+                    // A candidate not yet joined is grouped as a patient is.
+                    var p = Patient(me, Int(b["patient_id"])) ?? Candidate(me, Int(b["patient_id"]));
                     var tag = Tag(me, Int(b["tag_id"]));
                     if (p == null || tag == null) return Fail(NotFound, p == null ? "患者不存在" : "分组不存在");
                     var ids = TagIds(p);
@@ -545,7 +549,7 @@ namespace ClinicServer
                     tag["is_delete"] = 1;
                     tag["update_time"] = Now;
                     Stamp(tag);
-                    foreach (var p in T("patients").Where(p => Int(p["doctor_id"]) == me && TagIds(p).Contains(Int(tag["id"]))).ToList())
+                    foreach (var p in T("patients").Concat(T("candidates")).Where(p => Int(p["doctor_id"]) == me && TagIds(p).Contains(Int(tag["id"]))).ToList())
                     {
                         p["tag_id_list"] = string.Join(",", TagIds(p).Where(i => i != Int(tag["id"])));
                         Stamp(p);
@@ -829,10 +833,12 @@ namespace ClinicServer
             }
         }
 
-        /// <summary>The course videos, as the app reads them: a JSON string that holds a JSON array.</summary>
-        public string Videos()
+        /// <summary>The course videos of a department, as the app reads them: a JSON string that holds a JSON array.</summary>
+        public string Videos(int departmentId)
         {
-            lock (_gate) return new JValue(Arr(T("videos").Select(Out)).ToString(Newtonsoft.Json.Formatting.None)).ToString(Newtonsoft.Json.Formatting.None);
+            lock (_gate)
+                return new JValue(Arr(T("videos").Where(v => Int(v["department_id"]) == departmentId).Select(Out))
+                    .ToString(Newtonsoft.Json.Formatting.None)).ToString(Newtonsoft.Json.Formatting.None);
         }
 
         // ---- the patient's side (control routes) ----
@@ -906,7 +912,7 @@ namespace ClinicServer
                 T("candidates").RemoveAll(c => Int(c["id"]) == pid && Int(c["doctor_id"]) == doctorId);
                 patient = (JObject)person.DeepClone();
                 patient["doctor_id"] = doctorId;
-                patient["tag_id_list"] = "";
+                patient["tag_id_list"] = Int(person["doctor_id"]) == doctorId ? (string)person["tag_id_list"] ?? "" : "";
                 if (b["name"] != null) patient["name"] = b["name"];
                 T("patients").Add(patient);
             }

@@ -240,7 +240,11 @@ namespace ClinicServer
 
             if (method == "GET" || method == "HEAD")
             {
-                if (path.EndsWith("/api/vedios")) return new Response { Body = Encoding.UTF8.GetBytes(Clinic.Videos()) };
+                if (path.EndsWith("/api/vedios"))
+                {
+                    int.TryParse(System.Web.HttpUtility.ParseQueryString(query)["departmentid"], out var department);
+                    return new Response { Body = Encoding.UTF8.GetBytes(Clinic.Videos(department)) };
+                }
                 var seg = path.Split('/', StringSplitOptions.RemoveEmptyEntries);
                 if (seg.Length == 3 && seg[0] == "extension" && int.TryParse(seg[1], out var pid))
                 {

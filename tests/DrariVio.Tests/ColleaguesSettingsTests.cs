@@ -98,13 +98,16 @@ namespace DrariVio.Tests
             using var phone = new Phone();
             var o = phone.Run(SignIn + "click tabDiscovery\nclick discoveryOpenCourseTab\nwait 1500\nitem list 0\nback\nitem list 1\n");
             var list = Step(o, "wait 1500");
+            // 心内科's two, not 内分泌科's; newest first.
             Assert.Contains("ListView #list rows=2", list);
-            InOrder(list, "冠心病患者的运动康复与日常管理", "高血压的家庭监测"); // newest first
+            InOrder(list, "冠心病患者的运动康复与日常管理", "高血压的家庭监测");
             Assert.Contains("TextView #tbxBrief text=\"赵静   心内科\"", list);
             var course = Step(o, "item list 0");
             Assert.Contains("== WebActivity ==", course);
             Assert.Contains("TextView #tvTitle text=\"冠心病患者的运动康复与...\"", course);
             Assert.Contains("WebView #mainWebView url=\"http://clinic.example/videos/2\"", course);
+            // The picture a row names comes from the server.
+            InOrder(Step(o, "back"), "冠心病患者的运动康复与日常管理", "ImageView #ivImage bitmap=48x32", "高血压的家庭监测");
             Assert.Contains("TextView #tvTitle text=\"高血压的家庭监测\"", Step(o, "item list 1"));
         }
 

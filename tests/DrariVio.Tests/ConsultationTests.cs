@@ -216,8 +216,11 @@ namespace DrariVio.Tests
             Assert.Contains("#editorPanel", rejoined);
             Assert.DoesNotContain("#btnClinic", rejoined);
             Assert.Matches("\\[6\\][^\\[]+text=\"陈明医生重新加入会话。\"", rejoined);
-            // The server has the doctor back too: the next start shows the editor.
-            Assert.Contains("#editorPanel", Step(phone.Run("item list 1\nwait 1500\nback\n"), "back"));
+            // The server has the doctor back too: the next start shows the editor; and the consultation
+            // read before comes without a count, so the list shows it without a badge.
+            var restarted = phone.Run("wait 1500\nitem list 1\nwait 1500\nback\n");
+            Assert.DoesNotMatch("\\[1\\][^\\[]+#tvNew", Step(restarted, "wait 1500"));
+            Assert.Contains("#editorPanel", Step(restarted, "back"));
         }
 
         [Fact]

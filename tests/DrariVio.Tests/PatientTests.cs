@@ -102,7 +102,7 @@ namespace DrariVio.Tests
         {
             using var phone = new Phone();
             var o = phone.Run(ToPatients + "item listview 4\nclick llSMS\nclick llPhone\nback\nclick ivPModifyPName\ntype dialog\ndialog 确定\n" +
-                "click ivPModifyPName\ntype dialog 赵六\ndialog 确定\nback\nitem listview 4\nclick butTag\n");
+                "click ivPModifyPName\ntype dialog 赵六\ndialog 确定\nback\nitem listview 4\nclick butTag\nitem list 1\nclick butTag\nitem list 0\n");
             Assert.Contains("TextView #tvPContact text=\"13900000011\"", Step(o, "item listview 4"));
             Assert.Contains("[dialog] 修改患者名称", Step(o, "click ivPModifyPName"));
             Assert.Contains("[toast] 患者名称不能为空！", Step(o, "dialog 确定"));
@@ -112,6 +112,11 @@ namespace DrariVio.Tests
             var reopened = From(o, "item listview 4", 2);
             Assert.Contains("TextView #tvPName2 text=\"赵六\"", reopened);
             Assert.Contains("TextView #tvTitle text=\"赵六 的分组设置\"", Step(o, "click butTag"));
+            // Grouped on the server as a joined patient is: moved from 复诊 to 高血压, and the next
+            // start's sync (which names a candidate by its number again) keeps it there.
+            Assert.Contains("[toast] 分组成功！", Step(o, "item list 1"));
+            Assert.Contains("[toast] 分组成功！", Step(o, "item list 0"));
+            InOrder(Step(phone.Run("click tabContact\n"), "click tabContact"), "text=\"高血压\"", "text=\"13900000011\"", "text=\"张伟\"", "text=\"未分类\"", "text=\"李娜\"");
         }
 
         [Fact]
