@@ -1,10 +1,13 @@
 // Runs a few records of the binding library (002) against the JNI stand-in of stubs/Mono.Android
 // and prints every call that reached JNIEnv: kind, Java class, method, signature, target,
-// arguments and the value handed back, then what the managed method returned.
+// arguments and the value handed back, then what the managed method returned. Last, it plays the
+// SDK's part and delivers the online parameters to a listener of its own.
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using Android.Runtime;
 using App.Messaging;
+using Com.Umeng.Analytics.Onlineconfig;
 
 namespace AppMessaging.Example
 {
@@ -19,6 +22,13 @@ namespace AppMessaging.Example
             Console.WriteLine("  (managed override of Flush runs, then calls the Java one)");
             base.Flush();
         }
+    }
+
+    // The app's side of the online parameters: the SDK calls onDataReceived on it from Java.
+    class PrintingListener : Java.Lang.Object, IUmengOnlineConfigureListener
+    {
+        public void OnDataReceived(Org.Json.JSONObject p0)
+            => Console.WriteLine("  listener.OnDataReceived(" + p0 + "), called by " + new StackFrame(1).GetMethod().Name);
     }
 
     static class Program
@@ -43,7 +53,7 @@ namespace AppMessaging.Example
 
         static void Main()
         {
-            Console.WriteLine("No Java class of the SDK is here: each call is logged by the JNI stand-in and answers with its return type's default.");
+            Console.WriteLine("No Java class of the SDK is here: the JNI stand-in records each call into Java (class, method, signature, arguments) and answers it with its return type's default.");
             TimedRecord visit = null;
             Step("new TimedRecord(\"visit\", \"doctor-7\", 1700000000000)",
                  () => visit = new TimedRecord("visit", "doctor-7", 1700000000000L));
@@ -67,6 +77,11 @@ namespace AppMessaging.Example
             Step("new SessionRecord(\"session-1\")", () => session = new SessionRecord("session-1"));
             Step("session.SetIdentifier(\"session-2\")", () => (object)session.SetIdentifier("session-2") ?? "null");
             Step("session.GetPipelinesSize()", () => session.GetPipelinesSize());
+
+            var listener = new PrintingListener();
+            Step("SDK: listener.onDataReceived({\"VersionCode\":4000002}), from the Java side",
+                 () => { JNIEnv.CallFromJava(listener.Handle, "onDataReceived", "(Lorg/json/JSONObject;)V",
+                                             new Org.Json.JSONObject("{\"VersionCode\":4000002}").Handle); return Void; });
         }
     }
 }

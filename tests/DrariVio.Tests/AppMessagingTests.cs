@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Android.Runtime;
 using App.Messaging;
+using Com.Umeng.Analytics.Onlineconfig;
 using Xunit;
 
 namespace DrariVio.Tests
@@ -19,6 +20,12 @@ namespace DrariVio.Tests
         }
 
         class ArrayRecordSubclass : JsonArrayRecord { }
+
+        class ConfigListener : Java.Lang.Object, IUmengOnlineConfigureListener
+        {
+            public string Received;
+            public void OnDataReceived(Org.Json.JSONObject p0) => Received = p0.ToString();
+        }
 
         static List<JniCall> During(Action action)
         {
@@ -67,6 +74,15 @@ namespace DrariVio.Tests
 
             Assert.Same(source, Java.Lang.Object.GetObject<ICountSource>(source.Handle, JniHandleOwnership.DoNotTransfer));
             Assert.Equal(("call", "u/aly/aD", "a", "()I", "0"), (read.Kind, read.Class, read.Method, read.Signature, read.Result));
+        }
+
+        [Fact]
+        public void The_SDK_reaches_an_online_config_listener_through_the_connector_its_interface_registers()
+        {
+            var listener = new ConfigListener();
+            JNIEnv.CallFromJava(listener.Handle, "onDataReceived", "(Lorg/json/JSONObject;)V",
+                                new Org.Json.JSONObject("{\"VersionCode\":4000002}").Handle);
+            Assert.Equal("{\"VersionCode\":4000002}", listener.Received);
         }
     }
 }

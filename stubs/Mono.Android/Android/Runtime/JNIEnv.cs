@@ -1,7 +1,8 @@
 // Stand-in for Android.Runtime.JNIEnv (Mono.Android): there is no JVM here. A handle table keeps
 // the Java-side instances (their class, a string/boxed/collection value, their fields) and the
 // managed peers bound to them. Every call on a Java class is recorded in JNIEnv.Calls and answers
-// with the return type's default, since none of those Java classes is here.
+// with the return type's default, since none of those Java classes is here. CallFromJava delivers a
+// call from the Java side to a managed object, through the connector its binding registers.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -267,6 +268,27 @@ namespace Android.Runtime
 
         static object Static(IntPtr jclass, IntPtr jmethod, JValue[] parms, object result)
             => Record("static", (string)Find(jclass).Value, MemberOf(jmethod), IntPtr.Zero, parms, result);
+
+        // ---- calls from the Java side ----
+
+        // What the VM does when Java calls a method that a managed object implements: the [Register]
+        // of that Java method on the object's type (or an interface it implements) names a connector,
+        // "GetXHandler[:Type, Assembly]"; its delegate is invoked with the env, the object's handle
+        // and the arguments' handles.
+        public static void CallFromJava(IntPtr jobject, string name, string signature, params IntPtr[] args)
+        {
+            var type = Find(jobject)?.Peer?.GetType()
+                       ?? throw new InvalidOperationException("JNI stand-in: no managed object at handle 0x" + jobject.ToString("x"));
+            var method = new[] { type }.Concat(type.GetInterfaces())
+                .SelectMany(t => t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+                .FirstOrDefault(m => m.GetCustomAttribute<RegisterAttribute>() is RegisterAttribute r
+                                     && r.Name == name && r.Signature == signature && !string.IsNullOrEmpty(r.Connector))
+                ?? throw new InvalidOperationException("JNI stand-in: " + type + " registers no " + name + signature);
+            var connector = method.GetCustomAttribute<RegisterAttribute>().Connector.Split(':', 2);
+            var owner = connector.Length > 1 ? Type.GetType(connector[1], true) : method.DeclaringType;
+            var handler = (Delegate)owner.GetMethod(connector[0], BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Invoke(null, null);
+            handler.DynamicInvoke(new object[] { IntPtr.Zero, jobject }.Concat(args.Cast<object>()).ToArray());
+        }
 
         // ---- construction, in two steps like Mono.Android's ----
 

@@ -1,5 +1,5 @@
 // Stand-in for Android.Runtime.RegisterAttribute (Mono.Android): names the Java class, method or
-// field a managed member binds; the JNI stand-in reads Name and Connector.
+// field a managed member binds; the JNI stand-in reads Name, Signature and Connector.
 using System;
 
 namespace Android.Runtime
@@ -10,9 +10,10 @@ namespace Android.Runtime
     {
         public RegisterAttribute(string name) { Name = name; }
 
-        public RegisterAttribute(string name, string signature, string connector) : this(name) { Connector = connector; }
+        public RegisterAttribute(string name, string signature, string connector) : this(name) { Signature = signature; Connector = connector; }
 
         public string Name { get; }
+        public string Signature { get; }
         public string Connector { get; }
         public bool DoNotGenerateAcw { get; set; }
     }
