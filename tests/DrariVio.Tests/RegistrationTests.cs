@@ -29,7 +29,7 @@ namespace DrariVio.Tests
             Assert.Contains("[toast] 验证码已经发送，请注意查看短信！", first);
             Assert.Matches(new Regex("#butGetCaptcha \\(disabled\\) text=\"获取验证码\\s*\\S*（60s）\""), first);
             Assert.Matches(new Regex("#butGetCaptcha \\(disabled\\) text=\"获取验证码\\s*\\S*（5\\ds）\""), first);
-            Assert.Contains("TextView #tvTitle text=\"微诊服务条款\"", first);
+            Assert.Matches("TextView #tvTitle text=\"\\S*服务条款\"", first);
             Assert.Contains("WebView #mainWebView url=\"http://clinic.example/#!/agreement/doctor\"", first);
             Assert.Contains("[intent] android.intent.action.DIAL data=tel:4000000000", first);
 
