@@ -40,14 +40,6 @@ namespace Device
             var resource = app.GetType("DrariVio.Resource");
             var appType = types.FirstOrDefault(t => typeof(Application).IsAssignableFrom(t) && t.GetCustomAttribute<ApplicationAttribute>() != null);
             var mainType = types.FirstOrDefault(t => typeof(Activity).IsAssignableFrom(t) && t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true);
-            if (resource == null || appType == null || mainType == null)
-            {
-                Console.WriteLine("DrariVio is not in the build far enough to start; still out:");
-                if (resource == null) Console.WriteLine("  the Resource class (Resource.Designer.cs)");
-                if (appType == null) Console.WriteLine("  the [Application] class");
-                if (mainType == null) Console.WriteLine("  the [Activity(MainLauncher = true)] activity");
-                return 0;
-            }
             AppResources.ResourceClass = resource;
             foreach (var r in types.Where(t => typeof(BroadcastReceiver).IsAssignableFrom(t) && t.GetCustomAttribute<BroadcastReceiverAttribute>() != null))
                 DeviceHost.RegisterManifestReceiver(r, r.GetCustomAttributes<IntentFilterAttribute>().SelectMany(f => f.Actions).ToArray());
