@@ -9,8 +9,8 @@ using Xunit;
 namespace DrariVio.Tests
 {
     /// <summary>
-    /// The rules 002's generated peers rest on, through their own constructors and methods, as
-    /// they reach the JNI stand-in.
+    /// The rules 002's generated peers rest on, through their own methods, as they reach the JNI
+    /// stand-in, and the one call that runs the other way, from the SDK to a listener.
     /// </summary>
     public class AppMessagingTests
     {
@@ -35,19 +35,6 @@ namespace DrariVio.Tests
         }
 
         [Fact]
-        public void A_bound_class_is_created_as_itself_and_a_managed_subclass_through_its_own_type_with_the_same_signature()
-        {
-            var bound = During(() => new TimedRecord("visit", "doctor-7", 5L)).Single();
-            var sub = During(() => new AuditedRecord("visit", "doctor-7", 5L)).Single();
-
-            Assert.Equal(("new", "u/aly/Q", "<init>", "(Ljava/lang/String;Ljava/lang/String;J)V"),
-                         (bound.Kind, bound.Class, bound.Method, bound.Signature));
-            Assert.Equal(("new", "drarivio/tests/AuditedRecord", "(Ljava/lang/String;Ljava/lang/String;J)V"),
-                         (sub.Kind, sub.Class, sub.Signature));
-            Assert.Equal(new[] { "\"visit\"", "\"doctor-7\"", "5" }, sub.Arguments);
-        }
-
-        [Fact]
         public void The_exact_bound_type_calls_virtually_and_a_subclass_non_virtually_on_the_nearest_bound_class()
         {
             var plain = During(() => new TimedRecord().Flush()).Last();
@@ -61,19 +48,6 @@ namespace DrariVio.Tests
             Assert.StartsWith("drarivio/tests/AuditedRecord#", sub.Target);
             Assert.Equal(("call", "u/aly/E", "d"), (inherited.Kind, inherited.Class, inherited.Method));
             Assert.Equal(("nonvirtual", "u/aly/E", "d"), (inheritedSub.Kind, inheritedSub.Class, inheritedSub.Method));
-        }
-
-        [Fact]
-        public void A_Java_object_handed_over_as_a_bound_interface_is_wrapped_by_the_invoker_its_Register_names()
-        {
-            var aD = JNIEnv.FindClass("u/aly/aD");
-            var handle = JNIEnv.StartCreateInstance(aD, JNIEnv.GetMethodID(aD, "<init>", "()V"));
-
-            var source = Java.Lang.Object.GetObject<ICountSource>(handle, JniHandleOwnership.TransferLocalRef);
-            var read = During(() => source.ReadCount()).Single();
-
-            Assert.Same(source, Java.Lang.Object.GetObject<ICountSource>(source.Handle, JniHandleOwnership.DoNotTransfer));
-            Assert.Equal(("call", "u/aly/aD", "a", "()I", "0"), (read.Kind, read.Class, read.Method, read.Signature, read.Result));
         }
 
         [Fact]

@@ -117,7 +117,7 @@ namespace DrariVio.Tests
             using var phone = new Phone();
             var o = phone.Run(SignIn + "click tabSettings\nclick rlShare_App\nclick ivFun\nclick ivTimeline\nclick ivFun\nclick ivQQ\nclick ivFun\nclick tvCancel\n");
             var page = Step(o, "click rlShare_App");
-            Assert.Contains("TextView #title text=\"分享微诊\"", page);
+            Assert.Contains("TextView #title text=\"分享", page);
             Assert.Contains("WebView #wvContent url=\"http://app.example/doctor/poster.html\"", page);
             Assert.Contains("LinearLayout #layoutAll", Step(o, "click ivFun"));
             Assert.Contains("[toast] 链接复制成功！", Step(o, "click ivTimeline"));

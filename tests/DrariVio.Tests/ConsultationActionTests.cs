@@ -39,23 +39,23 @@ namespace DrariVio.Tests
         [Fact]
         public void OutpatientSlotNeedsAHalfDayAndATimeNotYetPast()
         {
+            // The device's clock: a time zone that makes it 14:xx now, so this morning is past.
             using var phone = new Phone();
+            var offset = TimeSpan.FromHours((14 - DateTime.UtcNow.Hour + 35) % 24 - 11);
+            phone.TimeZone(offset);
             var o = phone.Run(ToTools + "click rlClinic\nclick tvFinish\nclick tvSelToday\nclick butAfternoon\nclick butMorning\nclick tvFinish\n");
             // The days of this week before today are greyed and take no click.
             var page = Step(o, "click rlClinic");
-            Assert.Equal((int)DateTime.Today.DayOfWeek, page.Split('\n').Count(l => l.Contains("(disabled) text=")));
+            Assert.Equal((int)(DateTime.UtcNow + offset).DayOfWeek, page.Split('\n').Count(l => l.Contains("(disabled) text=")));
             var noHalfDay = Step(o, "click tvFinish");
             Assert.Contains("[toast] 请选择该挂号的时间段（上午 或 下午）", noHalfDay);
             Assert.Contains("== ClinicPlusActivity ==", noHalfDay);
             // Morning and afternoon are a toggle: the last one picked counts.
             Assert.Contains("TextView #tvTimePart text=\"上午\"", Step(o, "click butMorning"));
-            if (DateTime.Now.Hour >= 8)
-            {
-                var past = Step(o, "click tvFinish", 2);
-                Assert.Contains("[toast] 不能选择已经过去的时间，请重新选择", past);
-                Assert.Contains("== ClinicPlusActivity ==", past);
-                Assert.DoesNotContain(phone.Chats(501), c => ((string)c["content"]).StartsWith("已为您预约"));
-            }
+            var past = Step(o, "click tvFinish", 2);
+            Assert.Contains("[toast] 不能选择已经过去的时间，请重新选择", past);
+            Assert.Contains("== ClinicPlusActivity ==", past);
+            Assert.DoesNotContain(phone.Chats(501), c => ((string)c["content"]).StartsWith("已为您预约"));
         }
 
         [Fact]

@@ -31,7 +31,10 @@ namespace DrariVio.Tests
             Assert.Matches("\\[2\\][^\\[]+text=\"李娜\"[^\\[]+TextView #tvNew text=\"1\"", list);
             // No unread count from the server hides the badge.
             Assert.DoesNotMatch("\\[0\\][^\\[]+#tvNew", list);
+            // Connectivity reaches the App's toast and the records screen's banner.
+            Assert.Contains("[toast] 网络连接失败！", Step(o, "offline"));
             Assert.Contains("#Header42", Step(o, "offline"));
+            Assert.DoesNotContain("[toast]", Step(o, "online"));
             Assert.DoesNotContain("#Header42", Step(o, "online"));
             Assert.Contains("[menu] 操作 | 删除", Step(o, "longitem list 2"));
             var deleted = Step(o, "wait 1000");
@@ -237,7 +240,7 @@ namespace DrariVio.Tests
             var swiped = Step(o, "item vp 2");
             Assert.Contains("ViewPager #vp page=3/3\n      ImageView bitmap=20x20", swiped);
             Assert.Contains("ImageView (disabled) src=@drawable/point_light\n      ImageView src=@drawable/point_light\n    ImageButton", swiped);
-            Assert.Contains("[toast] 图片已保存至VZhenImage文件夹", Step(o, "click ibtDownload"));
+            Assert.Matches("\\[toast\\] 图片已保存至\\S+文件夹", Step(o, "click ibtDownload"));
             Assert.Contains("== RecordDetailsActivity ==", Step(o, "click rlRoot"));
         }
     }

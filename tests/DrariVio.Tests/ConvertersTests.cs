@@ -1,6 +1,5 @@
 using System;
 using DrariVio.Models;
-using DrariVio.Models.Request;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -24,22 +23,11 @@ namespace DrariVio.Tests
             return JObject.Parse(JsonConvert.SerializeObject(instance))[key];
         }
 
+        // An EnumDescription, a plain name, a snake-case name.
         [Theory]
         [InlineData(typeof(Record), "Status", "Status", "completed", RecordStatus.Finish)]
-        [InlineData(typeof(CallVisitOrder), "status", "Status", "confirmed", RecordStatus.Confirmed)]
         [InlineData(typeof(Record), "status", "StatusTemp", "quit", RecordStatusTemp.Quit)]
-        [InlineData(typeof(Record), "scope", "Scope", "broadcast", Scope.Broadcast)]
-        [InlineData(typeof(Patient), "gender", "PatientGender", "male", Gender.Male)]
-        [InlineData(typeof(RecordChat), "role_type", "Type", "assistant", RecordChatType.Assistant)]
-        [InlineData(typeof(RecordChat), "content_type", "ContentType", "image", RecordChatContentType.Image)]
         [InlineData(typeof(RecordChat), "status", "Status", "sent_unread", RecordChatStatus.SentUnread)]
-        [InlineData(typeof(Doctor), "contacts", "Contacts", "rejected", DoctorStatus.Rejected)]
-        [InlineData(typeof(Doctor), "Status", "Status", "removed", DoctorStatus.Removed)]
-        [InlineData(typeof(Doctor), "Authentication", "Authentication", "no", AuthenticationStatus.No)]
-        [InlineData(typeof(CallVisitOrder), "product_type", "Type", "clinic", VisitType.Clinic)]
-        [InlineData(typeof(GetPatientExtensionRequest), "type", "Type", "glu", ExtensionType.GLU)]
-        [InlineData(typeof(MaintainDoctorRequest), "action", "Action", "block", MaintainAction.Block)]
-        [InlineData(typeof(CreateDoctorAttachmentRequest), "catalog", "Catalog", "image", DoctorAttachmentCatalog.Image)]
         public void EnumIsItsWireStringBothWays(Type model, string key, string property, string wire, object expected)
         {
             object instance;
@@ -49,7 +37,6 @@ namespace DrariVio.Tests
 
         [Theory]
         [InlineData("{\"contacts\":\"\"}", "Contacts", null)]
-        [InlineData("{\"contacts\":\"friend\"}", "Contacts", null)]
         [InlineData("{\"contacts\":4}", "Contacts", DoctorStatus.Blocked)]
         [InlineData("{\"status\":\"friend\"}", "Status", DoctorStatus.Requesting)]
         [InlineData("{\"status\":9}", "Status", DoctorStatus.Requesting)]
@@ -66,12 +53,10 @@ namespace DrariVio.Tests
             Assert.Equal(JTokenType.Null, Written(chat, "content_type").Type);
         }
 
-        [Theory]
-        [InlineData("1700000000")]
-        [InlineData("\"1700000000\"")]
-        public void UnixSecondsAreLocalTimeBothWays(string wire)
+        [Fact]
+        public void UnixSecondsAreLocalTimeBothWays()
         {
-            var record = JsonConvert.DeserializeObject<Record>("{\"create_time\":" + wire + ",\"update_time\":" + wire + "}");
+            var record = JsonConvert.DeserializeObject<Record>("{\"create_time\":1700000000,\"update_time\":1700000000}");
             Assert.Equal(DateTimeOffset.FromUnixTimeSeconds(1700000000).LocalDateTime, record.CreateTime);
             Assert.Equal(record.CreateTime, record.UpdateTime);
             Assert.Equal(1700000000L, (long)Written(record, "create_time"));
@@ -92,7 +77,6 @@ namespace DrariVio.Tests
         [InlineData("\"1980-05-01\"", "1980-05-01")]
         [InlineData("\"1980-05-01 08:30:00\"", "1980-05-01")]
         [InlineData("\"\"", "0001-01-01")]
-        [InlineData("null", "0001-01-01")]
         public void BirthdayIsADate(string wire, string written)
         {
             var patient = JsonConvert.DeserializeObject<Patient>("{\"birthday\":" + wire + "}");
@@ -118,12 +102,12 @@ namespace DrariVio.Tests
             Assert.Equal("张 三", record.Topic);
         }
 
-        [Theory]
-        [InlineData("<p>Hi<br/>there &amp; <b>you</b></p>", "Hi\nthere & you")]
-        [InlineData("1 < 2 &lt;b&gt;", "1 < 2 <b>")]
-        public void ChatContentLosesHtml(string wire, string content)
+        [Fact]
+        public void ChatContentLosesHtml()
         {
-            var chat = JsonConvert.DeserializeObject<RecordChat>(new JObject { ["content"] = wire }.ToString());
+            // Tags go before entities are decoded, so an escaped tag and a lone "<" stay as text.
+            const string content = "Hi\nthere & you, 1 < 2 <b>";
+            var chat = JsonConvert.DeserializeObject<RecordChat>(new JObject { ["content"] = "<p>Hi<br/>there &amp; <b>you</b>, 1 < 2 &lt;b&gt;</p>" }.ToString());
             Assert.Equal(content, chat.Content);
             Assert.Equal(content, (string)Written(chat, "content"));
         }

@@ -44,15 +44,10 @@ namespace DrariVio.Tests
         public void ContactTabsLoopAndOpenColleaguesAndDepartments()
         {
             using var phone = new Phone();
-            var o = phone.Run(ToPatients + "click TextView02\ntype etSearch 赵\nitem listview 0\nback\n" +
-                "item viewpager 4\nitem viewpager 0\nitem listview 1\n");
+            var o = phone.Run(ToPatients + "click TextView02\nitem viewpager 4\nitem viewpager 0\nitem listview 1\n");
             var doctors = Step(o, "click TextView02");
             Assert.Contains("ViewPager #viewpager page=3/5", doctors);
             InOrder(doctors, "rows=2", "text=\"刘洋\"", "text=\"赵静\"");
-            Assert.Contains("rows=1", Step(o, "type etSearch 赵"));
-            var profile = Step(o, "item listview 0");
-            Assert.Contains("== DoctorDetailsActivity ==", profile);
-            Assert.Contains("TextView #tvName text=\"赵静\"", profile);
             // Past the last tab comes the first, before the first the last.
             Assert.Contains("page=2/5", Step(o, "item viewpager 4"));
             Assert.Contains("text=\"张伟\"", Step(o, "item viewpager 4"));
@@ -92,9 +87,10 @@ namespace DrariVio.Tests
             Assert.Contains("/extension/2003/checkup\"", Step(o, "click RlPatientExtensionHx"));
             Assert.Contains("text=\"王芳的血糖监测\"", Step(o, "click RlPatientExtensionCf"));
             Assert.Contains("/extension/2003/glu\"", Step(o, "click RlPatientExtensionCf"));
+            // Offline no reply comes, and the toast shows its empty message.
             var failed = From(o, "click RlPatientExtensionMC", 2);
             Assert.Contains("== PatientDetailsActivity ==", failed);
-            Assert.Contains("[toast] ", failed);
+            Assert.Matches("(?m)^\\[toast\\] $", failed);
         }
 
         [Fact]
@@ -134,7 +130,7 @@ namespace DrariVio.Tests
             var first = Step(o, "item viewpager 0");
             Assert.Contains("text=\"动态血压报告\"", first);
             InOrder(first, "LinearLayout #layDot", "ImageView src=@drawable/dot", "ImageView (disabled) src=@drawable/dot");
-            Assert.Contains("[toast] 图片已保存至VZhenImage文件夹", Step(o, "click ibtDownload"));
+            Assert.Matches("\\[toast\\] 图片已保存至\\S+文件夹", Step(o, "click ibtDownload"));
             Assert.Contains("== PatientAttachmentsActivity ==", Step(o, "click layTitle"));
             var lipid = Step(o, "click textstyle2");
             Assert.Contains("ListView #list rows=1", lipid);

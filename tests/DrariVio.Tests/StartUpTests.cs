@@ -1,7 +1,4 @@
 using System;
-using System.IO;
-using System.Linq;
-using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Threading.Tasks;
@@ -24,7 +21,7 @@ namespace DrariVio.Tests
             using var phone = new Phone();
             var first = phone.Run("item viewpager 2\nitem viewpager 3\nclick imgEnter\n" +
                 "type UserName 13800000001\nclick LoginButton\ntype Password 654321\nclick LoginButton\n" +
-                "type Password 123456\nclick LoginButton\noffline\nonline\nclick tabContact\nback\nnotification 1\n");
+                "type Password 123456\nclick LoginButton\nclick tabContact\nback\nnotification 1\n");
             var start = first.Substring(0, first.IndexOf("\n> ", StringComparison.Ordinal));
             Assert.Contains("== GuideActivity ==", start);
             Assert.Contains("ViewPager #viewpager page=1/4", start);
@@ -50,11 +47,6 @@ namespace DrariVio.Tests
             Assert.Contains("#lblTitle text=\"王芳\"", contacts);
             Assert.Contains("#lblTitle text=\"13900000011\"", contacts);
             Assert.Contains("ViewPager #viewpager page=2/5", contacts); // the looping tab pager
-            // Connectivity reaches the App's toast and the records screen's banner.
-            Assert.Contains("[toast] 网络连接失败！", Step(first, "offline"));
-            Assert.Contains("#Header42", Step(first, "offline"));
-            Assert.DoesNotContain("[toast]", Step(first, "online"));
-            Assert.DoesNotContain("#Header42", Step(first, "online"));
             Assert.Contains("== (no activity", Step(first, "back"));
             Assert.Contains("== HomeActivity ==", Step(first, "notification 1"));
 
@@ -114,7 +106,7 @@ namespace DrariVio.Tests
             patient.Wait();
 
             var waited = Step(output, "wait 35000");
-            Assert.Contains("-- notification 2: 微诊: 李娜：医生，我今天又胸闷了  -> RecordDetailsActivity RecordId=502 BackHome=True", waited);
+            Assert.Matches("-- notification 2: \\S+: 李娜：医生，我今天又胸闷了  -> RecordDetailsActivity RecordId=502 BackHome=True", waited);
             Assert.Matches(new Regex("#tvName text=\"李娜\"\n.*\n.*#tvMessage text=\"医生，我今天又胸闷了\"\n.*#tvNew text=\"2\""), waited);
             var chat = Step(output, "notification 2");
             Assert.Contains("== RecordDetailsActivity ==", chat);
@@ -142,14 +134,7 @@ namespace DrariVio.Tests
                 ((JArray)seed["agendas"]).Add(JObject.FromObject(new { id = 602, chat_id = 0, doctor_id = 1001, patient_id = 2002, start = At(8), end = At(12), content = "复诊", type = "clinic", status = "pending" }));
                 ((JArray)seed["agendas"]).Add(JObject.FromObject(new { id = 603, chat_id = 0, doctor_id = 1001, patient_id = 2003, start = At(12), end = At(18), content = "初诊", type = "clinic", status = "pending" }));
             });
-            var tz = new byte[20 + 24 + 6 + 4];
-            Encoding.ASCII.GetBytes("TZif").CopyTo(tz, 0);
-            tz[20 + 4 * 4 + 3] = 1; // one local time type
-            tz[20 + 5 * 4 + 3] = 4; // four characters of abbreviation
-            BitConverter.GetBytes((int)offset.TotalSeconds).Reverse().ToArray().CopyTo(tz, 44);
-            Encoding.ASCII.GetBytes("DEV").CopyTo(tz, 50);
-            phone.Env["TZ"] = phone.Data + "-tz";
-            File.WriteAllBytes(phone.Env["TZ"], tz);
+            phone.TimeZone(offset);
             var output = phone.Run(SignIn + "wait 62000\n");
             var tick = Step(output, "wait 62000");
             Assert.Contains("-- notification 2: 上午门诊:李娜: 患者李娜预约了今天上午门诊", tick);

@@ -47,6 +47,20 @@ namespace DrariVio.Tests.Support
             Env["ONLINE_CONFIG"] = path;
         }
 
+        /// <summary>The Device's time zone from the next run on: a fixed offset from UTC, as a TZif file
+        /// with one local time type.</summary>
+        public void TimeZone(TimeSpan offset)
+        {
+            var tz = new byte[20 + 24 + 6 + 4];
+            System.Text.Encoding.ASCII.GetBytes("TZif").CopyTo(tz, 0);
+            tz[20 + 4 * 4 + 3] = 1; // one local time type
+            tz[20 + 5 * 4 + 3] = 4; // four characters of abbreviation
+            BitConverter.GetBytes((int)offset.TotalSeconds).Reverse().ToArray().CopyTo(tz, 44);
+            System.Text.Encoding.ASCII.GetBytes("DEV").CopyTo(tz, 50);
+            Env["TZ"] = Data + "-tz";
+            File.WriteAllBytes(Env["TZ"], tz);
+        }
+
         /// <summary>Runs one of the server's control routes (the patient's side) and returns its reply's Data.</summary>
         public JObject Control(string route, object args = null) =>
             (JObject)Server.Clinic.Control(route, args == null ? new JObject() : JObject.FromObject(args))["Data"];
