@@ -279,12 +279,12 @@ namespace Android.Runtime
         {
             var type = Find(jobject)?.Peer?.GetType()
                        ?? throw new InvalidOperationException("JNI stand-in: no managed object at handle 0x" + jobject.ToString("x"));
-            var method = new[] { type }.Concat(type.GetInterfaces())
+            var (method, register) = new[] { type }.Concat(type.GetInterfaces())
                 .SelectMany(t => t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
-                .FirstOrDefault(m => m.GetCustomAttribute<RegisterAttribute>() is RegisterAttribute r
-                                     && r.Name == name && r.Signature == signature && !string.IsNullOrEmpty(r.Connector))
-                ?? throw new InvalidOperationException("JNI stand-in: " + type + " registers no " + name + signature);
-            var connector = method.GetCustomAttribute<RegisterAttribute>().Connector.Split(':', 2);
+                .Select(m => (m, r: m.GetCustomAttribute<RegisterAttribute>()))
+                .FirstOrDefault(x => x.r != null && x.r.Name == name && x.r.Signature == signature && !string.IsNullOrEmpty(x.r.Connector));
+            if (method == null) throw new InvalidOperationException("JNI stand-in: " + type + " registers no " + name + signature);
+            var connector = register.Connector.Split(':', 2);
             var owner = connector.Length > 1 ? Type.GetType(connector[1], true) : method.DeclaringType;
             var handler = (Delegate)owner.GetMethod(connector[0], BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Invoke(null, null);
             handler.DynamicInvoke(new object[] { IntPtr.Zero, jobject }.Concat(args.Cast<object>()).ToArray());
