@@ -41,7 +41,7 @@ namespace DrariVio.Tests
         {
             // The device's clock: a time zone that makes it 14:xx now, so this morning is past.
             using var phone = new Phone();
-            var offset = TimeSpan.FromHours((14 - DateTime.UtcNow.Hour + 35) % 24 - 11);
+            var offset = OffsetWhereItIs(14, 0);
             phone.TimeZone(offset);
             var o = phone.Run(ToTools + "click rlClinic\nclick tvFinish\nclick tvSelToday\nclick butAfternoon\nclick butMorning\nclick tvFinish\n");
             // The days of this week before today are greyed and take no click.

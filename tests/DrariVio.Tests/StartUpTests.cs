@@ -122,9 +122,7 @@ namespace DrariVio.Tests
             // a minute after start falls in 07:50.
             var now = DateTime.UtcNow;
             if (now.Second > 40) { Thread.Sleep((61 - now.Second) * 1000); now = DateTime.UtcNow; }
-            var minutes = (7 * 60 + 49 - (now.Hour * 60 + now.Minute) + 24 * 60) % (24 * 60);
-            if (minutes > 12 * 60) minutes -= 24 * 60;
-            var offset = TimeSpan.FromMinutes(minutes);
+            var offset = OffsetWhereItIs(7, 49);
 
             // Today's (local) agendas: 李娜 in the morning, 王芳 in the afternoon.
             var today = (now + offset).Date;

@@ -47,6 +47,14 @@ namespace DrariVio.Tests.Support
             Env["ONLINE_CONFIG"] = path;
         }
 
+        /// <summary>The offset from UTC, within 12 hours either way, at which it is now hh:mm.</summary>
+        public static TimeSpan OffsetWhereItIs(int hour, int minute)
+        {
+            var now = DateTime.UtcNow;
+            var minutes = (hour * 60 + minute - (now.Hour * 60 + now.Minute) + 24 * 60) % (24 * 60);
+            return TimeSpan.FromMinutes(minutes > 12 * 60 ? minutes - 24 * 60 : minutes);
+        }
+
         /// <summary>The Device's time zone from the next run on: a fixed offset from UTC, as a TZif file
         /// with one local time type.</summary>
         public void TimeZone(TimeSpan offset)
