@@ -233,10 +233,10 @@ namespace DrariVio.Activities
 
 			if (bitmap != null) {
 				Utility.RunOnMainThred(delegate {
-					((ImageView)((ViewPagerAdapter)vp.Adapter).views[currentIndex]).SetImageBitmap(bitmap);
+					((ImageView)((ViewPagerAdapter)vp.Adapter).views[currIndex]).SetImageBitmap(bitmap);
 					// A new PhotoViewAttacher is made per loaded image; mAttacher always refers to
 					// the most recently loaded page, which is what the download button saves.
-					mAttacher = new UK.CO.Senab.Photoview.PhotoViewAttacher(((ViewPagerAdapter)vp.Adapter).views[currentIndex] as ImageView);
+					mAttacher = new UK.CO.Senab.Photoview.PhotoViewAttacher(((ViewPagerAdapter)vp.Adapter).views[currIndex] as ImageView);
 					// Removing the handler before adding it keeps one subscription on this
 					// attacher.
 					mAttacher.ViewTap -= mAttacher_ViewTap;
