@@ -46,6 +46,7 @@ namespace DrariVio.Tests
             var o = phone.Run(ToTools + "click rlClinic\nclick tvFinish\nclick tvSelToday\nclick butAfternoon\nclick butMorning\nclick tvFinish\n");
             // The days of this week before today are greyed and take no click.
             var page = Step(o, "click rlClinic");
+            Assert.DoesNotContain("[crash]", page);
             Assert.Equal((int)(DateTime.UtcNow + offset).DayOfWeek, page.Split('\n').Count(l => l.Contains("(disabled) text=")));
             var noHalfDay = Step(o, "click tvFinish");
             Assert.Contains("[toast] 请选择该挂号的时间段（上午 或 下午）", noHalfDay);

@@ -449,6 +449,7 @@ namespace DrariVio.Activities
         }
 
         /// <summary>
+        /// On the first page the cells are looked up in that page's own view. Otherwise
         /// FindViewById searches the activity's view tree, so it finds the first matching cell
         /// among the pages that are attached right now, not necessarily the cell on the page at
         /// this position.
@@ -459,42 +460,43 @@ namespace DrariVio.Activities
             // in OnCreate; any other page restores the normal text colour.
             if (position == 0)
             {
+                var page = viewlist[0];
                 switch (weeknow)
                 {
                     case 0:
                         break;
                     case 1:
-                        FindViewById<TextView>(Resource.Id.tvSun).SetTextColor(Android.Graphics.Color.ParseColor("#d4d4d4"));
+                        page.FindViewById<TextView>(Resource.Id.tvSun).SetTextColor(Android.Graphics.Color.ParseColor("#d4d4d4"));
                         break;
                     case 2:
-                        FindViewById<TextView>(Resource.Id.tvSun).SetTextColor(Android.Graphics.Color.ParseColor("#d4d4d4"));
-                        FindViewById<TextView>(Resource.Id.tvMon).SetTextColor(Android.Graphics.Color.ParseColor("#d4d4d4"));
+                        page.FindViewById<TextView>(Resource.Id.tvSun).SetTextColor(Android.Graphics.Color.ParseColor("#d4d4d4"));
+                        page.FindViewById<TextView>(Resource.Id.tvMon).SetTextColor(Android.Graphics.Color.ParseColor("#d4d4d4"));
                         break;
                     case 3:
-                        FindViewById<TextView>(Resource.Id.tvSun).SetTextColor(Android.Graphics.Color.ParseColor("#d4d4d4"));
-                        FindViewById<TextView>(Resource.Id.tvMon).SetTextColor(Android.Graphics.Color.ParseColor("#d4d4d4"));
-                        FindViewById<TextView>(Resource.Id.tvTus).SetTextColor(Android.Graphics.Color.ParseColor("#d4d4d4"));
+                        page.FindViewById<TextView>(Resource.Id.tvSun).SetTextColor(Android.Graphics.Color.ParseColor("#d4d4d4"));
+                        page.FindViewById<TextView>(Resource.Id.tvMon).SetTextColor(Android.Graphics.Color.ParseColor("#d4d4d4"));
+                        page.FindViewById<TextView>(Resource.Id.tvTus).SetTextColor(Android.Graphics.Color.ParseColor("#d4d4d4"));
                         break;
                     case 4:
-                        FindViewById<TextView>(Resource.Id.tvSun).SetTextColor(Android.Graphics.Color.ParseColor("#d4d4d4"));
-                        FindViewById<TextView>(Resource.Id.tvMon).SetTextColor(Android.Graphics.Color.ParseColor("#d4d4d4"));
-                        FindViewById<TextView>(Resource.Id.tvTus).SetTextColor(Android.Graphics.Color.ParseColor("#d4d4d4"));
-                        FindViewById<TextView>(Resource.Id.tvWed).SetTextColor(Android.Graphics.Color.ParseColor("#d4d4d4"));
+                        page.FindViewById<TextView>(Resource.Id.tvSun).SetTextColor(Android.Graphics.Color.ParseColor("#d4d4d4"));
+                        page.FindViewById<TextView>(Resource.Id.tvMon).SetTextColor(Android.Graphics.Color.ParseColor("#d4d4d4"));
+                        page.FindViewById<TextView>(Resource.Id.tvTus).SetTextColor(Android.Graphics.Color.ParseColor("#d4d4d4"));
+                        page.FindViewById<TextView>(Resource.Id.tvWed).SetTextColor(Android.Graphics.Color.ParseColor("#d4d4d4"));
                         break;
                     case 5:
-                        FindViewById<TextView>(Resource.Id.tvSun).SetTextColor(Android.Graphics.Color.ParseColor("#d4d4d4"));
-                        FindViewById<TextView>(Resource.Id.tvMon).SetTextColor(Android.Graphics.Color.ParseColor("#d4d4d4"));
-                        FindViewById<TextView>(Resource.Id.tvTus).SetTextColor(Android.Graphics.Color.ParseColor("#d4d4d4"));
-                        FindViewById<TextView>(Resource.Id.tvWed).SetTextColor(Android.Graphics.Color.ParseColor("#d4d4d4"));
-                        FindViewById<TextView>(Resource.Id.tvThu).SetTextColor(Android.Graphics.Color.ParseColor("#d4d4d4"));
+                        page.FindViewById<TextView>(Resource.Id.tvSun).SetTextColor(Android.Graphics.Color.ParseColor("#d4d4d4"));
+                        page.FindViewById<TextView>(Resource.Id.tvMon).SetTextColor(Android.Graphics.Color.ParseColor("#d4d4d4"));
+                        page.FindViewById<TextView>(Resource.Id.tvTus).SetTextColor(Android.Graphics.Color.ParseColor("#d4d4d4"));
+                        page.FindViewById<TextView>(Resource.Id.tvWed).SetTextColor(Android.Graphics.Color.ParseColor("#d4d4d4"));
+                        page.FindViewById<TextView>(Resource.Id.tvThu).SetTextColor(Android.Graphics.Color.ParseColor("#d4d4d4"));
                         break;
                     case 6:
-                        FindViewById<TextView>(Resource.Id.tvSun).SetTextColor(Android.Graphics.Color.ParseColor("#d4d4d4"));
-                        FindViewById<TextView>(Resource.Id.tvMon).SetTextColor(Android.Graphics.Color.ParseColor("#d4d4d4"));
-                        FindViewById<TextView>(Resource.Id.tvTus).SetTextColor(Android.Graphics.Color.ParseColor("#d4d4d4"));
-                        FindViewById<TextView>(Resource.Id.tvWed).SetTextColor(Android.Graphics.Color.ParseColor("#d4d4d4"));
-                        FindViewById<TextView>(Resource.Id.tvThu).SetTextColor(Android.Graphics.Color.ParseColor("#d4d4d4"));
-                        FindViewById<TextView>(Resource.Id.tvFri).SetTextColor(Android.Graphics.Color.ParseColor("#d4d4d4"));
+                        page.FindViewById<TextView>(Resource.Id.tvSun).SetTextColor(Android.Graphics.Color.ParseColor("#d4d4d4"));
+                        page.FindViewById<TextView>(Resource.Id.tvMon).SetTextColor(Android.Graphics.Color.ParseColor("#d4d4d4"));
+                        page.FindViewById<TextView>(Resource.Id.tvTus).SetTextColor(Android.Graphics.Color.ParseColor("#d4d4d4"));
+                        page.FindViewById<TextView>(Resource.Id.tvWed).SetTextColor(Android.Graphics.Color.ParseColor("#d4d4d4"));
+                        page.FindViewById<TextView>(Resource.Id.tvThu).SetTextColor(Android.Graphics.Color.ParseColor("#d4d4d4"));
+                        page.FindViewById<TextView>(Resource.Id.tvFri).SetTextColor(Android.Graphics.Color.ParseColor("#d4d4d4"));
                         break;
                 }
             }
