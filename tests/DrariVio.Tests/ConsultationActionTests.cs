@@ -128,11 +128,11 @@ namespace DrariVio.Tests
         {
             // 张伟 without a mobile number.
             using var phone = new Phone(seed => seed["patients"].First(p => (int)p["id"] == 2001)["mobile"] = "");
-            // On a missing number the HUD stays up: the first back closes it.
-            var o = phone.Run(ToTools + "click rlFreePhone\nclick freePhoneConfirmBtn\nback\nback\nback\n" +
+            var o = phone.Run(ToTools + "click rlFreePhone\nclick freePhoneConfirmBtn\nback\nback\n" +
                 "click tabContact\nitem listview 4\nclick llPhone\noffline\nclick freePhoneConfirmBtn\n");
             var missing = Step(o, "click freePhoneConfirmBtn");
             Assert.Contains("[toast] 患者手机号码有误，请重试！", missing);
+            Assert.DoesNotContain("-- overlay:", missing);
             Assert.Contains("Button #freePhoneConfirmBtn", missing);
             var failed = Step(o, "click freePhoneConfirmBtn", 2);
             Assert.Contains("[toast] 拨打失败，请重试！", failed);

@@ -40,10 +40,11 @@ namespace DrariVio.Activities
 			{
 				var patientMobile = Intent.GetStringExtra("Mobile");
 
-				// The early return here leaves the HUD opened above on screen, because the Dismiss
+				// The early return here closes the HUD opened above itself, because the Dismiss
 				// at the end of this method is never reached.
 				if (string.IsNullOrEmpty (patientMobile)) {
 					Toast.MakeText(this, "患者手机号码有误，请重试！", ToastLength.Short).Show();
+					AndHUD.Shared.Dismiss(this);
 					return;
 				}
 
@@ -73,6 +74,7 @@ namespace DrariVio.Activities
                 if (patient  == null || string.IsNullOrEmpty(patient.Mobile))
                 {
 					Toast.MakeText(this, "患者手机号码有误，请重试！", ToastLength.Short).Show();
+					AndHUD.Shared.Dismiss(this);
 					return;
 				}
 
