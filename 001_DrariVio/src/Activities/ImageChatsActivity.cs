@@ -207,13 +207,18 @@ namespace DrariVio.Activities
             }
             else
             {
-                // The bitmap goes into the page at currentIndex when the action runs on the main
-                // thread, so it also needs currentIndex to be set by then.
+                // The bitmap goes into the page it was requested for; the attacher is bound only
+                // if that page is still the one shown.
                 action = () =>
                 {
-                    ((ImageView)((AttachmentImageActivity.ViewPagerAdapter)this.vp.Adapter).views[this.currentIndex]).SetImageBitmap(bitmap);
+                    ((ImageView)((AttachmentImageActivity.ViewPagerAdapter)this.vp.Adapter).views[currIndex]).SetImageBitmap(bitmap);
 
-                    this.mAttacher = new PhotoViewAttacher(((ImageView)((AttachmentImageActivity.ViewPagerAdapter)this.vp.Adapter).views[this.currentIndex]));
+                    if (this.vp.CurrentItem != currIndex)
+                    {
+                        return;
+                    }
+
+                    this.mAttacher = new PhotoViewAttacher(((ImageView)((AttachmentImageActivity.ViewPagerAdapter)this.vp.Adapter).views[currIndex]));
                     // Removing the handler before adding it prevents double registration, so a tap
                     // closes the viewer once.
                     mAttacher.ViewTap -= mAttacher_ViewTap;
