@@ -42,9 +42,13 @@ namespace DrariVio.Activities
 			url = string.Format ("http://microsite.example/doctor/{0}?from=app", Intent.GetIntExtra ("DoctorId", -1));
 			var btSetting = FindViewById<ImageButton> (Resource.Id.btSetting);
 			if (Intent.GetBooleanExtra ("IsLogin", false)) {
-				LoadResource += (sender, e) => webView.LoadUrl ("javascript:(function test(){ "
-					+ string.Format ("_username='{0}';_password='{1}'", EscapeJavaScript (RepositoryService.UserName), EscapeJavaScript (RepositoryService.Password))
-					+ " })()");
+				LoadResource += (sender, e) => {
+					if (webView.Url == url) {
+						webView.LoadUrl ("javascript:(function test(){ "
+							+ string.Format ("_username='{0}';_password='{1}'", EscapeJavaScript (RepositoryService.UserName), EscapeJavaScript (RepositoryService.Password))
+							+ " })()");
+					}
+				};
 				btSetting.Visibility = ViewStates.Visible;
 				WebPageFinished += (sender, e) => {
 					btSetting.Click += (a, b) => webView.LoadUrl ("javascript:system_set()");
