@@ -204,6 +204,7 @@ namespace DrariVio.Activities
                 else
                 {
                     var tv = view.FindViewById<ToastTextView>(Resource.Id.tvGender);
+                    tv.Visibility = ViewStates.Visible;
                     tv.Text = string.Format("{0}", item.GenderText);
                     if (item.GenderText == "男")
                         tv.BgColor = view.Resources.GetColor(Resource.Color.gender_male);
