@@ -23,7 +23,9 @@ namespace DrariVio.Tests
         public void RecentConsultations_PinFeedbackFirst_FollowTheNetwork_DeleteByLongPress()
         {
             using var phone = new Phone();
-            var o = phone.Run(SignIn + "wait 2500\noffline\nonline\nlongitem list 2\ndialog 删除\nwait 1000\nclick AddNewDoctor\nback\nitem list 0\nwait 800\n");
+            var photo = phone.Jpeg("photo.jpg", 30, 30, 1);
+            var o = phone.Run(SignIn + "wait 2500\noffline\nonline\nlongitem list 2\ndialog 删除\nwait 1000\nclick AddNewDoctor\nback\nitem list 0\nwait 800\n" +
+                "type contentEditText\nclick ivExpand\nclick rlPhoto\npick " + photo + "\n");
             var list = Step(o, "wait 2500");
             // 客服 (Feedback) is older than both patients' chats but pinned on top; the rest go newest first.
             Assert.Matches("\\[0\\]\\s+RelativeLayout\\s+ImageView #ivAvatar src=@drawable/avatar_feedback_default\\s+TextView #tvName text=\"客服\"", list);
@@ -44,6 +46,9 @@ namespace DrariVio.Tests
             // A tap opens the chat, titled by its scope.
             Assert.Contains("TextView #tv_topic text=\"与 客服 的对话\"", Step(o, "item list 0"));
             Assert.Contains("ImageView #ivAvatar src=@drawable/default_icon_app", Step(o, "wait 800"));
+            // Its extra button goes straight to the picture popup, which coming back from the gallery leaves closed.
+            Assert.Contains("-- window --", Step(o, "click ivExpand"));
+            Assert.DoesNotContain("-- window --", Step(o, "pick " + photo));
             // Deleted on the server too: the next start syncs without it.
             Assert.DoesNotContain("李娜", Step(phone.Run("wait 1500\n"), "wait 1500"));
         }

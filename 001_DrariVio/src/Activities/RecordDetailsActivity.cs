@@ -43,6 +43,7 @@ namespace DrariVio.Activities
         private const int FAST_REPLY_RC = 1;//快捷回复
         private const int PICTURE_CONFIRM = 2;//图片确认界面
         private bool isAtTheBottom = true;
+        private bool isResuming = false;
 
         private PopupWindow mpopupWindow;
         private PopupWindow picturePopupWindow;
@@ -292,7 +293,7 @@ namespace DrariVio.Activities
             {
                 // With the editor hidden (ended record or offline), focus changes must not open
                 // the panel or the picker.
-                if (editorPanel.Visibility == ViewStates.Gone)
+                if (editorPanel.Visibility == ViewStates.Gone || isResuming)
                     return;
                 if (e.HasFocus)
                 {
@@ -697,7 +698,15 @@ namespace DrariVio.Activities
         protected override void OnResume()
         {
             base.OnResume();
-            this.FindViewById<EditText>(Resource.Id.contentEditText).ClearFocus();
+            isResuming = true;
+            try
+            {
+                this.FindViewById<EditText>(Resource.Id.contentEditText).ClearFocus();
+            }
+            finally
+            {
+                isResuming = false;
+            }
             this.hideSoftInputAndExpand();
         }
 
@@ -799,7 +808,7 @@ namespace DrariVio.Activities
                     Uri uri = null;
                     // The gallery returns a Uri in data; the camera, given an output file, may
                     // return no data, so the saved temporary file is used.
-                    if (data != null)
+                    if (data != null && data.Data != null)
                     {
                         uri = data.Data;
                     }
