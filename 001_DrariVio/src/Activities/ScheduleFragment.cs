@@ -160,13 +160,9 @@ namespace DrariVio.Activities
             base.OnResume();
             if (NewScheduleAdapter != null)
                 NewScheduleAdapter.DataSource.Refresh();
-            else
-                NewScheduleAdapter.DataSource.Reload();
 
             if (HistoryScheduleAdapter != null)
                 HistoryScheduleAdapter.DataSource.Refresh();
-            else
-                HistoryScheduleAdapter.DataSource.Reload();
         }
 
         public override void OnDestroyView()
@@ -192,6 +188,8 @@ namespace DrariVio.Activities
 
             public Android.App.Activity Activity { get; set; }
 
+            private readonly Dictionary<View, Agenda> boundItems = new Dictionary<View, Agenda>();
+
             protected override int SectionLayoutId
             {
                 get { return Resource.Layout.CommonSectionHeader; }
@@ -215,7 +213,11 @@ namespace DrariVio.Activities
             /// </summary>
             public override async void SetItemView(int position, DateTime section, Agenda item, View view)
             {
+                boundItems[view] = item;
                 var patient = await RepositoryService.GetPatient(item.PatientId);
+                Agenda current;
+                if (!boundItems.TryGetValue(view, out current) || !ReferenceEquals(current, item))
+                    return;
                 // A null patient leaves the name and photo as they were, while the time is still
                 // written.
                 if (patient != null)
