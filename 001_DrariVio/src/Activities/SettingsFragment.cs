@@ -338,7 +338,7 @@ namespace DrariVio.Activities
                         // ExtraOutput may return null data, so the saved temp file is used
                         // instead.
                         Android.Net.Uri orginalUri = null;
-                        if (data != null)
+                        if (data != null && data.Data != null)
                         {
                             orginalUri = data.Data;
                         }
