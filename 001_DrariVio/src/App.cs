@@ -78,8 +78,8 @@ namespace DrariVio
             var am = (ActivityManager)Android.App.Application.Context.GetSystemService(Context.ActivityService);
             // Only the top task is checked, to see which screen is showing.
             var runningTaskInfos = am.GetRunningTasks(1);
-            // Assumes a non-null list holds at least one entry; an empty list would throw here.
-            if (runningTaskInfos!= null)
+            // Reads the top entry only when the list is non-null and holds at least one entry.
+            if (runningTaskInfos!= null && runningTaskInfos.Count > 0)
                 tcpServer = runningTaskInfos[0].TopActivity.ClassName;
        
  
