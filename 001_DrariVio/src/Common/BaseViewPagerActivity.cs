@@ -24,10 +24,9 @@ namespace DrariVio.Common
 
         private ViewPager viewpager;
         /// <summary>
-        /// Static, so it is shared by every instance of any subclass; a second screen calling Init
-        /// replaces the list the first one's OnPageSelected reads.
+        /// Held per instance, so each screen's OnPageSelected reads the list its own Init built.
         /// </summary>
-        private static List<View> viewlist;
+        private List<View> viewlist;
 
         private readonly Android.Graphics.Color _topCurrentColor = Android.Graphics.Color.ParseColor("#323232");
         private readonly Android.Graphics.Color _topNotCurrentColor = Android.Graphics.Color.ParseColor("#999999");
@@ -372,7 +371,7 @@ namespace DrariVio.Common
 
             // End copies (0 and N+1) are not matched here; the redirected call to the real page
             // recolours the tabs.
-            switch (position)
+            switch (position == ItemsCount + 1 ? 0 : position)
             {
                 case 1:
                     ChangeColor(tv1, tv2, tv3, tv4, tv5, tv6, tv7);
