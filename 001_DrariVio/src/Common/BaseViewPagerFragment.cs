@@ -24,7 +24,7 @@ namespace DrariVio.Common
         readonly Color topNotCurrentColor = Color.ParseColor("#999999");
 
         private ViewPager viewpager;//页卡内容
-        private static List<View> viewlist;// Tab页面列表
+        private List<View> viewlist;// Tab页面列表
         /// <summary>
         /// Builds ItemsCount+2 pages. With 3 tabs: index 0 shows catalog 3, indices 1..3 show
         /// catalogs 1..3, index 4 shows catalog 1.
@@ -415,7 +415,7 @@ namespace DrariVio.Common
             animation.Duration = 100;
             imageView.StartAnimation(animation);
 
-            switch (position)
+            switch (position == ItemsCount + 1 ? 0 : position)
             {
                 case 1:
                     ChangeColor(tv1, tv2, tv3, tv4, tv5, tv6, tv7);
