@@ -109,7 +109,7 @@ namespace DrariVio.Common
 
         protected virtual Task Sync()
         {
-            return null;
+            return Task.FromResult(0);
         }
 
         protected virtual IEnumerable<T> Iterate(IEnumerable<T> source)
