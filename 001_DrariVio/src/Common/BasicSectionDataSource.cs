@@ -111,7 +111,7 @@ namespace DrariVio.Common
 
         protected virtual Task Sync()
         {
-            return null;
+            return Task.FromResult(0);
         }
 
         protected virtual IEnumerable<TItem> Iterate(TSection section, IEnumerable<TItem> items)
