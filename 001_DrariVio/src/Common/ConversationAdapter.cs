@@ -260,6 +260,12 @@ namespace DrariVio.Common
                 // row into a doctor row keeps this background.
                 convertView.FindViewById<ImageView>(Resource.Id.PatientImageView)
                     .SetBackgroundResource(Resource.Drawable.icon_user_s);
+
+                convertView.FindViewById<ProgressBar>(Resource.Id.ContentProgressBar).Visibility =
+                    ViewStates.Gone;
+                convertView.FindViewById<ImageView>(Resource.Id.FailedImageView).Visibility =
+                    ViewStates.Gone;
+                convertView.FindViewById<ImageView>(Resource.Id.FailedImageView).Tag = null;
             }
 
             return convertView;
