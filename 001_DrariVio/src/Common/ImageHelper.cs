@@ -79,6 +79,7 @@ namespace DrariVio.Common {
             var fileName = Utility.ComputeMD5Hash(url);
             var file = new Java.IO.File(Application.Context.CacheDir, fileName);
             if(file.Exists()) {
+                RemoveViewReference(view);
                 SetImageURI(view, Uri.FromFile(file));
                 return;
             }
@@ -217,7 +218,7 @@ namespace DrariVio.Common {
                     writer.Write(data);
                 }
             }
-            return BitmapFactory.DecodeByteArray(data, 0, data.Length);
+            return BitmapFactory.DecodeByteArray(data, 0, data.Length, new BitmapFactory.Options { InSampleSize = GetInSampleSize(file.Path, width, height) });
         }
 
         #endregion
@@ -253,10 +254,10 @@ namespace DrariVio.Common {
             _bitmapWidth = bitmap.Width;
             _bitmapHeight = bitmap.Height;
             _matrix = new Matrix();
-            // Fits along the side that overflows more. Example: a 2000x1000 bitmap in a 1000x1000
+            // Fits along the side that overflows by the larger ratio. Example: a 2000x1000 bitmap in a 1000x1000
             // view gives scale 0.5 and a top offset of (1000-500)/2 = 250.
             if(_bitmapWidth > _viewWidth || _bitmapHeight > _viewHeight) {
-                if(_bitmapWidth - _viewWidth > _bitmapHeight - _viewHeight) {
+                if(_bitmapWidth / _viewWidth > _bitmapHeight / _viewHeight) {
                     float scale = _viewWidth / (_bitmapWidth * 1.0f);
                     _matrix.PostScale(scale, scale);
                     float translateY = (_viewHeight - (_bitmapHeight * scale)) / 2f;
@@ -274,10 +275,10 @@ namespace DrariVio.Common {
                 _currentBitmapWidth = _bitmapWidth * initScale;
                 _currentBitmapHeight = _bitmapHeight * initScale;
             } else {
-                // For a bitmap smaller than the view, it enlarges along the side with less spare
-                // room. A 500x250 bitmap in a 1000x1000 view gives scale 2 and a top offset of
+                // For a bitmap smaller than the view, it enlarges along the side with the smaller
+                // enlargement ratio. A 500x250 bitmap in a 1000x1000 view gives scale 2 and a top offset of
                 // 250.
-                if(_viewWidth - _bitmapWidth < _viewHeight - _bitmapHeight) {
+                if(_viewWidth / _bitmapWidth < _viewHeight / _bitmapHeight) {
                     float scale = _viewWidth / (_bitmapWidth * 1.0f);
                     _matrix.PostScale(scale, scale);
                     float translateY = (_viewHeight - (_bitmapHeight * scale)) / 2f;
@@ -584,17 +585,17 @@ namespace DrariVio.Common {
         }
 
         /// <summary>
-        /// Shrinks both sides by 10 pixels per pass until the size is under targetValue KB. The
-        /// first check uses JPEG bytes, but later checks use raw ByteCount.
+        /// Shrinks both sides by 10 pixels per pass until the size is under targetValue KB, or a
+        /// side can no longer shrink. Every check uses JPEG bytes.
         /// </summary>
         public static Bitmap CompressionBitmap(this Bitmap bitmap, int targetValue, int startW, int startH) {
             bitmap = ZoomBitmap(bitmap, startW, startH);
             int value = bitmap.ToArray().Length / 1024;
-            while(value > targetValue) {
+            while(value > targetValue && startW > 10 && startH > 10) {
                 startW = startW - 10;
                 startH = startH - 10;
                 bitmap = ZoomBitmap(bitmap, startW, startH);
-                value = bitmap.ByteCount / 1024;
+                value = bitmap.ToArray().Length / 1024;
             }
             return bitmap;
         }

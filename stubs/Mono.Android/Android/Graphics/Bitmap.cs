@@ -116,8 +116,8 @@ namespace Android.Graphics
             public int OutWidth { get; set; }
         }
 
-        public static Bitmap DecodeByteArray(byte[] data, int offset, int length) =>
-            DecodeStream(new MemoryStream(data, offset, length), null, null);
+        public static Bitmap DecodeByteArray(byte[] data, int offset, int length, Options opts) =>
+            DecodeStream(new MemoryStream(data, offset, length), null, opts);
 
         public static Bitmap DecodeFile(string pathName, Options opts)
         {
