@@ -474,10 +474,13 @@ namespace DrariVio.Common
             };
 
             // With enabledOnly set to true this returns only an enabled provider, and the result
-            // can be null when none matches. RequestLocationUpdates is then given that value as it
-            // stands.
+            // can be null when none matches. A null provider completes the task with a null
+            // Location.
             var strProvider = locationManager.GetBestProvider(criteria, true);
-
+            if (strProvider == null)
+            {
+                return Task.FromResult<Location>(null);
+            }
 
             // Updates are requested every 1000 ms with a zero-distance filter, and the listener
             // removes itself after the first fix. If no fix and no disable event arrive, the
