@@ -128,6 +128,7 @@ namespace DrariVio.Models
             set
             {
                 this._unread = value;
+                this.RaisePropertyChanged("Unread");
             }
         }
 
@@ -218,6 +219,9 @@ namespace DrariVio.Models
             set
             {
                 this._lastChat = value;
+                this.RaisePropertyChanged("LastChat");
+                this.RaisePropertyChanged("Message");
+                this.RaisePropertyChanged("ModifyTime");
             }
         }
 
