@@ -31,7 +31,7 @@ namespace DrariVio.Services
 
             notif.SetLatestEventInfo(this, "uploadservice", "请保持程序在后台运行", contentIntent);
 
-            StartForeground(0, notif);
+            StartForeground(1, notif);
 
             RepositoryService.UserWakeupAsync();
             LogService.Write("BackgroundService_OnStartCommand", "UserWakeupAsync");

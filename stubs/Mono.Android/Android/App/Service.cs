@@ -27,9 +27,11 @@ namespace Android.App
 
         public virtual void OnLowMemory() { }
 
-        /// <summary>Shows the notification for as long as the service runs in the foreground.</summary>
+        /// <summary>Shows the notification for as long as the service runs in the foreground. As on
+        /// the platform, an id of 0 leaves the service in the background and shows nothing.</summary>
         public void StartForeground(int id, Notification notification)
         {
+            if (id == 0) return;
             foreground = notification;
             DeviceHost.Notify(id, notification);
         }
