@@ -639,9 +639,9 @@ namespace DrariVio.Services
 
         public static void ViewPushs(SQLiteConnection connection, PushGroup? pushGroup = null)
         {
-            // The filter runs in memory after all Push rows are loaded. It reads pushGroup.Value,
-            // so a pushGroup argument is required despite the null default.
-            var pushs = connection.Table<Push>().AsEnumerable().Where(p => p.Group == pushGroup.Value).ToList();
+            // The filter runs in memory after all Push rows are loaded. A null pushGroup matches
+            // every push.
+            var pushs = connection.Table<Push>().AsEnumerable().Where(p => !pushGroup.HasValue || p.Group == pushGroup.Value).ToList();
             foreach (var p in pushs)
             {
                 // Each matching push is written back with IsViewed set. Running this again leaves
