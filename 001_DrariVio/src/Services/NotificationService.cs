@@ -17,7 +17,7 @@ namespace DrariVio.Services
             string topActivity = "";
             var activityManager = (ActivityManager)Application.Context.GetSystemService(Context.ActivityService);
             var runningTaskInfo = activityManager.GetRunningTasks(1);
-            if (null != runningTaskInfo)
+            if (null != runningTaskInfo && runningTaskInfo.Count > 0)
             {
                 topActivity = runningTaskInfo[0].TopActivity.ClassName;
             }
