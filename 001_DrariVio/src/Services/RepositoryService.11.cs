@@ -44,7 +44,7 @@ namespace DrariVio.Services
                 //创建OssClient对象
                 var client = new OssClient("YOUR_OSS_ACCESS_KEY_ID", "YOUR_OSS_ACCESS_KEY_SECRET");
                 //设置Bucket的权限
-                client.SetBucketAcl("example-bucket", CannedAccessControlList.PublicReadWrite);
+                client.SetBucketAcl("example-bucket", CannedAccessControlList.PublicRead);
                 //创建PutObject请求
                 var metaData = new ObjectMetadata();
                 metaData.ContentLength = imageStream.Length;

@@ -15,7 +15,7 @@ namespace Aliyun.OpenServices.OpenStorageService
 {
     public enum CannedAccessControlList
     {
-        PublicReadWrite
+        PublicRead
     }
 
     public class ObjectMetadata
@@ -36,7 +36,7 @@ namespace Aliyun.OpenServices.OpenStorageService
         public void SetBucketAcl(string bucketName, CannedAccessControlList acl)
         {
             var request = new HttpRequestMessage(HttpMethod.Put, Endpoint + "/" + bucketName + "/?acl");
-            request.Headers.Add("x-oss-acl", "public-read-write"); // PublicReadWrite, the one value
+            request.Headers.Add("x-oss-acl", "public-read"); // PublicRead, the one value
             Send(request);
         }
 
