@@ -711,6 +711,7 @@ namespace DrariVio.Services {
             // Pages are numbered from 1. The page index is also stored with each agenda, so every
             // row records which page it came from.
             var currentIndex = 1;
+            var succeeded = true;
             while (true) {
                 var agendasRequest = new HttpRequestMessage(HttpMethod.Post, string.Concat(Configuration.BaseUrl, "doctor/calendar"));
                 agendasRequest.Headers.TryAddWithoutValidation("Authorization", ViewModelLocator.Main.Settings.SessionId);
@@ -749,6 +750,7 @@ namespace DrariVio.Services {
                 }
                 catch (Exception ex) {
                     Mindscape.Raygun4Net.RaygunClient.Current.Send(ex);
+                    succeeded = false;
                     break;
                 }
             }
@@ -787,13 +789,14 @@ namespace DrariVio.Services {
                 }
                 catch (Exception ex) {
                     Mindscape.Raygun4Net.RaygunClient.Current.Send(ex);
+                    succeeded = false;
                     break;
                 }
             }
 
-            // This always returns true, even when either loop stopped on an exception. Callers
-            // cannot tell a partial sync from a full one.
-            return true;
+            // This returns false when either loop stopped on an exception, so callers can tell
+            // a partial sync from a full one.
+            return succeeded;
         }
 
         #endregion
