@@ -396,7 +396,7 @@ namespace DrariVio.Services
                             {
                                 if (CurrentRecordID == null || CurrentRecordID != pushRecord.Id)
                                 {
-                                    if (pushRecord != null && pushRecord.Unread != 0)
+                                    if (pushRecord != null)
                                     {
                                         if (!pushRecord.Unread.HasValue)
                                         {
