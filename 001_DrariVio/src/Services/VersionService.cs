@@ -66,6 +66,8 @@ namespace DrariVio.Services
             using (var streamWriter = System.IO.File.Create(file.ToString()))
             {
                 byte[] buffer = new byte[1024];
+                long total;
+                long.TryParse(webClient.ResponseHeaders?[HttpResponseHeader.ContentLength], out total);
 
                 while (true)
                 {
@@ -77,7 +79,8 @@ namespace DrariVio.Services
                     }
                     await streamWriter.WriteAsync(buffer, 0, read);
 
-                    progressDialog.Progress = (int)((streamWriter.Length * 100) / input.Length);
+                    if (total > 0)
+                        progressDialog.Progress = (int)((streamWriter.Length * 100) / total);
                 }
             }
 
