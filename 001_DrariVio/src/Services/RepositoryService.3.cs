@@ -10,15 +10,15 @@ namespace DrariVio.Services
 {
 	public static partial class RepositoryService
 	{
-		static EventHandler ow, ox, oy, oz, pa, pb, pd, pe, pf, ph, pj, pk;
-		static EventHandler<ConversationChangedEventArgs> pc;
-		static EventHandler<RecordChangedEventArgs> pg;
-		static EventHandler<ChatPostEventArgs> pi;
+		static EventHandler _TagsChanged, _PatientsChanged, _DoctorsChanged, _PatientAttachmentsChanged, _CallVisitOrdersChanged, _CallVisitSettingChanged, _NetworkConnectionChanged, _LoginFailed, _RecordsChanged, _PushsChanged, _AgendasChanged, _VediosChanged;
+		static EventHandler<ConversationChangedEventArgs> _ConversationChanged;
+		static EventHandler<RecordChangedEventArgs> _RecordChanged;
+		static EventHandler<ChatPostEventArgs> _ChatPost;
 
 		public static event EventHandler TagsChanged
 		{
-			add { ow += value; }
-			remove { ow -= value; }
+			add { _TagsChanged += value; }
+			remove { _TagsChanged -= value; }
 		}
 		/// <summary>
 		/// The cached tags are cleared before any handler runs, so a handler that reads tags again
@@ -27,17 +27,17 @@ namespace DrariVio.Services
 		static void OnTagsChanged() 
 		{
 			_Tags = null;
-			if (ow != null)
+			if (_TagsChanged != null)
 			{
 				// Handlers run on the main thread so they can touch views. The subscriber list is
 				// checked again inside, because a handler may unsubscribe before the queued call
 				// runs.
 				Utility.RunOnMainThred ( () => 
 					{
-						if (ow != null)
+						if (_TagsChanged != null)
 						{
 							LogService.Write("TagsChanged","Event");
-							ow(null, EventArgs.Empty);
+							_TagsChanged(null, EventArgs.Empty);
 						}
 					});
 			}
@@ -45,20 +45,20 @@ namespace DrariVio.Services
 		
 		public static event EventHandler PatientsChanged
 		{
-			add { ox += value; }
-			remove { ox -= value; }
+			add { _PatientsChanged += value; }
+			remove { _PatientsChanged -= value; }
 		}
 		static void OnPatientsChanged() 
 		{
 			_Patients = null;
-			if (ox != null)
+			if (_PatientsChanged != null)
 			{
 				Utility.RunOnMainThred (() =>
 				                        {
-					if (ox != null)
+					if (_PatientsChanged != null)
 					{
 						LogService.Write("PatientsChanged","Event");
-						ox(null, EventArgs.Empty);
+						_PatientsChanged(null, EventArgs.Empty);
 					}
 				});
 			}
@@ -66,20 +66,20 @@ namespace DrariVio.Services
 		
 		public static event EventHandler DoctorsChanged
 		{
-			add { oy += value; }
-			remove { oy -= value; }
+			add { _DoctorsChanged += value; }
+			remove { _DoctorsChanged -= value; }
 		}
 		static void OnDoctorsChanged() 
 		{
 			_Doctors = null;
-			if (oy != null)
+			if (_DoctorsChanged != null)
 			{
 				Utility.RunOnMainThred ( () => 
 					{
-						if (oy != null)
+						if (_DoctorsChanged != null)
 						{
 							LogService.Write("DoctorsChanged","Event");
-							oy(null, EventArgs.Empty);
+							_DoctorsChanged(null, EventArgs.Empty);
 						}
 					});
 			}
@@ -87,19 +87,19 @@ namespace DrariVio.Services
 		
 		public static event EventHandler PatientAttachmentsChanged
 		{
-			add { oz += value; }
-			remove { oz -= value; }
+			add { _PatientAttachmentsChanged += value; }
+			remove { _PatientAttachmentsChanged -= value; }
 		}
 		static void OnPatientAttachmentsChanged() 
 		{
-			if (oz != null)
+			if (_PatientAttachmentsChanged != null)
 			{
 				Utility.RunOnMainThred ( () => 
 					{
-						if (oz != null)
+						if (_PatientAttachmentsChanged != null)
 						{
 							LogService.Write("PatientAttachmentsChanged","Event");
-							oz(null, EventArgs.Empty);
+							_PatientAttachmentsChanged(null, EventArgs.Empty);
 						}
 					});
 			}
@@ -107,8 +107,8 @@ namespace DrariVio.Services
 		
 		public static event EventHandler CallVisitOrdersChanged
 		{
-			add { pa += value; }
-			remove { pa -= value; }
+			add { _CallVisitOrdersChanged += value; }
+			remove { _CallVisitOrdersChanged -= value; }
 		}
 		static void OnCallVisitOrdersChanged(VisitType? type) 
 		{
@@ -127,14 +127,14 @@ namespace DrariVio.Services
 				_TeleVisitOrders = null;
 				_ClinicVisitOrders = null;
 			}
-			if (pa != null)
+			if (_CallVisitOrdersChanged != null)
 			{
 				Utility.RunOnMainThred ( () =>
 					{
-						if (pa != null)
+						if (_CallVisitOrdersChanged != null)
 						{
 							LogService.Write("CallVisitOrdersChanged","Event");
-							pa(null, EventArgs.Empty);
+							_CallVisitOrdersChanged(null, EventArgs.Empty);
 						}
 					});
 			}
@@ -142,21 +142,21 @@ namespace DrariVio.Services
 		
 		public static event EventHandler CallVisitSettingChanged
 		{
-			add { pb += value; }
-			remove { pb -= value; }
+			add { _CallVisitSettingChanged += value; }
+			remove { _CallVisitSettingChanged -= value; }
 		}
 		static void OnCallVisitSettingChanged() 
 		{
 			_TeleVisitSetting = null;
 			_ClinicVisitSetting = null;
-			if (pb != null)
+			if (_CallVisitSettingChanged != null)
 			{
 				Utility.RunOnMainThred ( () => 
 					{
-						if (pb != null)
+						if (_CallVisitSettingChanged != null)
 						{
 							LogService.Write("CallVisitSettingChanged","Event");
-							pb(null, EventArgs.Empty);
+							_CallVisitSettingChanged(null, EventArgs.Empty);
 						}
 					});
 			}
@@ -167,20 +167,20 @@ namespace DrariVio.Services
 		/// </summary>
 		public static event EventHandler<ConversationChangedEventArgs> ConversationChanged
 		{
-			add { pc += value; }
-			remove { pc -= value; }
+			add { _ConversationChanged += value; }
+			remove { _ConversationChanged -= value; }
 		}
 		public static void OnConversationChanged(ConversationChangedEventArgs e)
 		{
 			// The log line is written even when nothing is subscribed.
 			LogService.Write("ConversationChanged","Event");
-			if (pc != null)
+			if (_ConversationChanged != null)
 			{
 				Utility.RunOnMainThred(()=>
 					{
-						if(pc !=null)
+						if(_ConversationChanged !=null)
 						{
-							pc(null, e);
+							_ConversationChanged(null, e);
 						}
 					});
 			}
@@ -188,8 +188,8 @@ namespace DrariVio.Services
 
 		public static event EventHandler NetworkConnectionChanged
 		{
-			add { pd += value; }
-			remove { pd -= value; }
+			add { _NetworkConnectionChanged += value; }
+			remove { _NetworkConnectionChanged -= value; }
 		}
 		/// <summary>
 		/// Handlers are called right away on the caller's thread, not on the main thread, so a
@@ -198,44 +198,44 @@ namespace DrariVio.Services
 		public static void OnNetworkConnectionChanged()
 		{
 			LogService.Write("NetworkConnectionChanged","Event");
-			if (pd != null)
+			if (_NetworkConnectionChanged != null)
 			{
-				pd(null, EventArgs.Empty);
+				_NetworkConnectionChanged(null, EventArgs.Empty);
 			}
 		}
 
 		public static event EventHandler LoginFailed
 		{
-			add { pe += value; }
-			remove { pe -= value; }
+			add { _LoginFailed += value; }
+			remove { _LoginFailed -= value; }
 		}
 		/// <summary>
 		/// Raised synchronously on the caller's thread and never logged.
 		/// </summary>
 		static void OnLoginFailed()
 		{
-			if (pe != null)
-				pe(null, EventArgs.Empty);
+			if (_LoginFailed != null)
+				_LoginFailed(null, EventArgs.Empty);
 		}
 
 		public static event EventHandler RecordsChanged
 		{
-			add { pf += value; }
-			remove { pf -= value; }
+			add { _RecordsChanged += value; }
+			remove { _RecordsChanged -= value; }
 		}
 		static void OnRecordsChanged() 
 		{
 			// Both record caches are cleared together, so the full list and the current list
 			// cannot disagree.
 			_Records = _NowRecords = null;
-			if (pf != null) 
+			if (_RecordsChanged != null) 
 			{
 				Utility.RunOnMainThred ( () => 
 				                        {
-					if (pf != null) 
+					if (_RecordsChanged != null) 
 					{
 						LogService.Write("RecordsChanged","Event");
-						pf(null, EventArgs.Empty);
+						_RecordsChanged(null, EventArgs.Empty);
 					}
 				});
 			}
@@ -243,22 +243,22 @@ namespace DrariVio.Services
 
 		public static event EventHandler<RecordChangedEventArgs> RecordChanged
 		{
-			add { pg += value; }
-			remove { pg -= value; }
+			add { _RecordChanged += value; }
+			remove { _RecordChanged -= value; }
 		}
 		/// <summary>
 		/// No cache is cleared here; only the one record is handed to handlers.
 		/// </summary>
 		static void OnRecordChanged(Record record)
 		{
-			if (pg != null) 
+			if (_RecordChanged != null) 
 			{
 				Utility.RunOnMainThred(() => 
 				                       {
-					if (pg != null) 
+					if (_RecordChanged != null) 
 					{
 						LogService.Write("RecordChanged","Event");
-						pg(null, new RecordChangedEventArgs (record));
+						_RecordChanged(null, new RecordChangedEventArgs (record));
 					}
 				});
 			}
@@ -278,20 +278,20 @@ namespace DrariVio.Services
 
 		public static event EventHandler PushsChanged
 		{
-			add { ph += value; }
-			remove { ph -= value; }
+			add { _PushsChanged += value; }
+			remove { _PushsChanged -= value; }
 		}
 		public static void OnPushsChanged()
 		{
 			_Pushs = null;
-			if (ph != null)
+			if (_PushsChanged != null)
 			{
 				Utility.RunOnMainThred(() => 
 				{
-					if (ph != null)
+					if (_PushsChanged != null)
 					{
 						LogService.Write("PushsChanged","Event");
-						ph(null, EventArgs.Empty);
+						_PushsChanged(null, EventArgs.Empty);
 					}
 				});
 			}
@@ -299,18 +299,18 @@ namespace DrariVio.Services
 
 		public static event EventHandler<ChatPostEventArgs> ChatPost
 		{
-			add { pi += value; }
-			remove { pi -= value; }
+			add { _ChatPost += value; }
+			remove { _ChatPost -= value; }
 		}
 		public static void OnChatPost(ChatPostEventArgs e)
 		{
-			if (pi != null) 
+			if (_ChatPost != null) 
 			{
 				Utility.RunOnMainThred(() => {
-					if (pi != null)
+					if (_ChatPost != null)
 					{
 						LogService.Write("ChatPost","Event");
-						pi(null, e);
+						_ChatPost(null, e);
 					}
 				});
 			}
@@ -318,20 +318,20 @@ namespace DrariVio.Services
 
 		public static event EventHandler AgendasChanged
 		{
-			add { pj += value; }
-			remove { pj -= value; }
+			add { _AgendasChanged += value; }
+			remove { _AgendasChanged -= value; }
 		}
 		static void OnAgendasChanged()
 		{
 			_Agendas = null;
-			if (pj != null)
+			if (_AgendasChanged != null)
 			{
 				Utility.RunOnMainThred(() => 
 				{
-					if (pj != null)
+					if (_AgendasChanged != null)
 					{
 						LogService.Write("AgendasChanged","Event");
-						pj(null, EventArgs.Empty);
+						_AgendasChanged(null, EventArgs.Empty);
 					}
 				});
 			}
@@ -339,20 +339,20 @@ namespace DrariVio.Services
 		
 		public static event EventHandler VediosChanged
 		{
-			add { pk += value; }
-			remove { pk -= value; }
+			add { _VediosChanged += value; }
+			remove { _VediosChanged -= value; }
 		}
 		static void OnVediosChanged() 
 		{
 			_Vedios = null;
-			if (pk != null)
+			if (_VediosChanged != null)
 			{
 				Utility.RunOnMainThred ( () => 
 				{
-					if (pk != null)
+					if (_VediosChanged != null)
 					{
 						LogService.Write("VediosChanged","Event");
-						pk(null, EventArgs.Empty);
+						_VediosChanged(null, EventArgs.Empty);
 					}
 				});
 			}
