@@ -74,17 +74,17 @@ namespace DrariVio
             System.Action action = null;
 
 
-            var tcpServer = "";
+            var topActivity = "";
             var am = (ActivityManager)Android.App.Application.Context.GetSystemService(Context.ActivityService);
             // Only the top task is checked, to see which screen is showing.
             var runningTaskInfos = am.GetRunningTasks(1);
             // Reads the top entry only when the list is non-null and holds at least one entry.
             if (runningTaskInfos!= null && runningTaskInfos.Count > 0)
-                tcpServer = runningTaskInfos[0].TopActivity.ClassName;
+                topActivity = runningTaskInfos[0].TopActivity.ClassName;
        
  
             //用户正在退出登录状态就不弹出登陆窗口
-            if (!tcpServer.Equals("drarivio.activities.LoginActivity") && RepositoryService.Token != null)
+            if (!topActivity.Equals("drarivio.activities.LoginActivity") && RepositoryService.Token != null)
             {
                 // Logs out first; the login prompt is shown only if the app is still running after
                 // that.
