@@ -68,7 +68,7 @@ namespace ClinicServer
         /// <summary>Base of the links the server hands out for its own pages (http://127.0.0.1:port).</summary>
         public string SelfUrl = "http://127.0.0.1";
 
-        /// <summary>Where the app's uploads are read back from (RepositoryService.11 builds this host).</summary>
+        /// <summary>Where the app's uploads are read back from (RepositoryService.AliyunOSS_UploadImage builds this host).</summary>
         public const string ImageHost = "http://oss.storage.example/";
 
         static readonly string[] TimeKeys = { "create_time", "update_time", "start", "end", "payment_time", "finish_time",
