@@ -30,26 +30,22 @@ namespace DrariVio.Services
 
         public static async Task<OperationResponse<LoginOutResponse>> LoginOutAsync(LoginOutRequest request)
         {
-            var result = await CallAsync<LoginOutResponse>(request);
-            return result;
+            return await CallAsync<LoginOutResponse>(request);
         }
 
         public static async Task<OperationResponse<SyncRecordResponse>> SyncRecordAsync(SyncRecordRequest request)
         {
-            var result = await CallAsync<SyncRecordResponse>(request);
-            return result;
+            return await CallAsync<SyncRecordResponse>(request);
         }
 
         public static async Task<OperationResponse<SyncPatientsResponse>> SyncPatientsAsync(SyncPatientsRequest request)
         {
-            var result = await CallAsync<SyncPatientsResponse>(request);
-            return result;
+            return await CallAsync<SyncPatientsResponse>(request);
         }
 
         public static async Task<OperationResponse<SyncPatientsCandidateResponse>> SyncPatientsCandidateAsync(SyncPatientsCandidateRequest request)
         {
-            var result = await CallAsync<SyncPatientsCandidateResponse>(request);
-            return result;
+            return await CallAsync<SyncPatientsCandidateResponse>(request);
         }
 
         /// <summary>
@@ -58,8 +54,7 @@ namespace DrariVio.Services
         /// </summary>
         public static async Task<OperationResponse<SyncPatientsCandidateResponse>> CreatePatientCandidateAsync(CreatePatientCandidateRequest request)
         {
-            var result = await CallAsync<SyncPatientsCandidateResponse>(request);
-            return result;
+            return await CallAsync<SyncPatientsCandidateResponse>(request);
         }
 
         /// <summary>
@@ -67,15 +62,13 @@ namespace DrariVio.Services
         /// </summary>
         public static async Task<OperationResponse<SyncPatientsCandidateResponse>> DeletePatientCandidateAsync(DeletePatientCandidateRequest request)
         {
-            var result = await CallAsync<SyncPatientsCandidateResponse>(request);
-            return result;
+            return await CallAsync<SyncPatientsCandidateResponse>(request);
         }
 
 
         public static async Task<OperationResponse<SyncTagsResponse>> SyncTagsAsync(SyncTagsRequest request)
         {
-            var result = await CallAsync<SyncTagsResponse>(request);
-            return result;
+            return await CallAsync<SyncTagsResponse>(request);
         }
 
         /// <summary>
@@ -84,20 +77,17 @@ namespace DrariVio.Services
         /// </summary>
         public static async Task<OperationResponse> ContactAsync(ContactRequest request)
         {
-            var result = await CallAsync<ContactRequest>(request);
-            return result;
+            return await CallAsync<ContactRequest>(request);
         }
 
         public static async Task<OperationResponse<PostResponse>> PostAsync(PostRequest request)
         {
-            var result = await CallAsync<PostResponse>(request);
-            return result;
+            return await CallAsync<PostResponse>(request);
         }
 
         public static async Task<OperationResponse<DiagnoseRecordResponse>> DiagnoseRecordAsync(DiagnoseRecordRequest request)
         {
-            var result = await CallAsync<DiagnoseRecordResponse>(request);
-            return result;
+            return await CallAsync<DiagnoseRecordResponse>(request);
         }
     }
 }

@@ -351,7 +351,7 @@ namespace Android.Runtime
         {
             var m = MemberOf(jfieldID);
             var i = Find(jobject);
-            var stored = value is IntPtr h ? (object)Find(h) : value;
+            var stored = value is IntPtr h ? Find(h) : value;
             lock (gate) i.Fields[m.Name] = stored;
             Record("setfield", i.Class, new Member { Class = m.Class, Name = m.Name, Signature = "(" + m.Signature + ")V" }, jobject, new[] { arg }, null);
         }
