@@ -89,7 +89,7 @@ namespace DrariVio
                 // Logs out first; the login prompt is shown only if the app is still running after
                 // that.
                 await RepositoryService.Logout();
-                if (Utility.AppIsRunning(this,"TaltaDex.Doctor"))
+                if (Utility.AppIsRunning(this, AppConfig.MY_PKG_NAME))
                 {
                     if (action == null)
                         action = OnAuthenticateFailed;

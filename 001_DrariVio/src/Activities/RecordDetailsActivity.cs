@@ -847,7 +847,7 @@ namespace DrariVio.Activities
                         {
                             var bitmap = Android.Provider.MediaStore.Images.Media.GetBitmap(this.ContentResolver, Android.Net.Uri.Parse(data.GetStringExtra("Uri")));
                             // The image is shrunk to at most 1024 before upload.
-                            Stream stream = bitmap.ToStream(width: Math.Min(bitmap.Width, 1024), height: 0);
+                            Stream stream = bitmap.ToStream(width: Math.Min(bitmap.Width, CommonConfig.Compress_SendImage_W), height: 0);
 
                             //阿里云oss上传
                             string result = await RepositoryService.AliyunOSS_UploadImage(stream);

@@ -40,7 +40,7 @@ namespace DrariVio.Activities
             };
 
             FindViewById<Button>(Resource.Id.butTelephone).Click += (sender, e) => {
-                var callDialog = new Intent(Intent.ActionDial, Android.Net.Uri.Parse("tel:4000000000"));
+                var callDialog = new Intent(Intent.ActionDial, Android.Net.Uri.Parse("tel:" + CommonConfig.Service_Tel));
                 callDialog.SetFlags(ActivityFlags.NewTask);
                 this.StartActivity(callDialog);
             };

@@ -39,7 +39,7 @@ namespace DrariVio.Activities
 
             FindViewById<Button>(Resource.Id.btnMobile).Click += (sender, e) =>
             {
-                var intentPhone = new Intent(Intent.ActionDial, Android.Net.Uri.Parse("tel:4000000000"));
+                var intentPhone = new Intent(Intent.ActionDial, Android.Net.Uri.Parse("tel:" + Common.CommonConfig.Service_Tel));
                 intentPhone.SetFlags(ActivityFlags.NewTask);
                 StartActivity(intentPhone);
             };

@@ -177,7 +177,7 @@ namespace DrariVio.Activities
             {
                 // NewTask lets the dial intent start even if the activity context is not directly
                 // usable.
-                Intent intent = new Intent(Intent.ActionDial, Android.Net.Uri.Parse("tel:" + "4000000000"));
+                Intent intent = new Intent(Intent.ActionDial, Android.Net.Uri.Parse("tel:" + CommonConfig.Service_Tel));
                 intent.SetFlags(ActivityFlags.NewTask);
                 StartActivity(intent);
             };
@@ -349,7 +349,7 @@ namespace DrariVio.Activities
                         try
                         {
                             // Requests a 480x480 crop. Its result arrives under CROP_PICTURE.
-                            cropImage(orginalUri, 480, 480, CROP_PICTURE);
+                            cropImage(orginalUri, CommonConfig.Compress_Avatar_W, CommonConfig.Compress_Avatar_W, CROP_PICTURE);
                         }
                         catch
                         {
@@ -396,7 +396,7 @@ namespace DrariVio.Activities
                         try
                         {
                             // Converts the bitmap at size 480 to match the crop output.
-                            Stream steam = ImageHelper.ToStream(photo, 480);
+                            Stream steam = ImageHelper.ToStream(photo, CommonConfig.Compress_Avatar_W);
                             string avatarImagUrl = await RepositoryService.AliyunOSS_UploadImage(steam);
                             steam.Close();
                             //更新对象属性

@@ -43,7 +43,7 @@ namespace DrariVio.Common
             // Only images are offered, whatever accept type the page asked for.
             i.SetType("image/*");
             // The fragment's result handler has to check for request code 1.
-            this.fragment.StartActivityForResult(Intent.CreateChooser(i, "File Chooser"), 1);
+            this.fragment.StartActivityForResult(Intent.CreateChooser(i, "File Chooser"), WebViewFragment.FILECHOOSER_RESULTCODE);
         }
 
 
@@ -54,7 +54,7 @@ namespace DrariVio.Common
             Intent i = new Intent(Intent.ActionGetContent);
             i.AddCategory(Intent.CategoryOpenable);
             i.SetType("image/*");
-            this.fragment.StartActivityForResult(Intent.CreateChooser(i, "File Chooser"), 1);
+            this.fragment.StartActivityForResult(Intent.CreateChooser(i, "File Chooser"), WebViewFragment.FILECHOOSER_RESULTCODE);
         }
 
         [ExportAttribute]
@@ -64,7 +64,7 @@ namespace DrariVio.Common
             Intent i = new Intent(Intent.ActionGetContent);
             i.AddCategory(Intent.CategoryOpenable);
             i.SetType("image/*");
-            this.fragment.StartActivityForResult(Intent.CreateChooser(i, "File Chooser"), 1);
+            this.fragment.StartActivityForResult(Intent.CreateChooser(i, "File Chooser"), WebViewFragment.FILECHOOSER_RESULTCODE);
         }
     }
 }

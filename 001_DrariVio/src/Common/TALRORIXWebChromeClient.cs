@@ -41,8 +41,7 @@ namespace DrariVio.Common
             Intent i = new Intent(Intent.ActionGetContent);
             i.AddCategory(Intent.CategoryOpenable);
             i.SetType("image/*");
-            // Request code 1 must match the activity's result handler.
-            this.activity.StartActivityForResult(Intent.CreateChooser(i, "File Chooser"), 1);
+            this.activity.StartActivityForResult(Intent.CreateChooser(i, "File Chooser"), WebViewActivity.FILECHOOSER_RESULTCODE);
         }
 
 
@@ -53,7 +52,7 @@ namespace DrariVio.Common
             Intent i = new Intent(Intent.ActionGetContent);
             i.AddCategory(Intent.CategoryOpenable);
             i.SetType("image/*");
-            this.activity.StartActivityForResult(Intent.CreateChooser(i, "File Chooser"), 1);
+            this.activity.StartActivityForResult(Intent.CreateChooser(i, "File Chooser"), WebViewActivity.FILECHOOSER_RESULTCODE);
         }
 
         [ExportAttribute]
@@ -63,7 +62,7 @@ namespace DrariVio.Common
             Intent i = new Intent(Intent.ActionGetContent);
             i.AddCategory(Intent.CategoryOpenable);
             i.SetType("image/*");
-            this.activity.StartActivityForResult(Intent.CreateChooser(i, "File Chooser"), 1);
+            this.activity.StartActivityForResult(Intent.CreateChooser(i, "File Chooser"), WebViewActivity.FILECHOOSER_RESULTCODE);
         }
     }
 }
