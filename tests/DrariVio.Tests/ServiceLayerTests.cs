@@ -49,9 +49,9 @@ namespace DrariVio.Tests
     public class ServiceLayerTests
     {
         const string Mobile = "13800000001";
-        readonly ServiceLayerFixture _f;
+        readonly ServiceLayerFixture _fixture;
 
-        public ServiceLayerTests(ServiceLayerFixture f) { _f = f; }
+        public ServiceLayerTests(ServiceLayerFixture f) { _fixture = f; }
 
         // ---- TCP channel, against a peer that plays the server ----
 
@@ -210,7 +210,7 @@ namespace DrariVio.Tests
             // Closing while the data is handed on (as sign-out does) must not crash the re-armed receive.
             channel.Received += (s, e) => { channel.Close(); received.TrySetResult(e.Data.Length); };
             int sent0 = StatisticsService.SendSize, received0 = StatisticsService.ReceiveSize;
-            Assert.True(channel.ConnectAsync(new IPEndPoint(IPAddress.Loopback, _f.Server.TcpPort)).Result);
+            Assert.True(channel.ConnectAsync(new IPEndPoint(IPAddress.Loopback, _fixture.Server.TcpPort)).Result);
             // A heartbeat.
             var frame = Frame(new JObject { ["head"] = new JObject(), ["body"] = null });
             Assert.True(channel.Send(frame));
@@ -232,7 +232,7 @@ namespace DrariVio.Tests
         JObject OnServer(string url, JObject body)
         {
             body["url"] = url;
-            return _f.Server.Clinic.Call(new JObject { ["token"] = RepositoryService.Token }, body, null);
+            return _fixture.Server.Clinic.Call(new JObject { ["token"] = RepositoryService.Token }, body, null);
         }
 
         [Fact]
@@ -275,7 +275,7 @@ namespace DrariVio.Tests
             {
                 var taken = await RepositoryService.CreateTagAsync("复诊");
                 Assert.False(taken.Result);
-                Assert.Equal(3035, taken.ErrorMessage.Code);
+                Assert.Equal(ClinicServer.Clinic.TagExists, taken.ErrorMessage.Code);
                 Assert.False(string.IsNullOrEmpty(taken.Message));
                 Assert.False(taken.IsAuthenticateFailed);
                 Assert.Equal(0, authenticateFailed);
@@ -283,7 +283,7 @@ namespace DrariVio.Tests
                 RepositoryService.Token = "expired";
                 var stale = await ApiService.SyncTagsAsync(new SyncTagsRequest());
                 Assert.False(stale.Result);
-                Assert.Equal(3002, stale.ErrorMessage.Code);
+                Assert.Equal(ClinicServer.Clinic.NotSignedIn, stale.ErrorMessage.Code);
                 Assert.True(stale.IsAuthenticateFailed);
                 Assert.Null(stale.Data);
                 Assert.Equal(1, authenticateFailed);
