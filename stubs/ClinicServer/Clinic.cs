@@ -54,7 +54,7 @@ namespace ClinicServer
         class Session { public string Token; public int Doctor; public string ClientId; }
 
         readonly object _gate = new object();
-        readonly Dictionary<string, List<JObject>> _t = new Dictionary<string, List<JObject>>(StringComparer.OrdinalIgnoreCase);
+        readonly Dictionary<string, List<JObject>> _tables = new Dictionary<string, List<JObject>>(StringComparer.OrdinalIgnoreCase);
         readonly Dictionary<string, Session> _sessions = new Dictionary<string, Session>();
         readonly Dictionary<string, JObject> _captchas = new Dictionary<string, JObject>();
         readonly Dictionary<string, byte[]> _files = new Dictionary<string, byte[]>(StringComparer.OrdinalIgnoreCase);
@@ -83,7 +83,7 @@ namespace ClinicServer
             {
                 if (p.Value is JObject o) { if (p.Name == "release") _release = o; continue; }
                 if (!(p.Value is JArray a)) continue;
-                var rows = T(p.Name);
+                var rows = Table(p.Name);
                 foreach (var row in a.OfType<JObject>())
                 {
                     // Times under 10^8 are offsets in seconds from today's midnight UTC (negative = before).
@@ -95,8 +95,8 @@ namespace ClinicServer
                 }
             }
             // Seed images ({"name", "data": base64}) are served like uploaded ones.
-            foreach (var f in T("images")) _files[(string)f["name"]] = Convert.FromBase64String((string)f["data"]);
-            foreach (var c in T("circles"))
+            foreach (var f in Table("images")) _files[(string)f["name"]] = Convert.FromBase64String((string)f["data"]);
+            foreach (var c in Table("circles"))
             {
                 var members = new JArray(new JObject { ["id"] = c["role_id"], ["doctor"] = false, ["state"] = 0 });
                 foreach (var d in (c["doctors"] as JArray ?? new JArray(c["doctor_id"])))
@@ -105,7 +105,7 @@ namespace ClinicServer
                 c.Remove("doctor_id");
                 c["_members"] = members;
             }
-            foreach (var chat in T("chats")) FillSender(chat);
+            foreach (var chat in Table("chats")) FillSender(chat);
         }
 
         /// <summary>Parses JSON keeping date-like strings as they were sent.</summary>
@@ -114,14 +114,14 @@ namespace ClinicServer
 
         static long Now => DateTimeOffset.UtcNow.ToUnixTimeSeconds();
 
-        List<JObject> T(string name) => _t.TryGetValue(name, out var l) ? l : _t[name] = new List<JObject>();
+        List<JObject> Table(string name) => _tables.TryGetValue(name, out var l) ? l : _tables[name] = new List<JObject>();
 
         void Stamp(JObject row) => row["_v"] = ++_version;
 
         static bool Newer(JObject row, long since) => (long)row["_v"] > since;
 
         int NextId(string key, params string[] tables) =>
-            tables.SelectMany(T).Select(r => (int?)r[key] ?? 0).DefaultIfEmpty(0).Max() + 1;
+            tables.SelectMany(Table).Select(r => (int?)r[key] ?? 0).DefaultIfEmpty(0).Max() + 1;
 
         static int Int(JToken t) => t == null || t.Type == JTokenType.Null || (t.Type == JTokenType.String && (string)t == "") ? 0 : (int)t;
 
@@ -230,11 +230,11 @@ namespace ClinicServer
 
         // ---- lookups ----
 
-        JObject Doctor(int id) => T("doctors").FirstOrDefault(d => Int(d["doctor_id"]) == id);
-        JObject Patient(int doctor, int id) => T("patients").FirstOrDefault(p => Int(p["id"]) == id && Int(p["doctor_id"]) == doctor);
-        JObject Candidate(int doctor, int id) => T("candidates").FirstOrDefault(c => Int(c["id"]) == id && Int(c["doctor_id"]) == doctor);
-        JObject Person(int id) => T("patients").Concat(T("candidates")).FirstOrDefault(p => Int(p["id"]) == id);
-        JObject Circle(int id) => T("circles").FirstOrDefault(c => Int(c["circles_id"]) == id);
+        JObject Doctor(int id) => Table("doctors").FirstOrDefault(d => Int(d["doctor_id"]) == id);
+        JObject Patient(int doctor, int id) => Table("patients").FirstOrDefault(p => Int(p["id"]) == id && Int(p["doctor_id"]) == doctor);
+        JObject Candidate(int doctor, int id) => Table("candidates").FirstOrDefault(c => Int(c["id"]) == id && Int(c["doctor_id"]) == doctor);
+        JObject Person(int id) => Table("patients").Concat(Table("candidates")).FirstOrDefault(p => Int(p["id"]) == id);
+        JObject Circle(int id) => Table("circles").FirstOrDefault(c => Int(c["circles_id"]) == id);
         /// <summary>The circle of that id if the doctor is one of its members, else null.</summary>
         JObject MyCircle(JToken id, int me)
         {
@@ -242,7 +242,7 @@ namespace ClinicServer
             return c != null && Member(c, me) != null ? c : null;
         }
         /// <summary>The doctor's tag of that id, unless deleted.</summary>
-        JObject Tag(int me, int id) => T("tags").FirstOrDefault(t => Int(t["id"]) == id && Int(t["doctor_id"]) == me && Int(t["is_delete"]) == 0);
+        JObject Tag(int me, int id) => Table("tags").FirstOrDefault(t => Int(t["id"]) == id && Int(t["doctor_id"]) == me && Int(t["is_delete"]) == 0);
         static JArray Members(JObject circle) => (JArray)circle["_members"];
         static JObject Member(JObject circle, int doctor) =>
             Members(circle).OfType<JObject>().FirstOrDefault(m => (bool)m["doctor"] && (int)m["id"] == doctor);
@@ -250,7 +250,7 @@ namespace ClinicServer
         JObject DoctorOut(JObject d, int viewer)
         {
             var o = Out(d);
-            var rel = T("contacts").FirstOrDefault(c => Int(c["doctor_id"]) == viewer && Int(c["contact_id"]) == Int(d["doctor_id"]));
+            var rel = Table("contacts").FirstOrDefault(c => Int(c["doctor_id"]) == viewer && Int(c["contact_id"]) == Int(d["doctor_id"]));
             o["contacts"] = rel?["status"];
             return o;
         }
@@ -259,7 +259,7 @@ namespace ClinicServer
         {
             var o = Out(c);
             o["status"] = Wire.Temp((int?)Member(c, viewer)?["state"] ?? 0);
-            var last = T("chats").Where(x => Int(x["circles_id"]) == Int(c["circles_id"])).OrderBy(x => Int(x["id"])).LastOrDefault();
+            var last = Table("chats").Where(x => Int(x["circles_id"]) == Int(c["circles_id"])).OrderBy(x => Int(x["id"])).LastOrDefault();
             o["last_chat"] = last == null ? null : Out(last);
             // Nothing unread goes out without a count: the app badges a 0 as "new".
             if (Int(o["count_unread_doctor"]) == 0) o["count_unread_doctor"] = null;
@@ -292,7 +292,7 @@ namespace ClinicServer
             };
             FillSender(chat);
             Stamp(chat);
-            T("chats").Add(chat);
+            Table("chats").Add(chat);
             circle["update_time"] = Now;
             if (!doctor)
             {
@@ -372,29 +372,29 @@ namespace ClinicServer
                     return Ok(new JObject { ["mobile"] = mobile, ["captcha"] = b["captcha"] });
                 }
                 case "/doctor/register": return Register(b);
-                case "/common/province": return Ok(new JObject { ["province"] = Arr(T("provinces").Select(Out)) });
+                case "/common/province": return Ok(new JObject { ["province"] = Arr(Table("provinces").Select(Out)) });
                 case "/common/city":
-                    return Ok(new JObject { ["city"] = Arr(T("cities").Where(c => Int(c["province_id"]) == Int(b["province_id"])).Select(Out)) });
+                    return Ok(new JObject { ["city"] = Arr(Table("cities").Where(c => Int(c["province_id"]) == Int(b["province_id"])).Select(Out)) });
                 case "/common/hospital":
-                    return Ok(new JObject { ["hospital"] = Arr(T("hospitals").Where(h =>
+                    return Ok(new JObject { ["hospital"] = Arr(Table("hospitals").Where(h =>
                         (Int(b["province_id"]) == 0 || Int(h["provinceid"]) == Int(b["province_id"])) &&
                         (Int(b["city_id"]) == 0 || Int(h["cityid"]) == Int(b["city_id"]))).Select(Out)) });
                 case "/common/hospital_by_name":
                 {
                     var name = ((string)b["name"] ?? "").Trim();
-                    return Ok(new JObject { ["hospital"] = Arr(T("hospitals").Where(h =>
+                    return Ok(new JObject { ["hospital"] = Arr(Table("hospitals").Where(h =>
                         ((string)h["name"] ?? "").Contains(name, StringComparison.OrdinalIgnoreCase) ||
                         ((string)h["pinyin"] ?? "").Contains(name, StringComparison.OrdinalIgnoreCase)).Select(Out)) });
                 }
                 case "/common/department":
-                    return Ok(new JObject { ["department"] = Arr(T("departments").Where(d => Int(d["hospital_id"]) == Int(b["hospital_id"]))
+                    return Ok(new JObject { ["department"] = Arr(Table("departments").Where(d => Int(d["hospital_id"]) == Int(b["hospital_id"]))
                         .Select(d => new JObject { ["id"] = d["id"], ["name"] = d["name"] })) });
-                case "/common/position": return Ok(new JObject { ["position"] = Arr(T("positions").Select(Out)) });
+                case "/common/position": return Ok(new JObject { ["position"] = Arr(Table("positions").Select(Out)) });
                 case "/common/roster":
                 {
                     var assistants = string.Equals((string)b["role_type"], "assistant", StringComparison.OrdinalIgnoreCase);
                     var idKey = assistants ? "assistant_id" : "doctor_id";
-                    var rows = T(assistants ? "assistants" : "doctors").Where(d => Int(d["hospital_id"]) == Int(b["hospital_id"]) &&
+                    var rows = Table(assistants ? "assistants" : "doctors").Where(d => Int(d["hospital_id"]) == Int(b["hospital_id"]) &&
                         Int(d["department_id"]) == Int(b["department_id"]) && Int(d[idKey]) != Int(b["exclude_id"]));
                     return Ok(new JObject { ["roster"] = Arr(rows.Select(d => assistants ? Out(d) : DoctorOut(d, me))) });
                 }
@@ -403,7 +403,7 @@ namespace ClinicServer
                 case "/contacts/sync":
                     return Ok(new JObject
                     {
-                        ["contacts"] = Arr(T("contacts").Where(c => Int(c["doctor_id"]) == me && Newer(c, since))
+                        ["contacts"] = Arr(Table("contacts").Where(c => Int(c["doctor_id"]) == me && Newer(c, since))
                             .Select(c => Doctor(Int(c["contact_id"]))).Where(d => d != null).Select(d => DoctorOut(d, me))),
                         ["version"] = _version
                     });
@@ -411,7 +411,7 @@ namespace ClinicServer
                 {
                     var self = Doctor(me);
                     var filter = Int(b["filter"]);
-                    var rows = T("contacts").Where(c => Int(c["doctor_id"]) == me).Select(c => Doctor(Int(c["contact_id"]))).Where(d => d != null &&
+                    var rows = Table("contacts").Where(c => Int(c["doctor_id"]) == me).Select(c => Doctor(Int(c["contact_id"]))).Where(d => d != null &&
                         ((filter & 1) == 0 || (string)d["position"] == (string)self["position"]) &&
                         ((filter & 2) == 0 || Int(d["department_id"]) == Int(self["department_id"])) &&
                         ((filter & 4) == 0 || Int(d["hospital_id"]) == Int(self["hospital_id"])));
@@ -420,7 +420,7 @@ namespace ClinicServer
                 case "/contacts/search":
                 {
                     var k = ((string)b["keyword"] ?? "").Trim();
-                    var rows = T("doctors").Where(d => Int(d["doctor_id"]) != me && k != "" &&
+                    var rows = Table("doctors").Where(d => Int(d["doctor_id"]) != me && k != "" &&
                         new[] { "name", "mobile", "hospital", "department", "speciality" }.Any(f => ((string)d[f] ?? "").Contains(k, StringComparison.OrdinalIgnoreCase)));
                     return Ok(new JObject { ["contacts"] = Arr(rows.Select(d => DoctorOut(d, me))) });
                 }
@@ -453,7 +453,7 @@ namespace ClinicServer
                     return Ok(new JObject
                     {
                         ["version"] = _version,
-                        ["patients"] = Arr(T("patients").Where(p => Int(p["doctor_id"]) == me && Newer(p, since)).Select(PatientOut))
+                        ["patients"] = Arr(Table("patients").Where(p => Int(p["doctor_id"]) == me && Newer(p, since)).Select(PatientOut))
                     });
                 case "/patient/destroy":
                 {
@@ -490,19 +490,19 @@ namespace ClinicServer
                     return Ok(new JObject
                     {
                         ["patient_id"] = pid,
-                        ["attachments"] = Arr(T("attachments").Where(a => Int(a["patient_id"]) == pid && Newer(a, since)).Select(a => { var o = Out(a); o.Remove("patient_id"); return o; }))
+                        ["attachments"] = Arr(Table("attachments").Where(a => Int(a["patient_id"]) == pid && Newer(a, since)).Select(a => { var o = Out(a); o.Remove("patient_id"); return o; }))
                     });
                 }
                 case "/patient_candidate/sync":
-                    return Ok(new JObject { ["patient_candidate"] = Arr(T("candidates").Where(c => Int(c["doctor_id"]) == me).Select(PatientOut)) });
+                    return Ok(new JObject { ["patient_candidate"] = Arr(Table("candidates").Where(c => Int(c["doctor_id"]) == me).Select(PatientOut)) });
                 case "/patient_candidate/create":
                 {
                     var mobile = ((string)b["mobile"] ?? "").Trim();
                     if (mobile == "") return Fail(400, "手机号码有误");
-                    if (T("patients").Any(p => Int(p["doctor_id"]) == me && Int(p["is_delete"]) == 0 && (string)p["mobile"] == mobile))
+                    if (Table("patients").Any(p => Int(p["doctor_id"]) == me && Int(p["is_delete"]) == 0 && (string)p["mobile"] == mobile))
                         return Fail(PatientExists, "该患者已添加");
                     // A candidate invited before (not yet joined) is invited again: the SMS goes out anew.
-                    var invited = T("candidates").FirstOrDefault(x => Int(x["doctor_id"]) == me && (string)x["mobile"] == mobile);
+                    var invited = Table("candidates").FirstOrDefault(x => Int(x["doctor_id"]) == me && (string)x["mobile"] == mobile);
                     if (invited != null) return Ok(new JObject { ["patient_candidate"] = new JArray(PatientOut(invited)) });
                     var c = new JObject
                     {
@@ -510,32 +510,32 @@ namespace ClinicServer
                         ["createtime"] = DateTime.UtcNow, ["is_delete"] = 0, ["doctor_id"] = me
                     };
                     Stamp(c);
-                    T("candidates").Add(c);
+                    Table("candidates").Add(c);
                     return Ok(new JObject { ["patient_candidate"] = new JArray(PatientOut(c)) });
                 }
                 case "/patient_candidate/destroy":
                 {
-                    var n = T("candidates").RemoveAll(c => Int(c["doctor_id"]) == me && Int(c["id"]) == Int(b["patient_candidate_id"]));
+                    var n = Table("candidates").RemoveAll(c => Int(c["doctor_id"]) == me && Int(c["id"]) == Int(b["patient_candidate_id"]));
                     return n == 0 ? Fail(NotFound, "患者不存在") : Ok(new JObject { ["patient_candidate"] = new JArray() });
                 }
 
                 // -- tags --
                 case "/tag/sync":
-                    return Ok(new JObject { ["version"] = _version, ["tags"] = Arr(T("tags").Where(t => Int(t["doctor_id"]) == me && Newer(t, since)).Select(TagOut)) });
+                    return Ok(new JObject { ["version"] = _version, ["tags"] = Arr(Table("tags").Where(t => Int(t["doctor_id"]) == me && Newer(t, since)).Select(TagOut)) });
                 case "/tag/create":
                 case "/tag/update":
                 {
                     var name = ((string)b["name"] ?? "").Trim();
                     var id = url == "/tag/update" ? Int(b["id"]) : 0;
                     if (name == "") return Fail(400, "分组名称不能为空");
-                    if (T("tags").Any(t => Int(t["doctor_id"]) == me && Int(t["is_delete"]) == 0 && (string)t["name"] == name && Int(t["id"]) != id))
+                    if (Table("tags").Any(t => Int(t["doctor_id"]) == me && Int(t["is_delete"]) == 0 && (string)t["name"] == name && Int(t["id"]) != id))
                         return Fail(TagExists, "分组名称已存在");
                     var tag = id == 0 ? null : Tag(me, id);
                     if (id != 0 && tag == null) return Fail(NotFound, "分组不存在");
                     if (tag == null)
                     {
                         tag = new JObject { ["id"] = NextId("id", "tags"), ["doctor_id"] = me, ["is_delete"] = 0, ["create_time"] = Now };
-                        T("tags").Add(tag);
+                        Table("tags").Add(tag);
                     }
                     tag["name"] = name;
                     tag["update_time"] = Now;
@@ -549,7 +549,7 @@ namespace ClinicServer
                     tag["is_delete"] = 1;
                     tag["update_time"] = Now;
                     Stamp(tag);
-                    foreach (var p in T("patients").Concat(T("candidates")).Where(p => Int(p["doctor_id"]) == me && TagIds(p).Contains(Int(tag["id"]))).ToList())
+                    foreach (var p in Table("patients").Concat(Table("candidates")).Where(p => Int(p["doctor_id"]) == me && TagIds(p).Contains(Int(tag["id"]))).ToList())
                     {
                         p["tag_id_list"] = string.Join(",", TagIds(p).Where(i => i != Int(tag["id"])));
                         Stamp(p);
@@ -562,14 +562,14 @@ namespace ClinicServer
                     return Ok(new JObject
                     {
                         ["version"] = _version,
-                        ["circles"] = Arr(T("circles").Where(c => Member(c, me) != null && Newer(c, since)).Select(c => CircleOut(c, me)))
+                        ["circles"] = Arr(Table("circles").Where(c => Member(c, me) != null && Newer(c, since)).Select(c => CircleOut(c, me)))
                     });
                 case "/chat/timeline":
                 {
                     var c = MyCircle(b["circles_id"], me);
                     if (c == null) return Fail(NotFound, "咨询不存在");
                     int count = Int(b["count"]) > 0 ? Int(b["count"]) : 20, page = Math.Max(1, Int(b["page"]));
-                    var chats = T("chats").Where(x => Int(x["circles_id"]) == Int(c["circles_id"])).OrderByDescending(x => Int(x["id"]))
+                    var chats = Table("chats").Where(x => Int(x["circles_id"]) == Int(c["circles_id"])).OrderByDescending(x => Int(x["id"]))
                         .Skip((page - 1) * count).Take(count).Select(Out);
                     if (Int(c["count_unread_doctor"]) != 0) { c["count_unread_doctor"] = 0; Stamp(c); }
                     return Ok(new JObject { ["circles_id"] = c["circles_id"], ["chats"] = Arr(chats), ["version"] = _version });
@@ -644,7 +644,7 @@ namespace ClinicServer
 
                 // -- agendas --
                 case "/agenda/sync":
-                    return Ok(new JObject { ["version"] = _version, ["agendas"] = Arr(T("agendas").Where(a => Int(a["doctor_id"]) == me && Newer(a, since)).Select(Out)) });
+                    return Ok(new JObject { ["version"] = _version, ["agendas"] = Arr(Table("agendas").Where(a => Int(a["doctor_id"]) == me && Newer(a, since)).Select(Out)) });
                 case "/agenda/create":
                 {
                     var c = MyCircle(b["circles_id"], me);
@@ -660,7 +660,7 @@ namespace ClinicServer
                         ["start"] = start, ["end"] = b["end"], ["content"] = b["content"], ["type"] = b["type"], ["status"] = "pending", ["annotate"] = null
                     };
                     Stamp(agenda);
-                    T("agendas").Add(agenda);
+                    Table("agendas").Add(agenda);
                     return Ok(new JObject { ["agenda"] = Out(agenda), ["chat"] = Out(chat), ["version"] = _version });
                 }
 
@@ -672,7 +672,7 @@ namespace ClinicServer
                     Stamp(d);
                     return Ok(new JObject { ["profile"] = DoctorOut(d, me) });
                 }
-                case "/doctor/bank_list": return Ok(new JObject { ["bank_list"] = Arr(T("banks").Select(Out)) });
+                case "/doctor/bank_list": return Ok(new JObject { ["bank_list"] = Arr(Table("banks").Select(Out)) });
                 case "/doctor/update_bank_info":
                 {
                     var d = Doctor(me);
@@ -686,7 +686,7 @@ namespace ClinicServer
                     var a = new JObject { ["id"] = NextId("id", "doctor_attachments"), ["doctor_id"] = me, ["catalog"] = b["catalog"],
                         ["description"] = b["description"], ["image_url"] = b["image_url"], ["create_time"] = Now };
                     Stamp(a);
-                    T("doctor_attachments").Add(a);
+                    Table("doctor_attachments").Add(a);
                     return Ok(new JObject());
                 }
                 case "/upload/attachment_as_base64":
@@ -695,20 +695,20 @@ namespace ClinicServer
 
                 // -- timetable (call-visit settings and orders) --
                 case "/timetable/sync":
-                    return Ok(new JObject { ["timetable"] = T("timetables").Where(t => Int(t["doctor_id"]) == me && (string)t["type"] == (string)b["type"]).Select(Out).FirstOrDefault() });
+                    return Ok(new JObject { ["timetable"] = Table("timetables").Where(t => Int(t["doctor_id"]) == me && (string)t["type"] == (string)b["type"]).Select(Out).FirstOrDefault() });
                 case "/timetable/setup":
                 {
-                    var t = T("timetables").FirstOrDefault(x => Int(x["doctor_id"]) == me && (string)x["type"] == (string)b["type"]);
-                    if (t == null) T("timetables").Add(t = new JObject { ["doctor_id"] = me, ["type"] = b["type"], ["create_time"] = Now });
+                    var t = Table("timetables").FirstOrDefault(x => Int(x["doctor_id"]) == me && (string)x["type"] == (string)b["type"]);
+                    if (t == null) Table("timetables").Add(t = new JObject { ["doctor_id"] = me, ["type"] = b["type"], ["create_time"] = Now });
                     foreach (var k in new[] { "content", "description", "status" }) t[k] = b[k];
                     Stamp(t);
                     return Ok(new JObject { ["timetable"] = Out(t) });
                 }
                 case "/timetable/orders":
-                    return Ok(new JObject { ["timetable_orders"] = Arr(T("orders").Where(o => Int(o["doctor_id"]) == me && Newer(o, since)).Select(Out)) });
+                    return Ok(new JObject { ["timetable_orders"] = Arr(Table("orders").Where(o => Int(o["doctor_id"]) == me && Newer(o, since)).Select(Out)) });
                 case "/timetable/deal_order":
                 {
-                    var o = T("orders").FirstOrDefault(x => Int(x["doctor_id"]) == me && Int(x["id"]) == Int(b["order_id"]));
+                    var o = Table("orders").FirstOrDefault(x => Int(x["doctor_id"]) == me && Int(x["id"]) == Int(b["order_id"]));
                     if (o == null) return Fail(NotFound, "预约不存在");
                     o["status"] = b["status"];
                     o["comment"] = b["comment"];
@@ -725,7 +725,7 @@ namespace ClinicServer
                     var call = new JObject { ["id"] = NextId("id", "callbacks"), ["doctor_id"] = me,
                         ["caller"] = (string)b["user_name"] ?? (string)Doctor(me)["mobile"], ["callee"] = callee, ["create_time"] = Now };
                     Stamp(call);
-                    T("callbacks").Add(call);
+                    Table("callbacks").Add(call);
                     return Ok(new JObject { ["callback"] = "ok", ["id"] = call["id"] });
                 }
             }
@@ -734,7 +734,7 @@ namespace ClinicServer
 
         JObject Login(JObject b, JObject head)
         {
-            var d = T("doctors").FirstOrDefault(x => (string)x["mobile"] == (string)b["username"]);
+            var d = Table("doctors").FirstOrDefault(x => (string)x["mobile"] == (string)b["username"]);
             var sent = (string)b["password"] ?? "";
             var plain = (string)d?["password"];
             if (d == null || !(sent == plain || string.Equals(sent, Md5(plain), StringComparison.OrdinalIgnoreCase)))
@@ -751,12 +751,12 @@ namespace ClinicServer
         JObject Register(JObject b)
         {
             var mobile = ((string)b["mobile"] ?? "").Trim();
-            if (T("doctors").Any(d => (string)d["mobile"] == mobile)) return Fail(MobileRegistered, "该手机号已注册");
+            if (Table("doctors").Any(d => (string)d["mobile"] == mobile)) return Fail(MobileRegistered, "该手机号已注册");
             if (!_captchas.TryGetValue(mobile, out var c) || !(bool)c["_verified"]) return Fail(MobileUnverified, "手机号未验证");
             if (string.IsNullOrWhiteSpace((string)b["name"]) || string.IsNullOrEmpty((string)b["password"])) return Fail(400, "请填写姓名和密码");
-            var hospital = T("hospitals").FirstOrDefault(h => Int(h["id"]) == Int(b["hospital"]));
-            var department = T("departments").FirstOrDefault(x => Int(x["id"]) == Int(b["department"]));
-            var position = T("positions").FirstOrDefault(x => Int(x["id"]) == Int(b["position"]));
+            var hospital = Table("hospitals").FirstOrDefault(h => Int(h["id"]) == Int(b["hospital"]));
+            var department = Table("departments").FirstOrDefault(x => Int(x["id"]) == Int(b["department"]));
+            var position = Table("positions").FirstOrDefault(x => Int(x["id"]) == Int(b["position"]));
             if (hospital == null || department == null || position == null) return Fail(NotFound, "医院、科室或职称有误");
             var doctor = new JObject
             {
@@ -765,15 +765,15 @@ namespace ClinicServer
                 ["position"] = position["name"], ["avatar_url"] = b["avatar_url"], ["authentication"] = "pending", ["CreateTime"] = DateTime.UtcNow, ["wechat"] = new JArray()
             };
             Stamp(doctor);
-            T("doctors").Add(doctor);
+            Table("doctors").Add(doctor);
             _captchas.Remove(mobile);
             return Ok(new JObject { ["result"] = true });
         }
 
         void SetContact(int doctor, int other, int status, string message)
         {
-            var c = T("contacts").FirstOrDefault(x => Int(x["doctor_id"]) == doctor && Int(x["contact_id"]) == other);
-            if (c == null) T("contacts").Add(c = new JObject { ["doctor_id"] = doctor, ["contact_id"] = other });
+            var c = Table("contacts").FirstOrDefault(x => Int(x["doctor_id"]) == doctor && Int(x["contact_id"]) == other);
+            if (c == null) Table("contacts").Add(c = new JObject { ["doctor_id"] = doctor, ["contact_id"] = other });
             c["status"] = Wire.Contact(status);
             if (message != null) c["message"] = message;
             Stamp(c);
@@ -827,7 +827,7 @@ namespace ClinicServer
                 if (p == null) return null;
                 var sb = new StringBuilder("<html><head><meta charset=\"utf-8\"><title>" + type + "</title></head><body>");
                 sb.Append("<h1>" + System.Net.WebUtility.HtmlEncode((string)p["name"]) + " · " + System.Net.WebUtility.HtmlEncode(type) + "</h1><ul>");
-                foreach (var a in T("attachments").Where(a => Int(a["patient_id"]) == patientId && Int(a["is_delete"]) == 0))
+                foreach (var a in Table("attachments").Where(a => Int(a["patient_id"]) == patientId && Int(a["is_delete"]) == 0))
                     sb.Append("<li><img src=\"" + a["image_url"] + "\"/>" + System.Net.WebUtility.HtmlEncode((string)a["description"]) + "</li>");
                 return sb.Append("</ul></body></html>").ToString();
             }
@@ -837,7 +837,7 @@ namespace ClinicServer
         public string Videos(int departmentId)
         {
             lock (_gate)
-                return new JValue(Arr(T("videos").Where(v => Int(v["department_id"]) == departmentId).Select(Out))
+                return new JValue(Arr(Table("videos").Where(v => Int(v["department_id"]) == departmentId).Select(Out))
                     .ToString(Newtonsoft.Json.Formatting.None)).ToString(Newtonsoft.Json.Formatting.None);
         }
 
@@ -879,7 +879,7 @@ namespace ClinicServer
                         var mobile = (string)b["mobile"] ?? "";
                         return _captchas.TryGetValue(mobile, out var c) ? Ok(new JObject { ["mobile"] = mobile, ["captcha"] = c["_code"] }) : Fail(NotFound, "no captcha sent");
                     }
-                    case "callbacks": return Ok(new JObject { ["callbacks"] = Arr(T("callbacks").Select(Out)) });
+                    case "callbacks": return Ok(new JObject { ["callbacks"] = Arr(Table("callbacks").Select(Out)) });
                     case "drop":
                     {
                         // The server ends a doctor's TCP connection (as on a restart); pushes wait until the app connects again.
@@ -890,7 +890,7 @@ namespace ClinicServer
                         return Ok(new JObject { ["dropped"] = true });
                     }
                     case "chats":
-                        return Ok(new JObject { ["chats"] = Arr(T("chats").Where(x => Int(x["circles_id"]) == Int(b["circles_id"])).OrderBy(x => Int(x["id"])).Select(Out)) });
+                        return Ok(new JObject { ["chats"] = Arr(Table("chats").Where(x => Int(x["circles_id"]) == Int(b["circles_id"])).OrderBy(x => Int(x["id"])).Select(Out)) });
                 }
                 return Fail(404, "unknown control route " + name);
             }
@@ -900,7 +900,7 @@ namespace ClinicServer
         JObject Consult(JObject b)
         {
             var pid = Int(b["patient_id"]);
-            var person = pid != 0 ? Person(pid) : T("patients").Concat(T("candidates")).FirstOrDefault(p => (string)p["mobile"] == (string)b["mobile"]);
+            var person = pid != 0 ? Person(pid) : Table("patients").Concat(Table("candidates")).FirstOrDefault(p => (string)p["mobile"] == (string)b["mobile"]);
             if (person == null) return Fail(NotFound, "no such patient");
             pid = Int(person["id"]);
             var doctorId = Int(b["doctor_id"]) != 0 ? Int(b["doctor_id"]) : Int(person["doctor_id"]);
@@ -909,12 +909,12 @@ namespace ClinicServer
             if (patient == null)
             {
                 // A candidate (or another doctor's patient) becomes this doctor's patient.
-                T("candidates").RemoveAll(c => Int(c["id"]) == pid && Int(c["doctor_id"]) == doctorId);
+                Table("candidates").RemoveAll(c => Int(c["id"]) == pid && Int(c["doctor_id"]) == doctorId);
                 patient = (JObject)person.DeepClone();
                 patient["doctor_id"] = doctorId;
                 patient["tag_id_list"] = Int(person["doctor_id"]) == doctorId ? (string)person["tag_id_list"] ?? "" : "";
                 if (b["name"] != null) patient["name"] = b["name"];
-                T("patients").Add(patient);
+                Table("patients").Add(patient);
             }
             patient["is_delete"] = 0;
             var age = DateTime.TryParse((string)patient["birthday"], out var born) ? (int)((DateTime.Today - born).TotalDays / 365.25) : 0;
@@ -928,7 +928,7 @@ namespace ClinicServer
                 ["_members"] = new JArray(new JObject { ["id"] = pid, ["doctor"] = false, ["state"] = 0 },
                     new JObject { ["id"] = doctorId, ["doctor"] = true, ["state"] = 0 })
             };
-            T("circles").Add(circle);
+            Table("circles").Add(circle);
             patient["circles_id"] = circle["circles_id"];
             Stamp(patient);
             var chat = AddChat(circle, pid, false, Wire.Text, description);
