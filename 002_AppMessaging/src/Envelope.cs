@@ -73,21 +73,21 @@ namespace App.Messaging
             if (Handle != IntPtr.Zero) return;
             // The string becomes a JNI local reference that this constructor owns and must delete
             // on every path after the Java instance exists.
-            var __a = JNIEnv.NewString(message);
+            var native_message = JNIEnv.NewString(message);
 
             if (GetType() != typeof(Envelope))
             {
                 SetHandle(
                     JNIEnv.StartCreateInstance(GetType(), 
                                                "(Ljava/lang/String;)V", 
-                                               new JValue(__a)), 
+                                               new JValue(native_message)), 
                     JniHandleOwnership.TransferLocalRef);
                 JNIEnv.FinishCreateInstance(Handle, 
                                             "(Ljava/lang/String;)V", 
-                                            new JValue(__a));
+                                            new JValue(native_message));
                 // The subclass path returns early, so it needs its own delete or the local
                 // reference would outlive the call.
-                JNIEnv.DeleteLocalRef(__a);
+                JNIEnv.DeleteLocalRef(native_message);
                 return;
             }
 
@@ -98,14 +98,14 @@ namespace App.Messaging
             SetHandle(
                 JNIEnv.StartCreateInstance(class_ref, 
                                            id_ctor_Ljava_lang_String_, 
-                                           new JValue(__a)), 
+                                           new JValue(native_message)), 
                 JniHandleOwnership.TransferLocalRef);
 
             JNIEnv.FinishCreateInstance(Handle, class_ref, 
                                         id_ctor_Ljava_lang_String_, 
-                                        new JValue(__a));
+                                        new JValue(native_message));
 
-            JNIEnv.DeleteLocalRef(__a);
+            JNIEnv.DeleteLocalRef(native_message);
         }
 
         [Register(".ctor", "(Ljava/lang/Throwable;)V", "")]

@@ -43,10 +43,10 @@ namespace App.Messaging
             base(IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
         {
             if (Handle != IntPtr.Zero) return;
-            var __a = JNIEnv.NewString(p0);
+            var native_p0 = JNIEnv.NewString(p0);
             // The dictionary is copied into a Java map as a local reference, which this
             // constructor owns together with the string's.
-            var __b = JavaDictionary<string, Java.Lang.Object>.ToLocalJniHandle(p1);
+            var native_p1 = JavaDictionary<string, Java.Lang.Object>.ToLocalJniHandle(p1);
 
             // A managed subclass is built through its own wrapper type instead of u/aly/D.
             if (GetType() != typeof(MappedMessage))
@@ -54,14 +54,14 @@ namespace App.Messaging
                 SetHandle(
                     JNIEnv.StartCreateInstance(GetType(), 
                                                "(Ljava/lang/String;Ljava/util/Map;)V", 
-                                               new JValue(__a), new JValue(__b)), 
+                                               new JValue(native_p0), new JValue(native_p1)), 
                     JniHandleOwnership.TransferLocalRef);
                 JNIEnv.FinishCreateInstance(Handle, 
                                             "(Ljava/lang/String;Ljava/util/Map;)V", 
-                                            new JValue(__a), new JValue(__b));
+                                            new JValue(native_p0), new JValue(native_p1));
                 // Both local references are freed here as well, because this path returns before
                 // the shared deletes at the end.
-                JNIEnv.DeleteLocalRef(__a); JNIEnv.DeleteLocalRef(__b); 
+                JNIEnv.DeleteLocalRef(native_p0); JNIEnv.DeleteLocalRef(native_p1); 
                 return;
             }
 
@@ -72,17 +72,17 @@ namespace App.Messaging
             SetHandle(
                 JNIEnv.StartCreateInstance(class_ref, 
                                            id_ctor_Ljava_lang_String_Ljava_util_Map_, 
-                                           new JValue(__a), new JValue(__b)), 
+                                           new JValue(native_p0), new JValue(native_p1)), 
                 JniHandleOwnership.TransferLocalRef);
 
             JNIEnv.FinishCreateInstance(Handle, class_ref, 
                                         id_ctor_Ljava_lang_String_Ljava_util_Map_, 
-                                        new JValue(__a), new JValue(__b));
+                                        new JValue(native_p0), new JValue(native_p1));
 
             // The Java object keeps its own references to the string and map, so these local
             // references can go once construction ends.
-            JNIEnv.DeleteLocalRef(__a);
-            JNIEnv.DeleteLocalRef(__b);
+            JNIEnv.DeleteLocalRef(native_p0);
+            JNIEnv.DeleteLocalRef(native_p1);
         }
     }
 }
