@@ -203,14 +203,22 @@ namespace DrariVio.Tests
         }
 
         [Fact]
-        public void TcpTrafficIsCountedInStatisticsService()
+        public void TcpChannelConnectsAfterAFailedTryAndItsTrafficIsCounted()
         {
             var channel = new TcpChannel();
+            // The first try goes to a port that nothing listens on; the next, to the server.
+            var nobody = new TcpListener(IPAddress.Loopback, 0);
+            nobody.Start();
+            var port = nobody.LocalEndpoint;
+            nobody.Stop();
+            var refused = channel.ConnectAsync(port);
+            Assert.IsType<SocketException>(Assert.Throws<AggregateException>(() => refused.Wait(5000)).InnerException);
             var received = new TaskCompletionSource<int>();
             // Closing while the data is handed on (as sign-out does) must not crash the re-armed receive.
             channel.Received += (s, e) => { channel.Close(); received.TrySetResult(e.Data.Length); };
             int sent0 = StatisticsService.SendSize, received0 = StatisticsService.ReceiveSize;
-            Assert.True(channel.ConnectAsync(new IPEndPoint(IPAddress.Loopback, _fixture.Server.TcpPort)).Result);
+            var connect = channel.ConnectAsync(new IPEndPoint(IPAddress.Loopback, _fixture.Server.TcpPort));
+            Assert.True(connect.Wait(5000) && connect.Result, "the second try did not connect");
             // A heartbeat.
             var frame = Frame(new JObject { ["head"] = new JObject(), ["body"] = null });
             Assert.True(channel.Send(frame));

@@ -92,7 +92,9 @@ namespace DrariVio.Tests
             using var phone = new Phone();
             using var stop = new CancellationTokenSource();
             // Once the sign-in's syncs are over (a sync after the words would count them before their
-            // push does), the server ends the app's connection, then the patient speaks.
+            // push does), the server ends the app's connection, then the patient speaks. The app sees
+            // the connection end at once and connects again two seconds on, well before its heartbeat
+            // would miss an answer.
             using var signedIn = new ManualResetEventSlim();
             var patient = Task.Run(() =>
             {
@@ -101,11 +103,11 @@ namespace DrariVio.Tests
                     Thread.Sleep(200);
                 phone.Control("say", new { circles_id = 502, text = "医生，我今天又胸闷了" });
             });
-            var output = phone.Run(SignIn + "wait 35000\nnotification 2\nback\nback\n", onLine: line => { if (line == "> wait 35000") signedIn.Set(); });
+            var output = phone.Run(SignIn + "wait 7000\nnotification 2\nback\nback\n", onLine: line => { if (line == "> wait 7000") signedIn.Set(); });
             stop.Cancel();
             patient.Wait();
 
-            var waited = Step(output, "wait 35000");
+            var waited = Step(output, "wait 7000");
             Assert.Matches("-- notification 2: \\S+: 李娜：医生，我今天又胸闷了  -> RecordDetailsActivity RecordId=502 BackHome=True", waited);
             Assert.Matches(new Regex("#tvName text=\"李娜\"\n.*\n.*#tvMessage text=\"医生，我今天又胸闷了\"\n.*#tvNew text=\"2\""), waited);
             var chat = Step(output, "notification 2");

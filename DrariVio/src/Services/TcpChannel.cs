@@ -77,6 +77,9 @@ namespace DrariVio.Services
             else
             {
                 State = TcpChannelState.Disconnected;
+                // A socket that failed to connect can't connect again: the next Connect makes a new one.
+                Socket.Close();
+                Socket = null;
                 OnError(e.SocketError);
                 if (ConnectTask != null)
                 {
@@ -107,7 +110,7 @@ namespace DrariVio.Services
             if(e.SocketError == SocketError.Success && e.BytesTransferred > 0)
             {
                 StatisticsService.Send(e.BytesTransferred);
-                if (e.Offset + e.BytesTransferred < e.Count)
+                if (e.BytesTransferred < e.Count)
                 {
                     e.SetBuffer(e.Offset + e.BytesTransferred, e.Count - e.BytesTransferred);
                     if (!Socket.SendAsync(e))
@@ -151,6 +154,11 @@ namespace DrariVio.Services
                 StatisticsService.Receive(e.BytesTransferred);
                 OnReceived(ReceiveBuffer, e.BytesTransferred);
                 Receive();
+            }
+            else if (State != TcpChannelState.Close)
+            {
+                Close();
+                OnError(e.SocketError);
             }
         }
 
